@@ -1,0 +1,1 @@
+public delegate void DidSelectUIText(SF3DTextGameObject textObject);

@@ -1,0 +1,1 @@
+public delegate float EasingValueDelegate(float start, float end, float value);

@@ -1,0 +1,4 @@
+public interface ISBObjectPoolable
+{
+	void WillReuseObject();
+}

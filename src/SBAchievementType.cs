@@ -1,0 +1,20 @@
+public enum SBAchievementType
+{
+	None,
+	CompleteIntroduction,
+	TryOutAnUpgrade,
+	UnlockAnUpgrade,
+	FullyUpgradeACategory,
+	CompleteALocationChallenge,
+	CompleteAllLocationChallenges,
+	WarpHalfMillionLightYears,
+	WarpMillionLightYears,
+	Destroy500Blocks,
+	Destroy5000Blocks,
+	Fire1000Missiles,
+	Beat3LevelsInARowLowHealth,
+	CompleteALocationWithoutTakingDamage,
+	DefeatABossWithoutTakingDamage,
+	DefeatTheFinalBoss,
+	TotalNumPlus1
+}

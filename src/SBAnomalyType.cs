@@ -1,0 +1,5 @@
+public enum SBAnomalyType
+{
+	None,
+	GravityPoint
+}

@@ -1,0 +1,9 @@
+public enum SBAxisDirectionType
+{
+	Right,
+	Left,
+	Up,
+	Down,
+	Forwards,
+	Backwards
+}

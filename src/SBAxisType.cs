@@ -1,0 +1,6 @@
+public enum SBAxisType
+{
+	XAxis,
+	YAxis,
+	ZAxis
+}

@@ -1,0 +1,9 @@
+public enum SBBlockRedirectType
+{
+	None,
+	Front,
+	FrontBack,
+	FrontAdjacent,
+	ThreeSide,
+	FourSide
+}

@@ -1,0 +1,9 @@
+public enum SBBlockType
+{
+	Normal,
+	Unbreakable,
+	Redirect,
+	Detonation,
+	Health,
+	BossOwned
+}

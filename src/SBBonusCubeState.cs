@@ -1,0 +1,8 @@
+public enum SBBonusCubeState
+{
+	None,
+	WaitingInBlock,
+	ActiveOnField,
+	InBonusUI,
+	FadingAway
+}

@@ -1,0 +1,17 @@
+public enum SBBonusType
+{
+	None,
+	WidePaddle,
+	BallBarrier,
+	DestructoBall,
+	UnstoppableBall,
+	TimeWarpBall,
+	GiantBall,
+	ElectroBall,
+	AttractorBall,
+	ExplosionBall,
+	SuperCannon,
+	SuperMissile,
+	VelocitySphereWeapon,
+	TotalNumPlusOne
+}

@@ -1,0 +1,5 @@
+public enum SBBossBlockBuildUpAnimationType
+{
+	Unsorted,
+	SortedBackToFront
+}

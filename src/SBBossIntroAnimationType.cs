@@ -1,0 +1,6 @@
+public enum SBBossIntroAnimationType
+{
+	None,
+	QuickSetup,
+	FullNormalSequence
+}

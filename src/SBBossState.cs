@@ -1,0 +1,8 @@
+public enum SBBossState
+{
+	None,
+	Initializing,
+	Attacking,
+	Dying,
+	Resetting
+}

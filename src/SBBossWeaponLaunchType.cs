@@ -1,0 +1,8 @@
+public enum SBBossWeaponLaunchType
+{
+	None,
+	Missile,
+	Ball,
+	Mortar,
+	Laser
+}

@@ -1,0 +1,10 @@
+public enum SBBoundColliderType
+{
+	None,
+	TopMain,
+	LeftMain,
+	RightMain,
+	BottomNearBound,
+	BottomMidBound,
+	BottomFarBound
+}

@@ -1,0 +1,11 @@
+public enum SBButtonLayoutType
+{
+	UpperLeft,
+	UpperRight,
+	UpperLeftFlipped,
+	UpperRightFlipped,
+	MiddleSides,
+	LowerCorners,
+	MiddleSidesFlipped,
+	LowerCornersFlipped
+}

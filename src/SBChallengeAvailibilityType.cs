@@ -1,0 +1,7 @@
+public enum SBChallengeAvailibilityType
+{
+	Available,
+	LockedUntilPreviousChallenge,
+	Hidden,
+	Completed
+}

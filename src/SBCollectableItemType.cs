@@ -1,0 +1,7 @@
+public enum SBCollectableItemType
+{
+	None,
+	BlockBonus,
+	HealthIncrease,
+	WeaponCharge
+}

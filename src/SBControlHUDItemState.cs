@@ -1,0 +1,8 @@
+public enum SBControlHUDItemState
+{
+	None,
+	Visible,
+	Hidden,
+	Pressed,
+	Switching
+}

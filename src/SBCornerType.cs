@@ -1,0 +1,7 @@
+public enum SBCornerType
+{
+	UpperLeft,
+	UpperRight,
+	LowerLeft,
+	LowerRight
+}

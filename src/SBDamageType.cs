@@ -1,0 +1,6 @@
+public enum SBDamageType
+{
+	None,
+	Electro,
+	Explosive
+}

@@ -1,0 +1,7 @@
+public enum SBDirection2DType
+{
+	Up,
+	Down,
+	Left,
+	Right
+}

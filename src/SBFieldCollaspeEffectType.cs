@@ -1,0 +1,6 @@
+public enum SBFieldCollaspeEffectType
+{
+	None,
+	Implosion,
+	ExplosionStrong
+}

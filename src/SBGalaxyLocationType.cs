@@ -1,0 +1,28 @@
+public enum SBGalaxyLocationType
+{
+	None,
+	MainMenu,
+	IntroSystemV2,
+	SecondSystemCasual,
+	SecondSystemMidcore,
+	ThirdSystemCasual,
+	ThirdSystemMidcore,
+	FourthSystemCasual,
+	FourthSystemMidcore,
+	FifthSystem,
+	SixthSystem,
+	FinalSystem,
+	EndGameCredits,
+	IntroBoss,
+	SecondBoss,
+	ThirdBoss,
+	CurrentLevelBuilderData,
+	UnbreakbleSystem,
+	IntroSystem,
+	TestSystemAlpha,
+	TestSystemBonuses,
+	TestSystemBoss,
+	RedirectSystem,
+	GravityWellTests,
+	MiniTutorial
+}

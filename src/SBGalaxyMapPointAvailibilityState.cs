@@ -1,0 +1,7 @@
+public enum SBGalaxyMapPointAvailibilityState
+{
+	None,
+	Available,
+	LockedButShown,
+	Hidden
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class SBGalaxyMapPointInfoViewController : SBGalaxyMapNavViewController
+{
+	public override void LoadView()
+	{
+		// Do nothing to prevent loading of a view which will destroy the existing one
+	}
+}

@@ -1,0 +1,6 @@
+public enum SBGalaxyMapPointLocationAvailibilityConditionType
+{
+	Available,
+	UnavailableDueToLackOfCores,
+	UnavailableDueNoPriorCompleteLocations
+}

@@ -1,0 +1,8 @@
+public enum SBGalaxyMapSystemDifficultyType
+{
+	None,
+	Easy,
+	Medium,
+	Hard,
+	VeryHard
+}

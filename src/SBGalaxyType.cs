@@ -1,0 +1,7 @@
+public enum SBGalaxyType
+{
+	None,
+	AlphaGalaxy,
+	BrovoGalaxy,
+	CentariGalaxy
+}

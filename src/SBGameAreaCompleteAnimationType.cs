@@ -1,0 +1,8 @@
+public enum SBGameAreaCompleteAnimationType
+{
+	None,
+	TwistTowardsCenter,
+	ParticleImplodeTowardsCenter,
+	NeutrinoCoreExplosion,
+	BossDeath
+}

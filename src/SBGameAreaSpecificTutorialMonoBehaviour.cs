@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// A mono behaviour used to manage specific tutorials
+//
+public class SBGameAreaSpecificTutorialMonoBehaviour : SFUnityMonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SBGameAreaTutorialComponent
+{
+    public virtual void Update()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+public enum SBGameStartupState
+{
+	FullGame,
+	GameplayDirect,
+	NavigationDirect,
+	GalaxyMapDirect,
+	LevelBuilder,
+	None
+}

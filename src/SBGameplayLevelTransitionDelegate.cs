@@ -1,0 +1,6 @@
+public interface SBGameplayLevelTransitionDelegate
+{
+	bool LevelTransitionIsNearingEndForPaddle(SBPaddleController paddleController);
+
+	void LevelTransitionWillEndForPaddle(SBPaddleController paddleController);
+}

@@ -1,0 +1,15 @@
+public enum SBGameplayObjectType
+{
+	None,
+	GameArea,
+	Paddle,
+	Ball,
+	Block,
+	CollectableItem,
+	CannonFire,
+	MissileFire,
+	GravityPointAnomaly,
+	Boss,
+	DetonationShotFire,
+	LineShotFire
+}

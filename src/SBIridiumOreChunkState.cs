@@ -1,0 +1,12 @@
+public enum SBIridiumOreChunkState
+{
+	None,
+	MovingToBall,
+	OnBall,
+	MovingToMainCollector,
+	MovingToHealthBarCollector,
+	InMainCollector,
+	MovingToHUDTransformLocation,
+	BeingDestroyed,
+	Destroyed
+}

@@ -1,0 +1,7 @@
+public enum SBLeapHandState
+{
+	None,
+	RelaxedNormal,
+	PointingForward,
+	FistClenched
+}

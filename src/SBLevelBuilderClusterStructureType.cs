@@ -1,0 +1,5 @@
+public enum SBLevelBuilderClusterStructureType
+{
+	None,
+	Circle
+}

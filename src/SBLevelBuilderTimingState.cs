@@ -1,0 +1,6 @@
+public enum SBLevelBuilderTimingState
+{
+	Stopped,
+	Playing,
+	Testing
+}

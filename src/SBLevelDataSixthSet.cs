@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.Advertisements;
+
+public class SBLevelDataSixthSet : MonoBehaviour {
+
+}

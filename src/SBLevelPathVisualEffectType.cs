@@ -1,0 +1,6 @@
+public enum SBLevelPathVisualEffectType
+{
+	None,
+	NearbyMeteor,
+	FarMeteor
+}

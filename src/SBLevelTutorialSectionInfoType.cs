@@ -1,0 +1,8 @@
+public enum SBLevelTutorialSectionInfoType
+{
+	None,
+	FirstIntro,
+	SecondIntro,
+	FirstIntroV2,
+	FirstIntroV3
+}

@@ -1,0 +1,7 @@
+public enum SBLocationBossChallengeSubType
+{
+	None,
+	FastBoss,
+	DoubleHealthBoss,
+	DoubleSphereBoss
+}

@@ -1,0 +1,6 @@
+public enum SBLocationChallengeType
+{
+	None,
+	LevelChallenge,
+	BossChallenge
+}

@@ -1,0 +1,10 @@
+public enum SBLocationLevelChallengeSubType
+{
+	None,
+	DoubleSphere,
+	FasterSphere,
+	FastSphereTimeChallenge,
+	DoubleSphereTimeChallenge,
+	TripleSphere,
+	TripleSphereHalfDamage
+}

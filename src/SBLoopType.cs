@@ -1,0 +1,6 @@
+public enum SBLoopType
+{
+	AutoReverse,
+	Repeat,
+	None
+}

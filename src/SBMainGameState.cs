@@ -1,0 +1,7 @@
+public enum SBMainGameState
+{
+	None,
+	Intro,
+	MainNavigation,
+	Gameplay
+}

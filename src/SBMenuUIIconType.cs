@@ -1,0 +1,13 @@
+public enum SBMenuUIIconType
+{
+	Ship,
+	Armor,
+	SphereDamage,
+	BonusUpgrade,
+	Cannon,
+	SphereShot,
+	VelocitySphere,
+	Missile,
+	DetonationSphere,
+	LineCharge
+}

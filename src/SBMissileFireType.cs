@@ -1,0 +1,9 @@
+public enum SBMissileFireType
+{
+	None,
+	PlayerNormal,
+	EnemyNormal,
+	EnemyMortar,
+	EnemyBallLaunch,
+	EnemyLaser
+}

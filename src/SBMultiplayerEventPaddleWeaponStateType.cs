@@ -1,0 +1,6 @@
+public enum SBMultiplayerEventPaddleWeaponStateType
+{
+	None,
+	FiringCannon,
+	ChargingMissile
+}

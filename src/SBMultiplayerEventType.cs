@@ -1,0 +1,10 @@
+public enum SBMultiplayerEventType
+{
+	None,
+	Miscellaneous,
+	PaddleState,
+	BallState,
+	MultiBallState,
+	GameAreaState,
+	WillBeginNextLevel
+}

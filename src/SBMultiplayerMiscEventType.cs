@@ -1,0 +1,5 @@
+public enum SBMultiplayerMiscEventType
+{
+	None,
+	Test
+}

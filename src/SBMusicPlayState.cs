@@ -1,0 +1,7 @@
+public enum SBMusicPlayState
+{
+	None,
+	Stop,
+	Pause,
+	Play
+}

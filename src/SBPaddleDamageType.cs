@@ -1,0 +1,9 @@
+public enum SBPaddleDamageType
+{
+	None,
+	CoreAbsorbsion,
+	WeaponMinor,
+	WeaponMajor,
+	BallMiss,
+	Death
+}

@@ -1,0 +1,7 @@
+public enum SBPaddleMovementInputType
+{
+	None,
+	TouchInput,
+	Accelerometer,
+	LeapMotion
+}

@@ -1,0 +1,12 @@
+public enum SBPaddleState
+{
+	None,
+	TransitioningToGameArea,
+	GameAreaActive,
+	TransitioningToMovingBetweenLevels,
+	MovingBetweenLevelsActive,
+	MovingBetweenGameStatesActive,
+	Destroyed,
+	TransitioningToMainMenuWaiting,
+	MainMenuWaiting
+}

@@ -1,0 +1,8 @@
+internal enum SBPaddleThursterAudioState
+{
+	None,
+	GameplayIdle,
+	NavigationIdle,
+	Destroyed,
+	FullBurn
+}

@@ -1,0 +1,7 @@
+public class SBPresentTutorialTextInfo {
+	public SF3DTextGameObject tutorialTextGameObject;
+	
+	public SBPresentTutorialTextInfo(SF3DTextGameObject tutorialTextGameObjectIn) {
+		this.tutorialTextGameObject = tutorialTextGameObjectIn;
+	}
+}

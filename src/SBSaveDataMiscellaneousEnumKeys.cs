@@ -1,0 +1,6 @@
+public enum SBSaveDataMiscellaneousEnumKeys
+{
+	SaveKeyForLastUpgradePromptNeutronCores,
+	SaveKeyForLastRateMePromptNeutronCores,
+	TotalNum
+}

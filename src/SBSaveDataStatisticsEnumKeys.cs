@@ -1,0 +1,7 @@
+public enum SBSaveDataStatisticsEnumKeys
+{
+	AchievementValueWarpDistanceTraveled,
+	AchievementValueBlocksDestroyed,
+	AchievementValueMissilesLaunched,
+	TotalNum
+}

@@ -1,0 +1,5 @@
+public enum SBSettingTouchInputType
+{
+	BottomWide,
+	LowerCorner
+}

@@ -1,0 +1,11 @@
+public enum SBSettingsFloatKeys
+{
+	MusicVolume,
+	SoundVolume,
+	TouchInputLeftBound,
+	TouchInputRightBound,
+	TouchInputSensitivity,
+	TiltModeSensitivity_tvOS,
+	TiltModeSensitivity_iOS,
+	TotalNum
+}

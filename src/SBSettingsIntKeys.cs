@@ -1,0 +1,8 @@
+public enum SBSettingsIntKeys
+{
+	TouchInputType,
+	ButtonLayoutType,
+	TiltInputType_iOS,
+	GraphicsLevelSetting,
+	TotalNum
+}

@@ -1,0 +1,6 @@
+public enum SBSettingsValueSaveMode
+{
+	SaveToDiskIfChanged,
+	DoNotSaveToDisk,
+	ForceSaveToDisk
+}

@@ -1,0 +1,6 @@
+public enum SBShipDamageState
+{
+	Undamaged,
+	NearlyDestroyed,
+	Destroyed
+}

@@ -1,0 +1,6 @@
+public enum SBSiriControllerHowToSetupType
+{
+	None,
+	FullControlsList,
+	JustCannon
+}

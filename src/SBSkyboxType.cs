@@ -1,0 +1,24 @@
+public enum SBSkyboxType
+{
+	Stars,
+	DeepSpace,
+	MSS04,
+	MSS12,
+	MSS13,
+	MSS14,
+	MSS15,
+	MSS16,
+	MSS17,
+	MSS13Green,
+	MSS15Yellow,
+	MSS04Yellow,
+	MSS04AquaGreen,
+	MSS04UltraViolet,
+	MSS13PurpleOrange,
+	MSS13GreenYellow,
+	MSS13BlueGreen,
+	MSS14Autumn,
+	MSS14MenacingRed,
+	MSS14NighttimePurpleBlue,
+	MSS14SuperPurple
+}

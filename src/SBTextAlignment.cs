@@ -1,0 +1,6 @@
+public enum SBTextAlignment
+{
+	Left,
+	Center,
+	Right
+}

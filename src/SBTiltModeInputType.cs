@@ -1,0 +1,5 @@
+public enum SBTiltModeInputType
+{
+	Gravity,
+	Orientation
+}

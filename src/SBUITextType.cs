@@ -1,0 +1,7 @@
+public enum SBUITextType
+{
+	Normal,
+	NormalMidBright,
+	NormalBright,
+	Tappable
+}

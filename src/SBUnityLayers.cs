@@ -1,0 +1,28 @@
+public enum SBUnityLayers
+{
+	Default,
+	Paddles = 8,
+	Bounds,
+	Balls,
+	Blocks,
+	Bonuses,
+	FriendlyWeaponry,
+	EnemyWeaponry,
+	WaterRenderOnly,
+	WarpEffectOnly,
+	UserInterface3D,
+	EnemyBosses,
+	GeneralReflectable,
+	UserInterface3DMainCam,
+	RealTimeReflection,
+	VertexGrid,
+	DistionVertexEffect,
+	ProFlaresAndOverlays,
+	ProFlareOcclusion,
+	UserInterface3DSecondary,
+	OffscreenRender,
+	WaterReflectionOnly,
+	WaterRefractingOnly,
+	UserInterface3DMainCamWaterReflective,
+	GeneralRefractableOnly
+}

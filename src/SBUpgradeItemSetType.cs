@@ -1,0 +1,12 @@
+public enum SBUpgradeItemSetType
+{
+	None,
+	Missile,
+	Cannon,
+	VelocitySphere,
+	LineCharge,
+	DetonationSphere,
+	HealthIncrease,
+	BonusTime,
+	SphereDamage
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public abstract class SBVisualEffectObjectController : MonoBehaviour
+{
+	public abstract void EnableVisual();
+	public abstract void DisableVisual();
+
+	public virtual void WillBeDestroyedWithinDelay(float delay) { }
+}

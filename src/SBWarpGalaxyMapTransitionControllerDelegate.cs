@@ -1,0 +1,16 @@
+public interface SBWarpGalaxyMapTransitionControllerDelegate
+{
+	void OtherContentShouldDisableResponders(SBWarpGalaxyMapTransitionController transitioner);
+
+	void OtherContentShouldHide(SBWarpGalaxyMapTransitionController transitioner);
+
+	void OtherContentShouldBecomeVisible(SBWarpGalaxyMapTransitionController transitioner);
+
+	void OtherContentShouldEnableResponders(SBWarpGalaxyMapTransitionController transitioner);
+
+	void ShouldPrepareToWarpToLocationInfo(SBWarpToGalaxySystemInfoModel warpToInfo);
+
+	void ShouldWarpToLocationInfo(SBWarpToGalaxySystemInfoModel warpToInfo);
+
+	float DelayToBeginGalaxyMapTransition(SBWarpGalaxyMapTransitionController transitioner);
+}

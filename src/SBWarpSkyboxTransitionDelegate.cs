@@ -1,0 +1,14 @@
+public interface SBWarpSkyboxTransitionDelegate
+{
+	void WarpTransitionWillBegin(SBWarpSkyboxTransitionController warpTransitionController);
+
+	void WarpTransitionShouldFadeOutCurrentVisualsToPercentage(SBWarpSkyboxTransitionController warpTransitionController, float percentage);
+
+	void WarpTransitionReachedSwitchPoint(SBWarpSkyboxTransitionController warpTransitionController);
+
+	int WarpTransitionNumberOfLoadUnits(SBWarpSkyboxTransitionController warpTransitionController);
+
+	void WarpTransitionReachedLoadPoint(SBWarpSkyboxTransitionController warpTransitionController, SBLoadingContext loadingContext);
+
+	void WarpTransitionWillEnd(SBWarpSkyboxTransitionController warpTransitionController);
+}

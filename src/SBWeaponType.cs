@@ -1,0 +1,10 @@
+public enum SBWeaponType
+{
+	None,
+	Cannon,
+	SphereShot,
+	VelocitySphere,
+	Missile,
+	DetonationSphere,
+	LineCharge
+}

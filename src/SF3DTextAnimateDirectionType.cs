@@ -1,0 +1,6 @@
+public enum SF3DTextAnimateDirectionType
+{
+	AnimateIn,
+	AnimateInOvershoot,
+	AnimateOut
+}

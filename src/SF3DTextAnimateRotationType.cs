@@ -1,0 +1,11 @@
+using System;
+
+public enum SF3DTextAnimateRotationType
+{
+	None,
+	VerticalFlipIn,
+	VerticalFlipOut,
+	HorizontalFlipIn,
+	HorizontalFlipOut,
+	Random
+}

@@ -1,0 +1,1 @@
+public delegate void SF3DUIMultiSelectorUpdatedValue(int selectedIndex, string selectedText, SF3DUIMultiSelector multiSelector);

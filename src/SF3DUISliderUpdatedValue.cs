@@ -1,0 +1,1 @@
+public delegate void SF3DUISliderUpdatedValue(float newValue, SF3DUISlider uiSlider);

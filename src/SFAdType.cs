@@ -1,0 +1,5 @@
+public enum SFAdType
+{
+	None,
+	UnityAds
+}

@@ -1,0 +1,6 @@
+public enum SFAvailibilityType
+{
+	Unknown,
+	Yes,
+	No
+}

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public delegate void SFDynamicWaveMeshModifierDelegate(Vector3[] vertices, int vertexWidth, int vertexHeight);

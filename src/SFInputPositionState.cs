@@ -1,0 +1,7 @@
+public enum SFInputPositionState
+{
+	None,
+	Began,
+	Moved,
+	Ended
+}

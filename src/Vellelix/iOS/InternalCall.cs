@@ -1,0 +1,4 @@
+namespace Vellelix.iOS
+{
+	internal delegate int internalCall();
+}
