@@ -5,5 +5,7 @@ public enum SBBlockRedirectType
 	FrontBack,
 	FrontAdjacent,
 	ThreeSide,
-	FourSide
+	FourSide,
+	NoRedirect = None,
+	Empty = None
 }

@@ -5,5 +5,7 @@ public enum SBBlockType
 	Redirect,
 	Detonation,
 	Health,
-	BossOwned
+	BossOwned,
+	A = Normal,
+	Undefined = Normal
 }

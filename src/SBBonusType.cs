@@ -13,5 +13,7 @@ public enum SBBonusType
 	SuperCannon,
 	SuperMissile,
 	VelocitySphereWeapon,
-	TotalNumPlusOne
+	TotalNumPlusOne,
+	Count = TotalNumPlusOne,
+	FastBall
 }

@@ -202,9 +202,9 @@ public class SBBossController : SBGameplayObjectController
         }
         // new style
         else if (bossSubClusterType == SBBossSubClusterType.MainBossBlocks ||
-                (bossSubClusterType >= SBBossSubClusterType.FirstPhase && bossSubClusterType <= SBBossSubClusterType.EighthPhase))
+                (bossSubClusterType >= SBBossSubClusterType.MainBossBlocks2 && bossSubClusterType <= SBBossSubClusterType.MainBossBlocks9))
         {
-            int bossPhaseIndex = bossSubClusterType == SBBossSubClusterType.MainBossBlocks ? 0 : bossSubClusterType - SBBossSubClusterType.FirstPhase + 1;
+            int bossPhaseIndex = bossSubClusterType == SBBossSubClusterType.MainBossBlocks ? 0 : bossSubClusterType - SBBossSubClusterType.MainBossBlocks2 + 1;
             while (bossPhaseIndex >= allBossPhaseMainClusters.Count)
             {
                 allBossPhaseMainClusters.Add(null);
@@ -1568,7 +1568,7 @@ public class SBBossController : SBGameplayObjectController
             for (int i = 0; i < ballController.CurrentTrailEmitters.Count; i++)
             {
                 SBBonusVisualEffectController trailEmitter = ballController.CurrentTrailEmitters[i];
-                if (trailEmitter.BonusType == SBPaddleBonusType.FastBall && trailEmitter.ParticleSystems.Length == 3)
+                if (trailEmitter.BonusType == SBBonusType.FastBall && trailEmitter.ParticleSystems.Length == 3)
                 {
                     trailEmitter.ParticleSystems[1].Play();
                     

@@ -250,7 +250,7 @@ public class SBBossFiringController {
 
             blockCounts.Add(blockController);
         }
-        else if (subType != SBBossOwnedBlockSubType.None)
+        else if (subType != SBBossOwnedBlockSubType.Damagable)
         {
             UDebug.Log("Encountered block with type: " + blockController.BlockTypeBossOwnedSubType);
         } // endif

@@ -4,5 +4,6 @@ public enum SBBossState
 	Initializing,
 	Attacking,
 	Dying,
-	Resetting
+	Resetting,
+	Idle = None
 }

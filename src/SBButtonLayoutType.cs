@@ -7,5 +7,6 @@ public enum SBButtonLayoutType
 	MiddleSides,
 	LowerCorners,
 	MiddleSidesFlipped,
-	LowerCornersFlipped
+	LowerCornersFlipped,
+	Default = UpperLeft
 }

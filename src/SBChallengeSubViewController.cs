@@ -32,7 +32,7 @@ class SBChallengeSubViewController : SFUnityMonoBehaviour
 		bool requires2LineDescription = challengeModel.ChallengeDescription.Contains("\n");
 		float requires2LineMovement = requires2LineDescription ? 0.028f : 0f;
 		
-		if (challengeModel.ChallengeType != SBGalaxyLocationChallengeType.Standard)
+		if (challengeModel.ChallengeType != SBLocationChallengeType.None)
 		{
 			titleLabel = parentViewController.AddNonSelectableLabel(challengeModel.ChallengeTitle, new Vector3(0f, 0.1473727f + requires2LineMovement, 0f), SBTextAlignment.Center, 0.6f, 1.05f, 0.5f, SBUITextType.NormalMidBright).ApplyConcavity();
 			titleLabel.SetMaterialColors(SFColorUtilities.GreyWithAlpha(155f, 1f), SBGalaxyLocationChallengeModel.TitleColorForChallengeType(challengeModel.ChallengeType));
@@ -74,7 +74,7 @@ class SBChallengeSubViewController : SFUnityMonoBehaviour
 		else if (challengeAvailibility == SBChallengeAvailibilityType.Completed)
 		{
 			// Begin again button
-			string xString = challengeModel.ChallengeType == SBGalaxyLocationChallengeType.Standard ? "Play Location Again" : "Play Challenge Again";
+			string xString = challengeModel.ChallengeType == SBLocationChallengeType.None ? "Play Location Again" : "Play Challenge Again";
 			beginLabel = parentViewController.AddSelectableLabel(xString, startButtonPos, new DidSelectUIText(TappedBeginChallenge), SBTextAlignment.Center, buttonScale, 1f, 0.5f, true, 1f);
 			
 			// Checkmark

@@ -60,7 +60,9 @@ public class SBControlHUDController : SFUnityMonoBehaviour
 	{
 		None,
 		AnimateLeft,
-		AnimateRight
+		AnimateRight,
+		Left = AnimateLeft,
+		Right = AnimateRight
 	}
 	
 	void Awake() 

@@ -3,12 +3,6 @@ using System.Collections;
 using Holoville.HOTween;
 using DG.Tweening;
 
-public enum SBControlHUDItemState
-{
-	Hidden,
-	Visible,
-	Switching
-}
 
 public class SBControlHUDItemController : SFUnityMonoBehaviour 
 {
@@ -63,7 +57,7 @@ public class SBControlHUDItemController : SFUnityMonoBehaviour
 		}
 	}
 	
-	public virtual void BecomeHidden( float duration )
+	public virtual void BecomeHidden( float duration = 0 )
 	{
 		if (ControlState != SBControlHUDItemState.Hidden)
 		{

@@ -254,7 +254,7 @@ public class SBControlHUDTopInfoController : SBControlHUDItemController
 	}
 	
 		
-	public override void BecomeHidden (float duration)
+	public override void BecomeHidden (float duration = 0)
 	{
 		base.BecomeHidden (duration);
 		

@@ -105,7 +105,7 @@ public sealed class SBDataModelController
 		return NewLevelSetGameplayStateModel (new SBWarpToGalaxySystemInfoModel(systemModel, systemModel.ChallengeModelForType(challengeType)), startupState, setAsCurrentLocation);
 	}
 
-	public SBLevelSetGameplayStateModel DebugNewLevelSetGameplayState(SBGalaxyLocationType locationType, int startLevel, bool setAsCurrentLocation, bool challengeMode = false) {
+	public SBLevelSetGameplayStateModel DebugNewLevelSetGameplayState(SBGalaxyLocationType locationType, int startLevel = 0, bool setAsCurrentLocation = true, bool challengeMode = false) {
 		SBGalaxyMapSystemModel systemModel = UniverseMapModel().GalaxyMapSystemForType (locationType);
 		SBGalaxyLocationChallengeModel challengeModel = challengeMode ? systemModel.AvailableChallenges [0] : null;
         return NewLevelSetGameplayStateModel(new SBWarpToGalaxySystemInfoModel(systemModel, challengeModel), new SBLevelSetGameplayStartupState(startLevel), setAsCurrentLocation);

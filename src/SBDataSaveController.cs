@@ -209,6 +209,9 @@ public sealed class SBDataSaveController
 		MergeUniqueValuesIntoTargetArrayFromArray<int>(currentGeneralDataState.upgradesPurchased, externalData.upgradesPurchased);
 		this.SavePurchasedUpgrades();
 		
+		MergeUniqueValuesIntoTargetArrayFromArray<int>(currentGeneralDataState.unlockedAchievements, externalData.unlockedAchievements);
+		this.SaveUnlockedAchievements();
+		
 		currentGeneralDataState.totalEarnedOre = Mathf.Max(currentGeneralDataState.totalEarnedOre, externalData.totalEarnedOre);
 		currentGeneralDataState.totalSpentOre = this.TotalOreSpentOnUpgrades(currentGeneralDataState);
 		this.SaveOreAmounts();
@@ -284,6 +287,8 @@ public sealed class SBDataSaveController
 		LoadCompletedSystems(gameDataState, gameDataFileHandler);
 		
 		LoadPresentedOneTimePrompts(gameDataState, gameDataFileHandler);
+		
+		LoadUnlockedAchievements(gameDataState, gameDataFileHandler);
 		
 		LoadSettingsAndOtherData(gameDataState, gameDataFileHandler);
 	}
@@ -564,6 +569,34 @@ public sealed class SBDataSaveController
 		}
 		else {
 			gameDataState.presentedOneTimePrompts = new List<int>();
+		}
+	}
+	
+#endregion
+	
+#region ACHIEVEMENTS
+	
+	public bool HasUnlockedAchievement(SBAchievementType achievementType) {
+		return currentGeneralGameState.unlockedAchievements.Contains((int)achievementType);
+	}
+	
+	public void MarkAchievementAsUnlocked(SBAchievementType achievementType) {
+		if (!currentGeneralGameState.unlockedAchievements.Contains((int)achievementType)) {
+			currentGeneralGameState.unlockedAchievements.Add((int)achievementType);
+			SaveUnlockedAchievements();
+		}
+	}
+	
+	private void SaveUnlockedAchievements() {
+		currentGeneralDataHandler.SavePlayerInfoList<int>(SBGeneralGameDataSaveState.kUnlockedAchievementsKey, currentGeneralGameState.unlockedAchievements);
+	}
+	
+	private void LoadUnlockedAchievements(SBGeneralGameDataSaveState gameDataState, SBDataFileSaveAndLoader gameDataFileHandler) {
+		if (gameDataFileHandler.PlayerInfoDataExists(SBGeneralGameDataSaveState.kUnlockedAchievementsKey)) {
+			gameDataState.unlockedAchievements = gameDataFileHandler.LoadPlayerInfoList<int>(SBGeneralGameDataSaveState.kUnlockedAchievementsKey);
+		}
+		else {
+			gameDataState.unlockedAchievements = new List<int>();
 		}
 	}
 	

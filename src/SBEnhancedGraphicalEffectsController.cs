@@ -79,7 +79,7 @@ public class SBEnhancedGraphicalEffectsController : SFUnityAnimatableMonoBehavio
                 beautifyAnimatedVal.Complete(false);
             }
             beautifyAnimatedVal = new SFAnimatedValueDelegated(0, 1, duration, SBEaseType.Linear, SFTimeType.Menu, didUpdateToValueDelegateMethodIn);
-            AddAnimatedValue(beautifyAnimatedVal, removeExisting: false);
+            AddAnimatedValue(beautifyAnimatedVal);
         }
     }
 

@@ -237,12 +237,12 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 		
 		
 		mainAnimatorSet.AddAnimatedValue(new SFAnimatedValueDelegated(0.0f,
-			endValue: 1.0f,
+			endVal: 1.0f,
 			duration: animateInSlideDuration,
 			easeType: SBEaseType.Linear,
 			timeType: SFTimeType.Menu,
- 			updateDelegate: UpdateMainAnimateInSlide,
-			endDelegate: UpdateMainAnimateInSlideDidEnd
+ 			didUpdateToValueDelegateMethodIn: UpdateMainAnimateInSlide,
+			didUpdateToEndValueDelegateMethodIn: UpdateMainAnimateInSlideDidEnd
 			)
 		);
 	}
@@ -300,11 +300,11 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 		allowNavItemSelectionHighlighting = false;
 		
 		mainAnimatorSet.AddAnimatedValue(new SFAnimatedValueDelegated(1.0f,
-			endValue: 0.0f,
+			endVal: 0.0f,
 			duration: 0.4f,
 			easeType: SBEaseType.Linear,
 			timeType: SFTimeType.Menu,
-			updateDelegate: UpdateMainAnimateAll)
+			didUpdateToValueDelegateMethodIn: UpdateMainAnimateAll)
 		);
 	}
 	
@@ -686,7 +686,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 					Quaternion.Euler(new Vector3(270.0f,0.0f,0.0f));
 				
 				if (galaxySystem.AvailableChallenges.Count > 0 &&
-					galaxySystem.AvailableChallenges[0].bossChallengeType != SBBossChallengeType.NotABoss)
+					galaxySystem.AvailableChallenges[0].bossChallengeType != SBLocationBossChallengeSubType.None)
 					
 				{
 					mapPointFlashEmitter.startColor = new UnityEngine.Color(1.0f, 0.486193428f, 0.3686274f, 1.0f);
@@ -732,8 +732,8 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 		SBGalaxyMapPointInputResponder inputResponder = indicatorSphere.AddComponent<SBGalaxyMapPointInputResponder>();
 		inputResponder.isCurrentLocationIndicator = isCurrentLocation;
 		
-		SFInputController.SharedInstance.AddInputResponder(inputResponder, 
-			didSelectInputResponder: this.DidSelectMapPointResponder);
+		SFInputController.SharedInstance.AddMainCamInputResponder(inputResponder, 
+			this.DidSelectMapPointResponder);
 		
 		indicatorSphere.SetActive(true);
 		
@@ -751,8 +751,8 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 			
 			inputResponder.GalaxyModel = nextGalaxy;
 			
-			SFInputController.SharedInstance.AddInputResponder(inputResponder, 
-				didSelectInputResponder: this.DidSelectMapPointResponder);
+			SFInputController.SharedInstance.AddMainCamInputResponder(inputResponder, 
+				this.DidSelectMapPointResponder);
 			
 			inputResponder.isForNextGalaxy = true;
 			
@@ -1097,7 +1097,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 	public void BeginWarpPathAnimation(float duration, float headStartPercentage = 0)
 	{
 		AddAnimatedValue(new SFAnimatedValueDelegated(headStartPercentage, 1.0f, duration, 
-			updateDelegate: SetWarpPathAnimationToPercentage)
+			didUpdateToValueDelegateMethodIn: SetWarpPathAnimationToPercentage)
 		);
 	}
 	
@@ -1105,7 +1105,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 	{
 		AddAnimatedValue(new SFAnimatedValueDelegated((fadeIn ? 0 : 1), (fadeIn ? 1 : 0), duration, 
 			easeType: SBEaseType.Linear, 
-			updateDelegate: SetWarpPathFade)
+			didUpdateToValueDelegateMethodIn: SetWarpPathFade)
 			.AddDelay(delay)
 		);
 	}

@@ -54,7 +54,7 @@ public abstract class SBGalaxyMapNavViewController : SBNavigationViewController
 	{
 		systemNameText.ApplyConcavity (-26.7f, 0f, -15.71f);
 		
-		SBGalaxyLocationVisualAssetModel gameAreaModel = SBObjectCache.SharedInstance.GalaxyLocationVisualAssetForSkyboxType(SBDataModelController.SharedInstance.LevelSetForGalaxyLocation(sysModel.SystemLocationType).SkyboxType, false);
+		SBGalaxyLocationVisualAssetModel gameAreaModel = SBObjectCache.SharedInstance.GalaxyLocationVisualAssetForSkyboxType(SBDataModelController.SharedInstance.LevelSetForGalaxyLocation(sysModel.SystemLocationType, null).SkyboxType, false);
 		Color mainTextCol = (sysModel.SystemLocationType == SBGalaxyLocationType.IntroSystemV2) ? Color.white : gameAreaModel.lighterGameAreaColor;
 		systemNameText.SetMaterialColors(gameAreaModel.darkerGameAreaColor, mainTextCol);
 		systemNameText.CreateNewShadowBackgroundTextGameObject();

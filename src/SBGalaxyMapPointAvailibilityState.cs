@@ -3,5 +3,6 @@ public enum SBGalaxyMapPointAvailibilityState
 	None,
 	Available,
 	LockedButShown,
-	Hidden
+	Hidden,
+	Unavailable = None
 }

@@ -317,7 +317,7 @@ public class SBGalaxyNavigationController : SBNavigationController
         }
     }
     
-    public void GalaxyMapTappedWarp( SBGalaxyMapNavViewController viewController, SBGalaxyMapSystemModel systemModel, SBGalaxyLocationChallengeModel challengeModel )
+    public void GalaxyMapTappedWarp( SBGalaxyMapNavViewController viewController, SBGalaxyMapSystemModel systemModel, SBGalaxyLocationChallengeModel challengeModel = null )
     {
         galaxyMapController.ViewControllerTappedWarp( viewController, systemModel, challengeModel);
     }

@@ -53,8 +53,7 @@ public class SBGameAreaBonusBlockFocusTutorialController : SBGameAreaFocusCamera
 			yield return SFTimeController.WaitForSeconds(0.4f, true);
 
 			PresentTutorialText("This meter indicates how\n" +
-		                   		"long the bonus will last.",
-		                   		timeToPresentIn:1.0f);
+		                   		"long the bonus will last.");
 	
 			float flipMultiplier = gameAreaController.UIShouldBeFlipped ? 1 : -1;
 			AddNewArrow(0.2f, new Vector3(-4.6f*flipMultiplier, 1.85f, -2.67f), new Vector3(-4.6f*flipMultiplier, 0.5f, -2.67f), Vector3.up);
@@ -111,7 +110,7 @@ public class SBGameAreaBonusBlockFocusTutorialController : SBGameAreaFocusCamera
 						BeginArrowTrackingForGameplayObject(collectableItem);
 		
 						PresentTutorialText("Grab the bonus cube\n" + 
-									   		"to get the powerup!", timeToPresentIn:1.0f);
+									   		"to get the powerup!");
 					}
 				}
 			}

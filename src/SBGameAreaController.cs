@@ -681,7 +681,7 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 
         if (this.BossControllers != null && this.BossControllers.Count > 0 && this.PlayerPaddleController != null && this.BossControllers[0].HealthBarShouldBeUpdated() && !this.PlayerPaddleController.IsDestroyed() )
         {
-			this.UIController.SetBossHealthBarToPercentage(this.BossControllers[0].PercentageHealthRemaining());
+			this.UIController.SetBossHealthBarToPercentage(this.BossControllers[0].PercentageHealthRemaining(), false, true);
         }
 		
 		if (this.totalBlocksAdded > 0 && Time.frameCount % 60 == 0 && this.HasReachedStartTime() && !this.IsBossBattle() && !this.EndLevelHasOccured)

@@ -101,8 +101,7 @@ public class SBGameAreaFirstBossFocusTutorialController : SBGameAreaFocusCameraO
 		}
 		else if (phaseNum == 6) {
 			PresentTutorialText("This bar shows the\n" +
-	                   			"Boss's remaining health.",
-	                   			timeToPresentIn:1.0f);
+	                   			"Boss's remaining health.");
 	
 			float flipMultiplier = gameAreaController.UIShouldBeFlipped ? 1 : -1;
 			AddNewArrow(0.25f, new Vector3(-5.24f*flipMultiplier, 1.9f, -1.575f), new Vector3(-5.24f*flipMultiplier, 0.25f, -1.575f), Vector3.up);

@@ -117,7 +117,7 @@ public class SBGameAreaLevelSetCompleteController : SFUnityAnimatableMonoBehavio
 			// Position and scale down so we can do a noticable scale up
 			NeutrinoCore.transform.position = bossController.transform.position;
 			ScaleUpNeutronCoreSize(0.05f);
-			AddAnimatedValue(new SFAnimatedValueDelegated(startingValue: 0.05f, endingValue: 1, duration: 0.75f, easeType: SBEaseType.EaseInCubic, didUpdateToValueDelegate: ScaleUpNeutronCoreSize), false);
+			AddAnimatedValue(new SFAnimatedValueDelegated(startVal: 0.05f, endVal: 1, duration: 0.75f, easeType: SBEaseType.EaseInCubic, didUpdateToValueDelegateMethodIn: ScaleUpNeutronCoreSize), false);
 
 			StartCoroutine(BeginNeutronCoreFinalRevealSequence());
 		}
@@ -180,7 +180,7 @@ public class SBGameAreaLevelSetCompleteController : SFUnityAnimatableMonoBehavio
 			phaseDuration += 1.5f;
 		}
 
-		AddAnimatedValue(new SFAnimatedValueDelegated(startingValue: 2, endingValue: 0, duration: phaseDuration / 5, easeType: SBEaseType.Linear, didUpdateToValueDelegate: cameraController.SetBloomIntensity));
+		AddAnimatedValue(new SFAnimatedValueDelegated(startVal: 2, endVal: 0, duration: phaseDuration / 5, easeType: SBEaseType.Linear, didUpdateToValueDelegateMethodIn: cameraController.SetBloomIntensity));
 		AddAnimatedValue(new SFAnimatedValueDelegated(phaseDuration / 2, NeutrinoCore.SetDroningEffectToPercentage));
 
 		// Force finish recordings so that the replay kit xml will be valid and we can enable the playback screen
@@ -214,7 +214,7 @@ public class SBGameAreaLevelSetCompleteController : SFUnityAnimatableMonoBehavio
 
 		if (GameplayContext != null && GameplayContext.GameAreaController != null)
 		{
-			GameplayContext.GameAreaController.EndLevel(true);
+			GameplayContext.GameAreaController.EndLevel(true, false, SBGameAreaCompleteAnimationType.None);
 		}
 	}
 

@@ -2,15 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-#region SBMultiplayerEventType
-public enum SBMultiplayerEventType {
-    Miscellaneous = 1,
-    PaddleState = 2,
-    MultiBallState = 3,
-    GameAreaState = 4,
-    WillBeginNextLevel = 5
-}
-#endregion
 
 #region SBMultiplayerEventMultiBallState
 // structure for a player's ball state
@@ -102,10 +93,6 @@ public class SBMultiplayerEventMultiBallState : SBMultiplayerEvent {
 #endregion
 
 #region SBMultiplayerEventPaddleState
-public enum SBMultiplayerEventPaddleWeaponStateType {
-    Normal = 0,
-    Missiles = 1,
-}
 
 public class SBMultiplayerEventPaddleState : SBMultiplayerEvent {
 
@@ -185,9 +172,6 @@ public class SBMultiplayerEventWillBeginNewLevel : SBMultiplayerEvent {
 #endregion
 
 #region SBMultiplayerEventMiscellaneous
-public enum SBMultiplayerMiscEventType {
-    PlayerWasHit = 0,
-}
 
 public class SBMultiplayerMiscellaneousEvent : SBMultiplayerEvent {
 

@@ -472,7 +472,7 @@ public class SBGameplayContext : SFSystemObject
 			}
 			else
 			{
-				GameAreaController.BossControllers[0].BeginDeathSequence();
+				GameAreaController.BossControllers[0].BeginDeathSequence(null, null, false);
 			}
 		}
 	}
@@ -954,7 +954,7 @@ public class SBGameplayContext : SFSystemObject
 
 		bool allBlocksAreDestroyed = GameAreaController.DestroyableBlocksLeft()==0;
 
-		if( !allBlocksAreDestroyed && blkController.BonusType != SBBlockBonusType.None )
+		if( !allBlocksAreDestroyed && blkController.BonusType != SBBonusType.None )
 		{
 			//create bonus cube controller
 			SBBlockBonusCubeController bonusCube = blkController.CreateBonusCubeController( false );

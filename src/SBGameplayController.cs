@@ -523,7 +523,7 @@ public class SBGameplayController :  SBGameplayLevelTransitionDelegate
 		
 		SBDataSaveController.SharedInstance.PlayerEarnedOre(oreToBeCollected);
 		
-        bool monorailPrevention = (currentLevelSetGameplayState != null && currentLevelSetGameplayState.ChallengeType == SBChallengeType.HideAndSeek && currentLevelSetGameplayState.GalaxyLocationType == SBGalaxyLocationType.IntroSystemV2);
+        bool monorailPrevention = (currentLevelSetGameplayState != null && currentLevelSetGameplayState.ChallengeType == SBLocationChallengeType.HideAndSeek && currentLevelSetGameplayState.GalaxyLocationType == SBGalaxyLocationType.IntroSystemV2);
         if (!CurrentContext.GameAreaController.IsLastLevel && !monorailPrevention) {
 			oreMultiplierLevel++;
 		}

@@ -8,6 +8,8 @@ public class SBGeneralGameDataSaveState
 
 	public List<int> upgradesPurchased = new List<int>();
 
+	public List<int> unlockedAchievements = new List<int>();
+
 	public const string kUnlockPremium = "UnlockPremium";
 	public const int kUnlockPremiumIntValue = 42;
 	
@@ -20,6 +22,8 @@ public class SBGeneralGameDataSaveState
 	public const string kCompletedGalaxyLocationsKey = "GalaxyLocationsCompleted";
 	
 	public const string kUpgradesPurchasedKey = "UpgradesPurchased";
+
+	public const string kUnlockedAchievementsKey = "AchievementsUnlocked";
 
 	public const string kSettingsFloatDataKey = "SettingsFloatData";
 	public const string kSettingsIntDataKey = "SettingsIntData";

@@ -67,7 +67,7 @@ public class SBIntroController : SFUnityAnimatableMonoBehavior
 	public void BeginWithCameraController(SBMainCameraController camController)
 	{
 		mainCamController = camController;
-		mainCamController.GatherUICam();
+		mainCamController.GatherUICam(true);
 		
 		CreateIntroText();
 		mainMenuController = gameInstance.NavigationController.PreloadMainMenu();

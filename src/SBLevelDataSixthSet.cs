@@ -2,6 +2,6 @@ using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.Advertisements;
 
-public class SBLevelDataSixthSet : MonoBehaviour {
+public partial class SBLevelDataSixthSet : MonoBehaviour {
 
 }

@@ -14,13 +14,13 @@ public class SBLevelPathItemModel : SBModelObject
 		PercentageAlongPath = percengageAlongPathIn;
 	}
 	
-	public SBLevelPathItemModel(float percengageAlongPathIn, Vector3 posTransIn, Vector3 rotEulersIn, float animateInPer, float animateOutPer)
+	public SBLevelPathItemModel(float startPerc, Vector3 posOffset, Vector3 euler, float startVisiblePerc, float endVisiblePerc)
 	{
-		PercentageAlongPath = percengageAlongPathIn;
-		PositionTranslation = posTransIn;
-		RotationEulers = rotEulersIn;
-		AnimateInRoutePercentage = animateInPer;
-		AnimateOutRoutePercentage = animateOutPer;
+		PercentageAlongPath = startPerc;
+		PositionTranslation = posOffset;
+		RotationEulers = euler;
+		AnimateInRoutePercentage = startVisiblePerc;
+		AnimateOutRoutePercentage = endVisiblePerc;
 	}
 	
 	public void CopyValuesFromOtherPathItem(SBLevelPathItemModel otherItem)

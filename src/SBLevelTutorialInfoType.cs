@@ -27,5 +27,6 @@ public enum SBLevelTutorialInfoType
 	WeaponSwitching,
 	TiltModeRecenter,
 	OreMultiplierBonus,
-	PauseOptionsIntro
+	PauseOptionsIntro,
+	Invalid = None
 }

@@ -2,5 +2,6 @@ public enum SBLocationChallengeType
 {
 	None,
 	LevelChallenge,
-	BossChallenge
+	BossChallenge,
+	HideAndSeek
 }

@@ -2,5 +2,6 @@ public enum SBLoopType
 {
 	AutoReverse,
 	Repeat,
-	None
+	None,
+	PingPong = AutoReverse
 }

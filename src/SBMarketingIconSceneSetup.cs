@@ -10,7 +10,7 @@ public class SBMarketingIconSceneSetup : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-		gameAreaController.SetFieldToWidthAndDepth(8f, 10f, setWallToTop: false, shouldAnimateTransition: false);
+		gameAreaController.SetFieldToWidthAndDepth(8f, 10f, false, false);
         gameAreaController.FieldWaveController.SetEdgeEffectColor(gameAreaEdgeColor);
 
         gameAreaController.FieldWaveController.ReflectionsEffectController.EndEmissionForFrontEdge();

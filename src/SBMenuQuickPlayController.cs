@@ -69,7 +69,7 @@ public class SBMenuQuickPlayController {
 
         // Setup the model data for the upgrade item test
         bool didSetTemporaryUpgradeItem = false;
-        if ( quickPlayOptions.upgradeItemTypeToTest != SBPlayerWeaponUpgradeType.Unknown ) {
+        if ( quickPlayOptions.upgradeItemTypeToTest != SBUpgradeItemType.None ) {
             SBDataSaveController.SharedInstance.AddTemporarilyUnlockedUpgradeItem(quickPlayOptions.upgradeItemTypeToTest);
             gameInstanceController.GameInstanceContext.PlayerModel.ReloadData(false);
             didSetTemporaryUpgradeItem = SBDataSaveController.SharedInstance.NeedToPresentWeaponSwitchTutorial();
@@ -171,7 +171,7 @@ public class SBMenuQuickPlayController {
         this.gameInstanceController.GameplayController.EndQuickMenuPlay();
 
         // Cleanup the model data for the temporary upgrade item test
-        if ( quickPlayOptions.upgradeItemTypeToTest != SBPlayerWeaponUpgradeType.Unknown ) {
+        if ( quickPlayOptions.upgradeItemTypeToTest != SBUpgradeItemType.None ) {
             SBDataSaveController.SharedInstance.ClearTemporarilyUnlockedUpgradeItems();
             gameInstanceController.GameInstanceContext.PlayerModel.ReloadData(false);
         }
@@ -236,7 +236,7 @@ public class SBMenuQuickPlayController {
     }
 
     public void TappedExit(SF3DTextGameObject textGameObj) {
-        if( quickPlayOptions != null && quickPlayOptions.upgradeItemTypeToTest != SBPlayerWeaponUpgradeType.Unknown )  {
+        if( quickPlayOptions != null && quickPlayOptions.upgradeItemTypeToTest != SBUpgradeItemType.None )  {
             SBAchievementsManager.SharedInstance.PlayerFinishedTryingOutUpgrade(quickPlayOptions.upgradeItemTypeToTest);
         }
 

@@ -1,11 +1,5 @@
 using UnityEngine;
 
-public enum SBMusicPlayState
-{
-	Play = 0,
-	Pause,
-	Stop,
-}
 
 internal abstract class SBMusicTrackInstance
 {

@@ -27,7 +27,7 @@ public class SBNavigationAppleTVHowToUseCannonController : SBNavigationOptionsSi
             SFInputController.SharedInstance.TouchPadController().SuspendTouchPadUIInputForDuration(inputSuspendDuration);
             PerformMethodAfterDelay((SFUnityNoParameterMethod)delegate
             {
-                NavController.PopViewController(animated: true, wasCancelled: true);
+                NavController.PopViewController(animated: true);
             }, inputSuspendDuration);
         }
     }

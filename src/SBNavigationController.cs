@@ -16,7 +16,7 @@ public abstract class SBNavigationController : SFSystemObject
 
     // MARK: expose push/pop functionality
     
-    public SBNavigationViewController PushViewController(SBNavigationViewControllerType navViewType, bool animated, object contextInfo = null)
+    public SBNavigationViewController PushViewController(SBNavigationViewControllerType navViewType, bool animated = true, object contextInfo = null)
     {
         return this.PushViewController(AddNavigationViewController(navViewType), animated, contextInfo);
     }
@@ -26,7 +26,7 @@ public abstract class SBNavigationController : SFSystemObject
         return this.PushViewController(navViewController, animated ? SFNavigationPushAnimationType.UpDownReversible : SFNavigationPushAnimationType.None, contextInfo);
     }
     
-    public T PushViewController<T>(bool animated, object contextInfo = null) where T : SBNavigationViewController
+    public T PushViewController<T>(bool animated = true, object contextInfo = null) where T : SBNavigationViewController
     {
         return (T)(object)this.PushViewController(this.AddNavigationViewController<T>(), animated, contextInfo);
     }

@@ -72,33 +72,33 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 			{
 				AddSelectableLabel("Main Menu", new Vector3(-0.359f, galaxyLevelBaseY - 0.00608f, 0f), TappedMainMenu,
 							SBTextAlignment.Center, 
-							0.544f, concaveRadiusMultiplier: 1f)
+							0.544f)
 					.ApplyConcavity(-35f);
 			
 				retryOffset = new Vector3(0f, galaxyLevelBaseY, 0f);
 				AddSelectableLabel("Retry", retryOffset, TappedRetry,
 							SBTextAlignment.Center, 
-							0.84f, concaveRadiusMultiplier: 1.4f)
+							0.84f)
 					.AddHighlightAnimation(1.5f, 1.5f, 0.05f, 0.6f, 0.5f)
 					.ApplyConcavity(-35f)
 					.MarkAsNextFirstResponder();
 			
 				AddSelectableLabel("Galaxy Map", new Vector3(0.359f, galaxyLevelBaseY - 0.00608f, 0f), TappedGalaxyMap,
 							SBTextAlignment.Center, 
-							0.544f, concaveRadiusMultiplier: 1f)
+							0.544f)
 					.ApplyConcavity(-35f);
 			}
 			else
 			{
 				AddSelectableLabel("Main Menu", new Vector3(-0.50f * 0.365f, -0.04347826f, 0f), TappedMainMenu,
 							SBTextAlignment.Center, 
-							0.544f, concaveRadiusMultiplier: 1f)
+							0.544f)
 					.ApplyConcavity(-22.36f);
 			
 				retryOffset = new Vector3(0.50f * 0.365f, -0.04347826f, 0f);
 				AddSelectableLabel("Retry", retryOffset, TappedRetry,
 							SBTextAlignment.Center, 
-							0.92399997f, concaveRadiusMultiplier: 1.4f)
+							0.92399997f)
 					.AddHighlightAnimation(1.5f, 1.5f, 0.05f, 0.6f, 0.5f)
 					.ApplyConcavity(-35f)
 					.MarkAsNextFirstResponder();
@@ -150,7 +150,7 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 			{
 				AddSelectableLabel("Revive", new Vector3(-0.274f, 0.2478261f, 0f), TappedWatchAdToRevive,
 							SBTextAlignment.Center, 
-							0.800f, concaveRadiusMultiplier: 1f)
+							0.800f)
 					.ApplyConcavity()
 					.AddHighlightAnimation(1.5f, 1.5f, 0.05f, 0.6f, 0.5f);
 				
@@ -163,7 +163,7 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 			{
 				AddSelectableLabel("Restart Area", new Vector3(-0.2f - xOffset, 0.2478261f - yOffset, 0f), TappedRestartGalaxyLocation,
 							SBTextAlignment.Center, 
-							0.64f, concaveRadiusMultiplier: 1f)
+							0.64f)
 					.ApplyConcavity();
 			
 				AddNonSelectableLabel("Retry Galaxy\nLocation", new Vector3(-0.2f - xOffset, 0.05478261f - yOffset, 0f),
@@ -174,7 +174,7 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 			
 			AddSelectableLabel("Go Premium", new Vector3(0.2f + xOffset, 0.2408696f - yOffset, 0f), TappedGetPremium,
 							SBTextAlignment.Center, 
-							0.800f, concaveRadiusMultiplier: 1f)
+							0.800f)
 						.ApplyConcavity();
 			
 			AddNonSelectableLabel("Remove Ads &\nUnlimited Retries", new Vector3(0.210f + xOffset, 0.05652174f - yOffset, 0f),
@@ -186,7 +186,7 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 			{
 				AddSelectableLabel("Restart Galaxy Location", new Vector3(0f, 0f - 0.2886956f, 0f), TappedRestartGalaxyLocationFromAdPrompt,
 							SBTextAlignment.Center, 
-							0.532f, concaveRadiusMultiplier: 1f) 
+							0.532f) 
 						.ApplyConcavity();
 			}
 			
@@ -285,7 +285,7 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 			continuePostAdPlayLabel = 
 				AddSelectableLabel("Retry", new Vector3(0f, 0f, 0f), TappedContinuePostAd,
 							SBTextAlignment.Center, 
-							0.800f, concaveRadiusMultiplier: 1f)
+							0.800f)
 					.ApplyConcavity();
 		}
 	}
@@ -299,7 +299,7 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 			continuePostAdPlayLabel = 
 				AddSelectableLabel("Retry", new Vector3(0f, 0f, 0f), TappedContinuePostAd,
 							SBTextAlignment.Center, 
-							0.800f, concaveRadiusMultiplier: 1f)
+							0.800f)
 					.ApplyConcavity();
 		}
 		continuePostAdPlayLabel.Animate(SF3DTextAnimationType.ScaleRandomRotateIn);
@@ -332,7 +332,7 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 	{
 		SFInputController.SharedInstance.BeginPreventingColliderInput();
 		
-		MainNavController.PopViewController(true, removeAndDestroy: true);
+		MainNavController.PopViewController(true, true);
 		
 		yield return SFTimeController.WaitForSeconds(AnimationDuration() / 2f);
 		
@@ -479,12 +479,12 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 			
 			AddSelectableLabel("Yes", new Vector3(-0.2f, 0f, 0f) + new Vector3(0f, -0.253913f, 0f), TappedYes,
 							SBTextAlignment.Center, 
-							0.700f, concaveRadiusMultiplier: 1f)
+							0.700f)
 						.ApplyConcavity();
 			
 			AddSelectableLabel("No", new Vector3(0.2f, 0f, 0f) + new Vector3(0f, -0.253913f, 0), TappedNo,
 							SBTextAlignment.Center, 
-							0.700f, concaveRadiusMultiplier: 1f)
+							0.700f)
 						.ApplyConcavity();
 		}
 		
@@ -498,7 +498,7 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 		
 		void TappedNo(SF3DTextGameObject textObj)
 		{
-			MainNavController.PopViewController(true, removeAndDestroy: true);
+			MainNavController.PopViewController(true, true);
 		}
 	}
 }

@@ -487,7 +487,7 @@ public class SBNavigationMainMenuController : SBNavigationViewController
 			// When our letters are moving, letter highlighting is garbage
 			if(textLabel != null && textLabel.HighlightAnimationIsActive())
 			{
-				textLabel.StopHighlightAnimation();
+				textLabel.StopHighlightAnimation(true);
 			}
 		}
 

@@ -64,7 +64,7 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 
 	SF3DTextGameObject New3DTextForPrompt(string stringIn, Vector2 localXYPosition, float sizeScalar = 1, bool selectable = false, float yRotation = 0, SBTextAlignment alignment = SBTextAlignment.Center)
 	{
-		SF3DTextGameObject mainTextGameObject = SF3DTextController.SharedInstance.New3DTextWithString(stringIn, selectable ? SBUITextType.Happy : SBUITextType.Basic, alignment, overallAnimationDirection: SFAnimationDirection.Undefined, globalTextSize: 0.11f * sizeScalar);
+		SF3DTextGameObject mainTextGameObject = SF3DTextController.SharedInstance.New3DTextWithString(stringIn, selectable ? SBUITextType.Tappable : SBUITextType.Normal, alignment, 0.11f * sizeScalar);
 		SFUnityTransformUtilities.AddChildGameObjectToParentAtZero(mainTextGameObject.transform, transform);
 		if (!selectable)
 			mainTextGameObject.SetMaterialMainColor(new Color(0.51985294f, 0.2675714f, 0.7426471f, 1.0f));
@@ -140,22 +140,22 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 	IEnumerator co_BeginAnimatingIn(float initialDelay)
 	{
 		if (initialDelay > 0.0f)
-			yield return SFTimeController.WaitForSeconds(initialDelay, overrideTimeGroup: true);
+			yield return SFTimeController.WaitForSeconds(initialDelay);
 
 		mainCamController.UICameraController.AnimateToBackgroundGradient(SFBackgroundGradientType.ForegroundPromptDark, 0.25f);
-		yield return SFTimeController.WaitForSeconds(0.1f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.1f);
 
 		for (int i = 0; i < priorNavViewLabelsToHide.Length; i++)
 		{
 			if (priorNavViewLabelsToHide[i] != null)
-				priorNavViewLabelsToHide[i].Animate(SF3DTextAnimationType.ScaleRandomRotateOut, 0.35f, overrideTimeGroup: true);
+				priorNavViewLabelsToHide[i].Animate(SF3DTextAnimationType.ScaleRandomRotateOut, 0.35f);
 		}
 
-		yield return SFTimeController.WaitForSeconds(0.2f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.2f);
 
 		float remoteAnimateInTime = 0.7f;
 
-		firstInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.45f, overrideTimeGroup: true);
+		firstInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.45f);
 
 		Quaternion startFromRotation = Quaternion.Euler(0, 110.0f, 0);
 		Quaternion endRotation = siriRemoteController.remoteModelRenderer.transform.localRotation;
@@ -175,8 +175,8 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 		// in case we overshoot from the time aspects..
 		siriRemoteController.remoteModelRenderer.transform.localRotation = endRotation;
 
-		yield return SFTimeController.WaitForSeconds(0.25f, overrideTimeGroup: true);
-		secondInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.4f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.25f);
+		secondInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.4f);
 
 		{
 			float startScale = lineToTouchPad.transform.localScale.x;
@@ -185,9 +185,9 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 			lineToTouchPad.transform.DOScaleX(startScale, 0.4f);
 		}
 
-		yield return SFTimeController.WaitForSeconds(0.3f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.3f);
 		float duration = 0.4f;
-		thirdInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, duration, overrideTimeGroup: true);
+		thirdInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, duration);
 
 		{
 			float startScale = lineToMenuButton.transform.localScale.x;
@@ -203,11 +203,11 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 			menuButtonHighlight.transform.DOScale(startScale, duration);
 		}
 
-		yield return SFTimeController.WaitForSeconds(0.35f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.35f);
 
-		continueButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.65f, overrideTimeGroup: true);
+		continueButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.65f);
 
-		yield return SFTimeController.WaitForSeconds(0.1f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.1f);
 		SFInputController.SharedInstance.NavigationViewControllerDidBecomeActive(this);
 		isAnimating = false;
 	}
@@ -217,18 +217,18 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 		float duration = kAnimateOutAnimationValue;
 
 		if (firstInstructionText != null)
-			firstInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, duration * 0.5f, overrideTimeGroup: true);
+			firstInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, duration * 0.5f);
 		if (secondInstructionText != null)
-			secondInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, duration * 1, overrideTimeGroup: true);
+			secondInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, duration * 1);
 		if (thirdInstructionText != null)
-			thirdInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, duration * 1.0f, overrideTimeGroup: true);
+			thirdInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, duration * 1.0f);
 
 		lineToTouchPad.transform.DOScale(0, duration);
 		lineToMenuButton.transform.DOScale(0, duration);
 		menuButtonHighlight.transform.DOScale(0, duration);
 
 		if (continueButton != null)
-			continueButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, duration * 1.0f, new TextAnimationDidFinishDelegate(continueButton.SetTextGameObjectActiveToFalse), overrideTimeGroup: true);
+			continueButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, duration * 1.0f, new TextAnimationDidFinishDelegate(continueButton.SetTextGameObjectActiveToFalse));
 
 		StartCoroutine(co_AnimateSiriRemoteOut(duration));
 
@@ -245,12 +245,12 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 	IEnumerator co_BeginAnimatingOutSecondaryPrompt(bool thenGoToNewGame)
 	{
 		if (firstInstructionText != null)
-			firstInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, kAnimateOutAnimationValue * 0.25f, overrideTimeGroup: true);
+			firstInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, kAnimateOutAnimationValue * 0.25f);
 
 		if (playTutorialButton != null)
-			playTutorialButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, kAnimateOutAnimationValue * 1.0f, new TextAnimationDidFinishDelegate(playTutorialButton.SetTextGameObjectActiveToFalse), overrideTimeGroup: true);
+			playTutorialButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, kAnimateOutAnimationValue * 1.0f, new TextAnimationDidFinishDelegate(playTutorialButton.SetTextGameObjectActiveToFalse));
 		if (toMainMenuButton != null)
-			toMainMenuButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, kAnimateOutAnimationValue * 1.0f, new TextAnimationDidFinishDelegate(toMainMenuButton.SetTextGameObjectActiveToFalse), overrideTimeGroup: true);
+			toMainMenuButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, kAnimateOutAnimationValue * 1.0f, new TextAnimationDidFinishDelegate(toMainMenuButton.SetTextGameObjectActiveToFalse));
 
 		if (thenGoToNewGame)
 			StartCoroutine(co_FinishPromptToTransferBackThenNewGame());
@@ -263,11 +263,11 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 	IEnumerator co_FinishPromptToTransferBackThenNewGame()
 	{
 		mainCamController.UICameraController.AnimateToBackgroundGradient(SFBackgroundGradientType.Clear, 0.35f);
-		yield return SFTimeController.WaitForSeconds(kAnimateOutAnimationValue * 0.2f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(kAnimateOutAnimationValue * 0.2f);
 
 		SBDataSaveController.SharedInstance.MarkPromptTypeAsPresented(SBOneTimePromptType.AppleTVHowToUseRemote);
 		isAnimating = false;
-		yield return SFTimeController.WaitForSeconds(0.2f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.2f);
 
 		if (priorNavView.GetType() == typeof(SBNavigationMainMenuController))
 			((SBNavigationMainMenuController)priorNavView).ForceGoToNewGame();
@@ -278,20 +278,20 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 	IEnumerator co_FinishPromptToTransferBackToPriorMenu()
 	{
 		mainCamController.UICameraController.AnimateToBackgroundGradient(SFBackgroundGradientType.Clear, 0.35f);
-		yield return SFTimeController.WaitForSeconds(kAnimateOutAnimationValue * 0.7f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(kAnimateOutAnimationValue * 0.7f);
 
 		for (int i = 0; i < priorNavViewLabelsToHide.Length; i++)
 		{
 			if (priorNavViewLabelsToHide[i] != null)
-				priorNavViewLabelsToHide[i].Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.75f, overrideTimeGroup: true);
+				priorNavViewLabelsToHide[i].Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.75f);
 		}
 
-		yield return SFTimeController.WaitForSeconds(0.1f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.1f);
 
 		SBDataSaveController.SharedInstance.MarkPromptTypeAsPresented(SBOneTimePromptType.AppleTVHowToUseRemote);
 		SFInputController.SharedInstance.NavigationViewControllerDidBecomeActive(priorNavView);
 		isAnimating = false;
-		yield return SFTimeController.WaitForSeconds(0.2f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.2f);
 
 		gameObject.SetActive(false);
 	}
@@ -320,7 +320,7 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 
 	IEnumerator co_BeginAnimatingInPlayTutorialPrompt(float delay)
 	{
-		yield return SFTimeController.WaitForSeconds(delay, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(delay);
 
 		float defaultLocalY = 0.526f;
 
@@ -330,21 +330,21 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 			firstInstructionText.MainTextParentGameObject.transform.GetChild(1).localPosition = new Vector3(0, -1.510f, 0);
 			firstInstructionText.MainTextParentGameObject.transform.GetChild(2).localPosition = new Vector3(0, -1.510f, 0);
 		}
-		firstInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.4f, overrideTimeGroup: true);
+		firstInstructionText.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.4f);
 
-		yield return SFTimeController.WaitForSeconds(0.75f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.75f);
 
 		playTutorialButton = New3DTextForPrompt("Play Intro", new Vector2(0.0f, -0.394f), 1.0f * 1.575f, true, 0, SBTextAlignment.Center).ApplyConcavity(-35.00f, 0.0f, -2.55f);
 		playTutorialButton.AddSelectableAreaWithCallback(TappedPlayTutorial, 1.0f);
 		playTutorialButton.buttonTapPositionShiftIfNotOverridden = new Vector3(0.0f, 0.0f, 0.25f);
-		playTutorialButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.30f, overrideTimeGroup: true);
+		playTutorialButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.30f);
 
 		toMainMenuButton = New3DTextForPrompt("Not Now", new Vector2(0.0f, -1.048f), 1.0f * 1.575f, true, 0, SBTextAlignment.Center).ApplyConcavity(-26.00f, 0.0f, -2.55f);
 		toMainMenuButton.AddSelectableAreaWithCallback(TappedMainMenu, 1.0f);
 		toMainMenuButton.buttonTapPositionShiftIfNotOverridden = new Vector3(0.0f, 0.0f, 0.25f);
-		toMainMenuButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.30f, overrideTimeGroup: true);
+		toMainMenuButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.30f);
 
-		yield return SFTimeController.WaitForSeconds(0.25f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(0.25f);
 
 		SFInputController.SharedInstance.NavigationViewControllerDidUpdateOrChangeButtons(this);
 		isAnimating = false;

@@ -260,7 +260,7 @@ public class SBNavigationOptionsInputAndControlViewController : SBNavigationOpti
 
 	void TappedTryOut (SF3DTextGameObject textLabel)
 	{
-		NavController.BeginMenuQuickPlay(this, new SBMenuQuickPlayOptions(1, shouldPlayIntroSequence: true));
+		NavController.BeginMenuQuickPlay(this, new SBMenuQuickPlayOptions(1));
 	}
 	
 	void TappedAboutTilt (SF3DTextGameObject textLabel)

@@ -13,13 +13,13 @@ public class SBNavigationPreReleaseNoteController : SBNavigationViewController
 
 	public override void LoadView()
 	{
-		string welcomeText = string.Format("Welcome to Alpha Build {0}! It is NOT feature\ncomplete or bug free, nor is it intended to be.\n\nThe core purpose is to get your feedback on:\n    1. Is the tutorial enjoyable and does it make sense?\n    2. Thoughts on the graphics and visual style?\n    3. Most importantly, is the overall gameplay fun?\n         What tweaks could make it more fun?\n\nBugs and other issues can be worried about during the Beta.\n\nI look forward to your feedback, thanks!", SBGameController.BuildVersion(debugInfo: false));
+		string welcomeText = string.Format("Welcome to Alpha Build {0}! It is NOT feature\ncomplete or bug free, nor is it intended to be.\n\nThe core purpose is to get your feedback on:\n    1. Is the tutorial enjoyable and does it make sense?\n    2. Thoughts on the graphics and visual style?\n    3. Most importantly, is the overall gameplay fun?\n         What tweaks could make it more fun?\n\nBugs and other issues can be worried about during the Beta.\n\nI look forward to your feedback, thanks!", SBGameController.BuildVersion(false));
 		StartCoroutine(_PresentFullScreen2DText(welcomeText));
 	}
 
 	IEnumerator _PresentFullScreen2DText(string fullScreenText)
 	{
-		yield return SFTimeController.WaitForSeconds(TransitionAnimationDuration + 0.05f, overrideTimeGroup: true);
+		yield return SFTimeController.WaitForSeconds(TransitionAnimationDuration + 0.05f);
 
 		GameObject textLabelGameObj = new GameObject("PreRelease Note GameObject");
 		textLabelGameObj.transform.parent = transform;

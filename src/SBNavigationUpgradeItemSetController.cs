@@ -117,7 +117,7 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
         {
             nameLabel = AddNonSelectableLabel(nameText, new Vector3(0f, SFEngineController.ValueBasedOnRatioType(0.2704348f, 0.237f, 0.237f), 0f), SBTextAlignment.Center, 0.648f, 1.15f, 0.5f, SBUITextType.NormalMidBright).ApplyConcavity(-22.49f, 0f, -8f);
             nameBackgroundLabel = nameLabel.CreateNewShadowBackgroundTextGameObject();
-            AddSubLabel(nameBackgroundLabel, noInputAssociation: true);
+            AddSubLabel(nameBackgroundLabel);
         }
         if (descriptionText != null)
         {
@@ -219,7 +219,7 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
         foreach (SBUpgradeItemModel allUpgradeModel in upgradeSetModel.AllUpgradeModels)
         {
             SF3DGlassPaneButton sF3DGlassPaneButton = SBObjectCache.SharedInstance.NewUpgradeLevelIndicator();
-            AddSubview(sF3DGlassPaneButton.gameObject, noInputAssociation: true);
+            AddSubview(sF3DGlassPaneButton.gameObject);
             upgradeLevelIndicators.Add(sF3DGlassPaneButton);
             sF3DGlassPaneButton.transform.position = SFNavigationController.LocalPositionForRelativePosition(new Vector3(num2 + (float)num3 * num, 0.1287f, 0f));
             if (upgradeSetModel.LockedUpgradeModels.Contains(allUpgradeModel))
@@ -295,7 +295,7 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
 
     private void TappedGoBack(SF3DTextGameObject textGameObj)
     {
-        NavController.PopViewController(animated: true, wasCancelled: true);
+        NavController.PopViewController(animated: true);
     }
 
     private void UnlockUpgradeAndShowNext()
@@ -335,23 +335,23 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
         if (tryOutButton != null)
         {
             tryOutButton.DisableResponder();
-            tryOutButton.StopHighlightAnimation(fast: true);
+            tryOutButton.StopHighlightAnimation(false);
         }
         if (nameLabel != null)
         {
-            nameLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, 0.4f, null, noInputAssociation: true);
+            nameLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, 0.4f, null);
         }
         if (nameBackgroundLabel != null)
         {
-            nameBackgroundLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, 0.4f, null, noInputAssociation: true);
+            nameBackgroundLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, 0.4f, null);
         }
         if (descriptionLabel != null)
         {
-            descriptionLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, 0.4f, null, noInputAssociation: true);
+            descriptionLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, 0.4f, null);
         }
         if (doUpgradeButton != null)
         {
-            doUpgradeButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, 0.4f, doUpgradeButton.SetTextGameObjectActiveToFalse, noInputAssociation: true);
+            doUpgradeButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, 0.4f, doUpgradeButton.SetTextGameObjectActiveToFalse);
             if (doUpgradeIridiumIcon != null)
             {
                 HOTween.To(doUpgradeIridiumIcon.transform, 0.4f, new TweenParms().Prop("localRotation", Quaternion.Euler(0f, 90f, 0f)).Prop("localScale", new Vector3(0.1f, 0.1f, 0.1f)).Ease(EaseType.Linear)
@@ -360,7 +360,7 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
         }
         if (tryOutButton != null)
         {
-            tryOutButton.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, 0.4f, null, noInputAssociation: true);
+            tryOutButton.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, 0.4f, null);
         }
         if (upgradeLevelIndicators != null)
         {
@@ -381,11 +381,11 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
         yield return SFTimeController.WaitForSeconds(0.15f);
         SetupNameAndDescription("All " + upgradeSetModel.UpgradeSetName + " Upgrades\nUnlocked!", null);
         nameLabel.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(0f, 0.1f, 0f));
-        nameLabel.Animate(SF3DTextAnimationType.ScaleHorizontalFlipIn, 0.4f, null, noInputAssociation: true);
+        nameLabel.Animate(SF3DTextAnimationType.ScaleHorizontalFlipIn, 0.4f, null);
         nameBackgroundLabel.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(0f, 0.1f, 0.01739131f));
-        nameBackgroundLabel.Animate(SF3DTextAnimationType.ScaleHorizontalFlipIn, 0.4f, null, noInputAssociation: true);
+        nameBackgroundLabel.Animate(SF3DTextAnimationType.ScaleHorizontalFlipIn, 0.4f, null);
         doUpgradeButton = AddSelectableLabel("Go Back", new Vector3(0f, -0.15f, 0f), TappedGoBack, SBTextAlignment.Center, 0.648f);
-        doUpgradeButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.4f, null, noInputAssociation: true);
+        doUpgradeButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.4f, null);
         doUpgradeButton.MarkAsNextFirstResponder();
         SFInputController.SharedInstance.NavigationViewControllerDidUpdateOrChangeButtons(this);
     }
@@ -401,7 +401,7 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
         }
         if (doUpgradeButton != null)
         {
-            doUpgradeButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, 0.4f, doUpgradeButton.SetTextGameObjectActiveToFalse, noInputAssociation: true);
+            doUpgradeButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, 0.4f, doUpgradeButton.SetTextGameObjectActiveToFalse);
             if (doUpgradeIridiumIcon != null)
             {
                 HOTween.To(doUpgradeIridiumIcon.transform, 0.4f, new TweenParms().Prop("localRotation", Quaternion.Euler(0f, 90f, 0f)).Prop("localScale", new Vector3(0.1f, 0.1f, 0.1f)).Ease(EaseType.Linear)
@@ -410,11 +410,11 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
         }
         if (nameLabel != null)
         {
-            nameLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, descriptionFlipDuration + 0.1f, null, noInputAssociation: true);
+            nameLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, descriptionFlipDuration + 0.1f, null);
         }
         if (nameBackgroundLabel != null)
         {
-            nameBackgroundLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, descriptionFlipDuration + 0.1f, null, noInputAssociation: true);
+            nameBackgroundLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipOut, descriptionFlipDuration + 0.1f, null);
         }
         if (descriptionLabel != null)
         {
@@ -426,11 +426,11 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
         SetupNameAndDescription(activeUpgrade.Name, activeUpgrade.Description);
         if (nameLabel != null)
         {
-            nameLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipIn, descriptionFlipDuration, null, noInputAssociation: true);
+            nameLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipIn, descriptionFlipDuration, null);
         }
         if (nameBackgroundLabel != null)
         {
-            nameBackgroundLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipIn, descriptionFlipDuration, null, noInputAssociation: true);
+            nameBackgroundLabel.Animate(SF3DTextAnimationType.ScaleVerticalFlipIn, descriptionFlipDuration, null);
         }
         if (descriptionLabel != null)
         {

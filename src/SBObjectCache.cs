@@ -466,7 +466,7 @@ public sealed class SBObjectCache : MonoBehaviour {
         blendedSkybox.SetTexture(propertyName + "2", skyboxTo.GetTexture(propertyName));
     }
 
-    public SBGalaxyLocationVisualAssetModel GalaxyLocationVisualAssetForSkyboxType(SBSkyboxType skyboxType, bool setAsCurrent) {
+    public SBGalaxyLocationVisualAssetModel GalaxyLocationVisualAssetForSkyboxType(SBSkyboxType skyboxType, bool setAsCurrent = true) {
         if(setAsCurrent) {
             this.CurrentSkyboxType = skyboxType;
         }

@@ -50,7 +50,7 @@ public class SBOffscreenRenderersController : MonoBehaviour {
 
 	public void SetEdgeReflectorColor(Color c) {
 		c.a = Mathf.Lerp(c.a, 1f, 0.5f);
-		edgeReflectorRenderer.objectToRender.startColor = c;
+		((ParticleSystem)edgeReflectorRenderer.objectToRender).startColor = c;
 	}
 
 	public void SetupMeshRendererQuadMaterialForEdgeReflector(Material rendererQuadMat) {

@@ -4,5 +4,6 @@ public enum SBSettingsIntKeys
 	ButtonLayoutType,
 	TiltInputType_iOS,
 	GraphicsLevelSetting,
-	TotalNum
+	TotalNum,
+	TiltInputType = TiltInputType_iOS
 }

@@ -20,7 +20,7 @@ public class SBTypes
 	public static	bool BossOwnedBlockSubTypeIsWeaponSlot(SBBossOwnedBlockSubType bossBlockSubType) 
 	{
 		
-		return (bossBlockSubType >= SBBossOwnedBlockSubType.WeaponSlot_Missle && bossBlockSubType <= SBBossOwnedBlockSubType.WeaponSlot_Repair);
+		return (bossBlockSubType >= SBBossOwnedBlockSubType.WeaponSlotType0 && bossBlockSubType <= SBBossOwnedBlockSubType.WeaponSlotType9);
 	}
 	
 	public static	LayerMask LayerMaskForLayer(SBUnityLayers unityLayer)

@@ -24,5 +24,7 @@ public enum SBUnityLayers
 	WaterReflectionOnly,
 	WaterRefractingOnly,
 	UserInterface3DMainCamWaterReflective,
-	GeneralRefractableOnly
+	GeneralRefractableOnly,
+	Enemy = EnemyBosses,
+	UITextHighlight = UserInterface3D
 }

@@ -27,5 +27,15 @@ public enum SBUpgradeItemType
 	BonusTimeIncrease3,
 	SphereDamageIncrease1,
 	SphereDamageIncrease2,
-	SphereDamageIncrease3
+	SphereDamageIncrease3,
+	RapidFireFirepowerUpgrade,
+	CannonUpgradeLevel2,
+	CannonUpgradeLevel3,
+	CannonFrequency1_5x,
+	CannonDamage2_5x,
+	CannonVelocity1_5x,
+	VelocitySphereUpgrade,
+	DetonationSphereUpgrade,
+	SplashRadius1_25x,
+	ChargingMeteor4x
 }

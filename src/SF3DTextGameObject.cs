@@ -495,7 +495,7 @@ public class SF3DTextGameObject : SF3DUIInputResponder
     }
     static int _highlightAnimationsCount = 0;
 
-    public void Animate(SF3DTextAnimationType animationType, float duration, TextAnimationDidFinishDelegate didFinishCallback = null, bool timeScaleIndependant = true, SFTimeType timeTypeIn = SFTimeType.Menu, bool reverseLetterAnimationOrder = false)
+    public void Animate(SF3DTextAnimationType animationType, float duration = 0.5f, TextAnimationDidFinishDelegate didFinishCallback = null, bool timeScaleIndependant = true, SFTimeType timeTypeIn = SFTimeType.Menu, bool reverseLetterAnimationOrder = false)
     {
         if (!gameObject.activeSelf)
         {
@@ -876,10 +876,10 @@ public class SF3DTextGameObject : SF3DUIInputResponder
         return ApplyConcavity(-35f, 0, -8);
     }
 
-    public SF3DTextGameObject ApplyConcavity (float angleSpan, float xConcavitySpacing, float yConcavityBend)
+    public SF3DTextGameObject ApplyConcavity (float concavity, float concavityDownwardOffset = 0, float concavityOutwardOffset = -8)
     {
-        concavityAngleSpan = angleSpan;
-        concavityDiameter = new Vector2(xConcavitySpacing, yConcavityBend);
+        concavityAngleSpan = concavity;
+        concavityDiameter = new Vector2(concavityDownwardOffset, concavityOutwardOffset);
 
         SetAllLettersToStartingTransform ();
 
@@ -887,11 +887,11 @@ public class SF3DTextGameObject : SF3DUIInputResponder
 
         for (int i = 0; i < textLength; i++)
         {            
-            float angleOfObject = -1f * (LetterGameObjects[i].transform.localPosition.x * ((angleSpan * Mathf.Deg2Rad) / ((float)textLength))) + (Mathf.PI / 2);
+            float angleOfObject = -1f * (LetterGameObjects[i].transform.localPosition.x * ((concavity * Mathf.Deg2Rad) / ((float)textLength))) + (Mathf.PI / 2);
             float sinAngle = Mathf.Sin(angleOfObject);
             float cosAngle = Mathf.Cos(angleOfObject);
 
-            Vector3 translateVector = new Vector3(cosAngle * xConcavitySpacing, 0, sinAngle * yConcavityBend);
+            Vector3 translateVector = new Vector3(cosAngle * concavityDownwardOffset, 0, sinAngle * concavityOutwardOffset);
             LetterGameObjects[i].transform.Translate(translateVector);
 
             LetterGameObjects[i].transform.localRotation = Quaternion.Euler(0, -angleOfObject * Mathf.Rad2Deg + 90, 0);

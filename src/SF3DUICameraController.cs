@@ -343,7 +343,7 @@ public class SF3DUICameraController : MonoBehaviour
 	{
 		if (camUISkipButton != null)
 		{
-			camUISkipButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, 0.3f, camUISkipButton.SetTextGameObjectActiveToFalse, disableInteractivityIfNeeded: true, SFTimeType.Menu, adjustSpeedForCombat: false);
+			camUISkipButton.Animate(SF3DTextAnimationType.ScaleRandomRotateOut, 0.3f, camUISkipButton.SetTextGameObjectActiveToFalse);
 		}
 	}
 
@@ -352,7 +352,7 @@ public class SF3DUICameraController : MonoBehaviour
 		yield return SFTimeController.WaitForSeconds(delay, true);
 		if (camUISkipButton != null)
 		{
-			camUISkipButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.3f, null, disableInteractivityIfNeeded: true, SFTimeType.Menu, adjustSpeedForCombat: false);
+			camUISkipButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.3f);
 		}
 	}
 

@@ -63,7 +63,7 @@ public class SFAnimatedValueSet {
         pendingJustAddedAnimatedValues.Add(animatedValue); // Wait until next update cycle to add these values
     }
 
-    public void RemoveAllAnimatedValues( bool andFinish ) {
+    public void RemoveAllAnimatedValues( bool andFinish = false ) {
         AddPendingAnimatedValues();
 
         if ( andFinish ) {

@@ -2,5 +2,6 @@ public enum SFAvailibilityType
 {
 	Unknown,
 	Yes,
-	No
+	No,
+	Undefined = Unknown
 }

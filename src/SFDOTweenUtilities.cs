@@ -2,7 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 using DG.Tweening.Core;
 
-public class SFDOTweenUtilities
+public static class SFDOTweenUtilities
 {
 	private static HOtoDOTweenHolderParams _cachedHolderParams;
 	
@@ -12,7 +12,7 @@ public class SFDOTweenUtilities
 		return DOTweenFromHOTween(t, duration, holderParams);
 	}
 	
-	public static Tweener DOTweenFromHOTween(Transform t, float duration, HOtoDOTweenHolderParams holderParams)
+	public static Tweener DOTweenFromHOTween(this Transform t, float duration, HOtoDOTweenHolderParams holderParams)
 	{
 		Tweener DOTween = null;
 		if(holderParams.converterTweenType == HOtoDOTweenHolderParams.ConverterTweenType.LocalRotation)

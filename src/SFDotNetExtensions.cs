@@ -5,11 +5,11 @@ using System.Collections.Generic;
 
 
 #pragma warning disable CS0219 // The variable `i' is assigned but its value is never used
-public class SFDotNetExtensions
+public static class SFDotNetExtensions
 {
 	#region string editing
 	
-	public static string StringDividedIntoLinesOfMaxLength( string stringIn, int maxLength )
+	public static string StringDividedIntoLinesOfMaxLength( this string stringIn, int maxLength )
 	{
 		string[] stringComponents = stringIn.Split( new string[]{" "}, StringSplitOptions.None );
 		List<string> finalComponents = new List<string>();
@@ -52,7 +52,7 @@ public class SFDotNetExtensions
 		return finalStr;
 	}
 	
-	public static string StringWordWrappedToMaxLength( string inputString, int maxLength = 42 )
+	public static string StringWordWrappedToMaxLength( this string inputString, int maxLength = 42 )
 	{
 		string[] words = inputString.Replace("\n", "\n ").Split(new string[]{" "}, StringSplitOptions.RemoveEmptyEntries );
 		
@@ -162,7 +162,7 @@ public class SFDotNetExtensions
 	#endregion
 	
 	#region list stuff
-	public static void Swap< T >( IList< T > list, int indexA, int indexB )
+	public static void Swap< T >( this IList< T > list, int indexA, int indexB )
 	{
 	    T tmp = list[indexA];
 	    list[indexA] = list[indexB];

@@ -78,7 +78,11 @@ public enum SFMultiplayerReservedIdType
 	WhoEveryoneIs		= 216,
 	ReadyToBegin		= 217,
 	Begin				= 218,
-	End					= 219
+	End					= 219,
+	ControllerReservedStart = Start,
+	TimeSyncPing = Ping,
+	TimeSyncedBegin = Begin,
+	ControllerReservedEnd = End
 
 }//SFMultiplayerReservedIdType
 
@@ -90,7 +94,8 @@ public enum SFTimeType
 	General,
 	Gameplay,
 	Fixed,
-	Menu
+	Menu,
+	RealUnscaled = Real
 
 }//enum SFTimeType
 
@@ -110,6 +115,7 @@ public enum SFNavigationPushAnimationType
 {
 	None,
 	Ignore,
-	Default
+	Default,
+	UpDownReversible = Default
 
 }//enum SFNavigationPushAnimationType

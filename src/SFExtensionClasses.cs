@@ -43,14 +43,14 @@ public class SFUnityMeshUtilities
 
 }
 
-public class SFUnityTransformUtilities
+public static class SFUnityTransformUtilities
 {
-	public static GameObject AddChildGameObjectToParentAtZero (GameObject child, GameObject parent)
+	public static GameObject AddChildGameObjectToParentAtZero (this GameObject child, GameObject parent)
 	{
 		return AddChildGameObjectToParentAtZero (child.transform, parent.transform).gameObject;
 	}
 
-	public static Transform AddChildGameObjectToParentAtZero (Transform child, Transform parent)
+	public static Transform AddChildGameObjectToParentAtZero (this Transform child, Transform parent)
 	{
 		child.parent = parent;
 		LocalizeTransformToZero (child);
@@ -66,7 +66,7 @@ public class SFUnityTransformUtilities
 		return returnList;
 	}
 
-	public static void CopyPositionRotationToTargetFromSource (GameObject targetGameObject, GameObject sourceGameObject, Space space)
+	public static void CopyPositionRotationToTargetFromSource (this GameObject targetGameObject, GameObject sourceGameObject, Space space = Space.World)
 	{
 		if (space == Space.World) {
 			targetGameObject.transform.position = sourceGameObject.transform.position;
@@ -127,12 +127,12 @@ public class SFUnityTransformUtilities
 		LocalizeTransformToZero (gameObj.transform);
 	}
 
-	public static Vector3 WorldPositionForLocalPositionInTransform (Vector3 localPosition, Transform transform)
+	public static Vector3 WorldPositionForLocalPositionInTransform (this Vector3 localPosition, Transform transform)
 	{
 		return transform.TransformPoint (localPosition);
 	}
 
-	public static Vector3 LocalPositionInTransformForWorldPosition (Transform transform, Vector3 worldPosition)
+	public static Vector3 LocalPositionInTransformForWorldPosition (this Transform transform, Vector3 worldPosition)
 	{
 		return transform.InverseTransformPoint (worldPosition);
 	}
@@ -185,7 +185,7 @@ public class SFUnityTransformUtilities
 	}
 }
 
-public class SFUnityMaterialUtilities
+public static class SFUnityMaterialUtilities
 {
 	const string _tintColorString = "_TintColor";
 	const string _topEmissivenessString = "_TopStrength";
@@ -199,7 +199,7 @@ public class SFUnityMaterialUtilities
 		}
 	}
 
-	public static float TintColorAlphaOfMaterial (Material material)
+	public static float TintColorAlphaOfMaterial (this Material material)
 	{
 		if (material == null) {
 			return (0);

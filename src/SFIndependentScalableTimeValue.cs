@@ -23,7 +23,7 @@ public class SFIndependentScalableTimeValue
         return coreTimeValScalar;
     }
 
-    public void SetTimeScalar(float newScalar, bool animated)
+    public void SetTimeScalar(float newScalar, bool animated = true)
     {
         coreTimeValTargetScalar = newScalar;
 

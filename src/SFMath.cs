@@ -5,11 +5,8 @@ using UnityEngine;
 
 #pragma warning disable CS0219 // The variable `i' is assigned but its value is never used
 #pragma warning disable CS0162 // Unreachable code detected
-public sealed class SFMath {
+public static class SFMath {
 	private static System.Random _random;
-
-	public SFMath() {
-	}
 
 	private static uint _pseudoRandomBaseSeed = (uint)987654321;
 	private static uint _pseudoRandomBaseCount = (uint)1;
@@ -270,7 +267,7 @@ public sealed class SFMath {
 		return new Vector3( vec1.x * vec2x, vec1.y * vec2y, vec1.z * vec2z );
 	}
 	
-	public static float Pow( float val, int exp ) // I can't believe I have to do this // this is awful
+	public static float Pow( this float val, int exp ) // I can't believe I have to do this // this is awful
 	{
 		float retVal = val;
 		for( int i = 0; i < exp - 1; i++ ) // one already there
@@ -320,7 +317,7 @@ public sealed class SFMath {
 		return valueA < ( valueB + rangeVal ) && valueA > ( valueB - rangeVal );
 	}
 	
-	public static bool ValuesAreCloseToEqual( float valueA, float valueB )
+	public static bool ValuesAreCloseToEqual( this float valueA, float valueB )
 	{
 		float percentageAllowance = 0.001f;
 		return ( valueA <= ( valueB + percentageAllowance ) && valueA >= ( valueB - percentageAllowance ) );
@@ -437,6 +434,50 @@ public sealed class SFMath {
 	public static float SineOscilation0to1Value( float timeval, float period )
 	{
 		return ( Mathf.Sin( ( timeval + Mathf.PI / ( 2 * period ) ) * Mathf.PI / period ) + 0.5f );
+	}
+
+	// a pulse every time unit: rising over its first half, falling over its second, each accelerated as asked
+	public static float PercentageValueForPulsationAnimation( float timeValue, float timeScalar, PulsationAnimationAccelerationType riseType, PulsationAnimationAccelerationType fallType, float timeOffset = 0)
+	{
+		float val = timeValue * timeScalar +  timeOffset * timeScalar;
+		float percentPulsant = val - Mathf.Floor( val );
+		if( percentPulsant < 0.5f )
+		{
+			return AcceleratedPercentage( percentPulsant * 2.0f, riseType );
+		}
+		else
+		{
+			return 1.0f - AcceleratedPercentage( ( percentPulsant - 0.5f ) * 2.0f, fallType );
+		}
+	}
+
+	private static float AcceleratedPercentage( float percentage, PulsationAnimationAccelerationType accelerationType )
+	{
+		if( accelerationType == PulsationAnimationAccelerationType.EASE_IN )
+		{
+			return percentage * percentage;
+		}
+		return 1.0f - ( 1.0f - percentage ) * ( 1.0f - percentage );
+	}
+
+	public static float OscillationCosine( float percentage )
+	{
+		return 0.5f - 0.5f * Mathf.Cos( percentage * 2.0f * Mathf.PI );
+	}
+
+	// one pulse shaped by pulseShape every totalFrames time units
+	public static float PercentageValueForPulsationAnimation( float timeValue, float timeScalar, Func<float, float> pulseShape, int totalFrames, float timeOffset = 0)
+	{
+		if( totalFrames <= 0 )
+		{
+			return 0;
+		}
+		float val = timeValue * timeScalar +  timeOffset * timeScalar;
+		if( (int)val % totalFrames == 0 )
+		{
+			return pulseShape( val - (int)val );
+		}
+		return 0;
 	}
 
 	public static float PercentageValueForPulsationAnimation( float timeValue, float timeScalar, int pulsingFrames, int totalFrames, float timeOffset = 0)

@@ -4,11 +4,6 @@ using UnityEngine;
 
 using Object = UnityEngine.Object;
 
-public enum SFParticleEmitterSetAnimationType {
-    None,
-    EmissionReduction,
-    SizeReduction
-}
 
 public class SFParticleLegacyEmitterSet : MonoBehaviour 
 {

@@ -78,7 +78,7 @@ public class SFVariableAnimatableTimeScalar : SFVariableTimeScalar
 	}
 }
 
-public class SFTime
+public static class SFTime
 {
     public static float menuDeltaTime                   { get; private set; }
     public static float menuTime                        { get; private set; }
@@ -113,7 +113,7 @@ public class SFTime
     }
 
     
-    public static float deltaTime(SFTimeType timeType)
+    public static float deltaTime(this SFTimeType timeType)
     {
         if(timeType == SFTimeType.Menu)
             return menuDeltaTime;
@@ -141,7 +141,7 @@ public class SFTime
         return Time.smoothDeltaTime;
     }
     
-    public static float time(SFTimeType timeType)
+    public static float time(this SFTimeType timeType)
     {
         if(timeType == SFTimeType.Menu)
             return menuTime;

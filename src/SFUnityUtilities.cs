@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class SFUnityUtilities
+public static class SFUnityUtilities
 {
-	public static Color ColorWithAlpha(Color rgbColor, float newAlpha) {
+	public static Color ColorWithAlpha(this Color rgbColor, float newAlpha) {
 		return new Color(rgbColor.r, rgbColor.g, rgbColor.b, newAlpha);
 	}
 }

@@ -1,0 +1,5 @@
+public enum PulsationAnimationAccelerationType
+{
+	EASE_IN,
+	EASE_OUT
+}

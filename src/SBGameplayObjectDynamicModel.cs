@@ -1,0 +1,96 @@
+using UnityEngine; 
+using System.Collections.Generic;
+
+public abstract class SBGameplayObjectDynamicModel : SBModelObject
+{
+	protected SBGameplayObjectDynamicModel ()
+	{
+	}
+
+	protected SBGameplayObjectDynamicModel (float period, float periodPercentageStart, float repeatDelay, bool repeatDelayEveryIteration,
+	                                        SBLoopType loopType, SBEaseType easeType)
+	{
+		Period = period;
+		PeriodPercentageStart = periodPercentageStart;
+		RepeatDelay = repeatDelay;
+		RepeatDelayEveryIteration = repeatDelayEveryIteration;
+		LoopType = loopType;
+		EaseType = easeType;
+	}
+
+	protected SBGameplayObjectDynamicModel (float period, float periodPercentageStart, float repeatDelay, bool repeatDelayEveryIteration,
+	                                        SBLoopType loopType, SBEaseType easeType,
+	                                        int subDivisionsCount, SBEaseType subDivisionEaseType, float subDivisionPerSegmentPercentageDelay)
+		: this(period, periodPercentageStart, repeatDelay, repeatDelayEveryIteration, loopType, easeType)
+	{
+		SubDivisionsCount = subDivisionsCount;
+		SubDivisionEaseType = subDivisionEaseType;
+		SubDivisionPerSegmentPercentageDelay = subDivisionPerSegmentPercentageDelay;
+	}
+
+	// seconds for one sweep from the beginning to the end
+	public float Period { get; set; }
+	public float PeriodPercentageStart { get; set; }
+	public float RepeatDelay { get; set; }
+	public bool RepeatDelayEveryIteration { get; set; }
+	public SBLoopType LoopType { get; set; }
+	public SBEaseType EaseType { get; set; }
+
+	public int SubDivisionsCount { get; set; }
+	public SBEaseType SubDivisionEaseType { get; set; }
+	public float SubDivisionPerSegmentPercentageDelay { get; set; }
+
+	public void SetLoopAndEaseType(SBLoopType loopType, SBEaseType easeType)
+	{
+		LoopType = loopType;
+		EaseType = easeType;
+	}
+
+	public void SetDelayProperties(float repeatDelay, bool repeatDelayEveryIteration)
+	{
+		RepeatDelay = repeatDelay;
+		RepeatDelayEveryIteration = repeatDelayEveryIteration;
+	}
+
+	public static string DataRepresentationStringForList(List<SBGameplayObjectDynamicModel> dynamicModels)
+	{
+		if (dynamicModels == null || dynamicModels.Count == 0)
+		{
+			return "null";
+		}
+		
+		string combinedDynamicsDataRep = "new List<SBGameplayObjectDynamicModel>(new SBGameplayObjectDynamicModel[]{";
+		for (int i=0; i<dynamicModels.Count; i++)
+		{
+			combinedDynamicsDataRep += dynamicModels[i].DataRepresentationString();
+			
+			if (i != dynamicModels.Count - 1)
+			{
+				combinedDynamicsDataRep += ", ";
+			}
+		}
+		combinedDynamicsDataRep += "})";
+		
+		return combinedDynamicsDataRep;
+	}
+
+	// the arguments every dynamic model's constructor begins with
+	protected string TimingDataRepresentationString()
+	{
+		return Period + "f, " +
+			PeriodPercentageStart + "f, " +
+			RepeatDelay + "f, " +
+			(RepeatDelayEveryIteration ? "true" : "false") + ", " +
+			"SBLoopType." + LoopType + ", " +
+			"SBEaseType." + EaseType + ", " +
+			SubDivisionsCount + ", " +
+			"SBEaseType." + SubDivisionEaseType + ", " +
+			SubDivisionPerSegmentPercentageDelay + "f";
+	}
+
+	/********************
+	 * ABSTRACT METHODS *
+	 ********************/
+	public abstract void ScalePositionAndSizeBy(float scalar);
+	public abstract string DataRepresentationString();
+}

@@ -1,0 +1,5 @@
+public enum SBQualityLevelType
+{
+	LowSetting,
+	MediumSetting
+}

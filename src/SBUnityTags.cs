@@ -1,0 +1,5 @@
+public static class SBUnityTags
+{
+	public const string MainCamera = "MainCamera";
+	public const string UICameraTag = "UICamera";
+}
