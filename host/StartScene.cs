@@ -15,8 +15,9 @@ public static class StartScene
 	public static Camera MainCamera { get; private set; }
 	public static Camera UICamera { get; private set; }
 
-	// Arrays that the code indexes by an enum get that enum's length.
-	static readonly Dictionary<string, Type> arraysByEnum = new Dictionary<string, Type> {
+	// Arrays that the code indexes by an enum get that enum's length; those it reads at fixed
+	// indexes get that length.
+	static readonly Dictionary<string, object> arrayLengths = new Dictionary<string, object> {
 		{ "SBMusicController.musicTrackAssets", typeof(SBMusicController.SBMusicAssetType) },
 		{ "SBObjectCache.GalaxyLocationVisualAssets", typeof(SBSkyboxType) },
 		{ "SBObjectCache.GalaxyImageTexturesByType", typeof(SBGalaxyType) },
@@ -24,19 +25,33 @@ public static class StartScene
 		{ "SBObjectCache.ShipTexturesByDamageState", typeof(SBShipDamageState) },
 		{ "SBObjectCache.BossSymbolTextureByBossType", typeof(SBEnemyBossType) },
 		{ "SBObjectCache.MenuUIIcons", typeof(SBMenuUIIconType) },
+		{ "SBMusicTrackAsset.trackClips", 4 },
+	};
+	// What the objects referenced so held beyond the blank parts that every placeholder gets.
+	static readonly Dictionary<string, Type[]> parts = new Dictionary<string, Type[]> {
+		{ "SFScreenVertexGridController", new[] { typeof(Camera) } },
+		{ "SBPaddleController.leftAnchor", new[] { typeof(SpringJoint) } },
+		{ "SBPaddleController.rightAnchor", new[] { typeof(SpringJoint) } },
+		{ "SBPaddleImpactController", new[] { typeof(Rigidbody) } },
+	};
+	// Meshes that the code splits at fixed vertex indexes: blank, of the art's size.
+	static readonly Dictionary<string, int> meshSizes = new Dictionary<string, int> {
+		{ "SBBrokenSpaceLogoController", 8808 },
 	};
 	static readonly Dictionary<Type, Object> prefabs = new Dictionary<Type, Object>();
+	static readonly HashSet<GameObject> assets = new HashSet<GameObject>();
 
 	public static void Build(SBGameStartupState state)
 	{
 		prefabs.Clear();
+		assets.Clear();
 		var roots = new List<GameObject>();
 		roots.Add(NewSceneObject("_HAL_MasterControl", typeof(SFEngineController), typeof(SBDebugController), typeof(SBObjectCache), typeof(SBMusicController)));
-		GameObject mainCamera = NewSceneObject("_MainCamera", typeof(Camera));
+		GameObject mainCamera = NewSceneObject("_MainCamera", typeof(Camera), typeof(SBMainCameraController));
 		mainCamera.tag = SBUnityTags.MainCamera;
 		MainCamera = mainCamera.GetComponent<Camera>();
 		roots.Add(mainCamera);
-		GameObject uiCamera = NewSceneObject("_UICamera", typeof(Camera));
+		GameObject uiCamera = NewSceneObject("_UICamera", typeof(Camera), typeof(SF3DUICameraController));
 		uiCamera.tag = SBUnityTags.UICameraTag;
 		UICamera = uiCamera.GetComponent<Camera>();
 		roots.Add(uiCamera);
@@ -64,6 +79,7 @@ public static class StartScene
 	#region Placeholders
 	static void Fill(object target)
 	{
+		GameObject owner = target is Component ? ((Component)target).gameObject : null;
 		for (Type type = target.GetType(); type != null && !IsEngineType(type); type = type.BaseType) {
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 				if (!(field.IsPublic || field.IsDefined(typeof(SerializeField), false)) || field.IsNotSerialized || field.IsInitOnly) {
@@ -73,21 +89,21 @@ public static class StartScene
 				object value = field.GetValue(target);
 				if (typeof(Object).IsAssignableFrom(fieldType)) {
 					if ((Object)value == null) {
-						field.SetValue(target, Blank(fieldType));
+						field.SetValue(target, Blank(fieldType, type.Name + "." + field.Name, owner));
 					}
 				} else if (fieldType.IsArray) {
 					Type element = fieldType.GetElementType();
 					var array = (Array)value;
 					if (array == null || (array.Length == 0 && typeof(Object).IsAssignableFrom(element))) {
-						Type indexEnum;
-						int length = arraysByEnum.TryGetValue(type.Name + "." + field.Name, out indexEnum) ? Enum.GetValues(indexEnum).Length : 0;
-						array = Array.CreateInstance(element, length);
+						object length;
+						arrayLengths.TryGetValue(type.Name + "." + field.Name, out length);
+						array = Array.CreateInstance(element, length is Type ? Enum.GetValues((Type)length).Length : length is int ? (int)length : 0);
 						field.SetValue(target, array);
 					}
 					if (typeof(Object).IsAssignableFrom(element)) {
 						for (int i = 0; i < array.Length; i++) {
 							if ((Object)array.GetValue(i) == null) {
-								array.SetValue(Blank(element), i);
+								array.SetValue(Blank(element, type.Name + "." + field.Name, owner), i);
 							}
 						}
 					}
@@ -105,33 +121,85 @@ public static class StartScene
 		return type.Namespace != null && type.Namespace.StartsWith("UnityEngine");
 	}
 
-	/// A blank asset of the declared type: components and ScriptableObjects once per type (filled in
-	/// turn), anything else (Material, Texture, AudioClip...) new for each reference.
-	static Object Blank(Type type)
+	/// A blank of the declared type. A prefab (a field named so, or one of the object cache's) is an
+	/// asset of its own, one per type of the game's; any other object is a part of its owner's
+	/// hierarchy, as in the scene or the prefab: the game's component that the hierarchy already
+	/// holds, else a new child named after the field. Materials, textures, clips... are new each time.
+	static Object Blank(Type type, string key, GameObject owner)
 	{
-		Object blank;
-		if (prefabs.TryGetValue(type, out blank)) {
-			return blank;
-		}
-		if (type == typeof(GameObject)) {
-			return StandInPlayer.NewPrefab("Blank");
-		}
-		if (typeof(Component).IsAssignableFrom(type)) {
-			GameObject prefab = StandInPlayer.NewPrefab(type.Name);
-			Component component = type == typeof(Transform) ? prefab.transform : prefab.GetComponent(type) ?? prefab.AddComponent(Concrete(type));
-			prefabs[type] = component;
-			Fill(component);
-			return component;
-		}
+		string name = key.Substring(key.IndexOf('.') + 1);
 		if (typeof(ScriptableObject).IsAssignableFrom(type)) {
-			ScriptableObject asset = ScriptableObject.CreateInstance(Concrete(type));
-			prefabs[type] = asset;
-			Fill(asset);
+			Object asset;
+			if (!prefabs.TryGetValue(type, out asset)) {
+				prefabs[type] = asset = ScriptableObject.CreateInstance(Concrete(type));
+				Fill(asset);
+			}
 			return asset;
 		}
-		blank = (Object)Activator.CreateInstance(Concrete(type), true);
-		blank.name = "Blank " + type.Name;
-		return blank;
+		if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) {
+			var blank = (Object)Activator.CreateInstance(Concrete(type), true);
+			blank.name = "Blank " + type.Name;
+			return blank;
+		}
+		bool separate = owner == null || name.IndexOf("Prefab", StringComparison.OrdinalIgnoreCase) >= 0 || owner.GetComponent<SBObjectCache>() != null;
+		bool gameType = type != typeof(GameObject) && !IsEngineType(type);
+		if (gameType) {
+			Object existing;
+			if (separate ? prefabs.TryGetValue(type, out existing) : (existing = owner.transform.root.GetComponentsInChildren<Component>(true).FirstOrDefault(type.IsInstanceOfType)) != null) {
+				return existing;
+			}
+		}
+		GameObject gameObject = separate ? NewPrefab(name) : NewChild(name, owner);
+		AddBlankParts(gameObject, key, type.Name);
+		if (type == typeof(GameObject)) {
+			return gameObject;
+		}
+		Component component = type == typeof(Transform) ? gameObject.transform : gameObject.GetComponent(type) ?? gameObject.AddComponent(Concrete(type));
+		if (gameType) {
+			if (separate) {
+				prefabs[type] = component;
+			}
+			Fill(component);
+		}
+		return component;
+	}
+
+	static GameObject NewPrefab(string name)
+	{
+		GameObject prefab = StandInPlayer.NewPrefab(name);
+		assets.Add(prefab);
+		return prefab;
+	}
+
+	static GameObject NewChild(string name, GameObject owner)
+	{
+		GameObject child = assets.Contains(owner.transform.root.gameObject) ? NewPrefab(name) : new GameObject(name);
+		child.transform.SetParent(owner.transform, false);
+		return child;
+	}
+
+	/// The blank parts that the game's objects held: a mesh, its renderer, an audio source, a box
+	/// collider, and what the table adds.
+	static void AddBlankParts(GameObject gameObject, string key, string typeName)
+	{
+		var mesh = new Mesh();
+		int vertexCount;
+		if (meshSizes.TryGetValue(key.Substring(0, key.IndexOf('.')), out vertexCount)) {
+			mesh.vertices = new Vector3[vertexCount];
+			mesh.normals = new Vector3[vertexCount];
+			mesh.uv = new Vector2[vertexCount];
+			mesh.triangles = new int[vertexCount * 3];
+		}
+		gameObject.AddComponent<MeshFilter>().sharedMesh = mesh;
+		gameObject.AddComponent<MeshRenderer>();
+		gameObject.AddComponent<AudioSource>();
+		gameObject.AddComponent<BoxCollider>();
+		Type[] more;
+		if (parts.TryGetValue(key, out more) || parts.TryGetValue(typeName, out more)) {
+			foreach (Type part in more) {
+				gameObject.AddComponent(part);
+			}
+		}
 	}
 
 	static Type Concrete(Type type)
