@@ -26,17 +26,32 @@ public static class StartScene
 		{ "SBObjectCache.BossSymbolTextureByBossType", typeof(SBEnemyBossType) },
 		{ "SBObjectCache.MenuUIIcons", typeof(SBMenuUIIconType) },
 		{ "SBMusicTrackAsset.trackClips", 4 },
+		{ "SBPaddleController.WindZones", 2 },
 	};
 	// What the objects referenced so held beyond the blank parts that every placeholder gets.
 	static readonly Dictionary<string, Type[]> parts = new Dictionary<string, Type[]> {
 		{ "SFScreenVertexGridController", new[] { typeof(Camera) } },
+		{ "SBWarpGalaxyMapTransitionController", new[] { typeof(Camera) } },
 		{ "SBPaddleController.leftAnchor", new[] { typeof(SpringJoint) } },
 		{ "SBPaddleController.rightAnchor", new[] { typeof(SpringJoint) } },
 		{ "SBPaddleImpactController", new[] { typeof(Rigidbody) } },
+		{ "SBBallController", new[] { typeof(Rigidbody) } },
+		{ "SBBlockCollectableItemController", new[] { typeof(Rigidbody) } },
+		{ "SBBlockBonusCubeController", new[] { typeof(Rigidbody) } },
+		{ "SBBlockHealthCollectableController", new[] { typeof(Rigidbody) } },
+		{ "SBWeaponEnergyCollectableController", new[] { typeof(Rigidbody) } },
+		{ "SBBossController", new[] { typeof(Rigidbody) } },
+		{ "SBBlockController.BlockGameObject", new[] { typeof(Rigidbody), typeof(SpringJoint) } },
+		{ "SBWeaponShotController", new[] { typeof(Rigidbody), typeof(SphereCollider) } },
+		{ "SBFieldMeshModifierController", new[] { typeof(Water) } },
+		{ "SBSpaceDebrisEffectController", new[] { typeof(ParticleSystem) } },
+		{ "SBSpaceFogController", new[] { typeof(ParticleSystem) } },
+		{ "SFRealTimeParticleSystemController", new[] { typeof(ParticleSystem) } },
 	};
-	// Meshes that the code splits at fixed vertex indexes: blank, of the art's size.
+	// Meshes that the code reads at fixed vertex or triangle indexes: blank, of the art's size.
 	static readonly Dictionary<string, int> meshSizes = new Dictionary<string, int> {
 		{ "SBBrokenSpaceLogoController", 8808 },
+		{ "SFMeshCubeModifier", 24 },
 	};
 	static readonly Dictionary<Type, Object> prefabs = new Dictionary<Type, Object>();
 	static readonly HashSet<GameObject> assets = new HashSet<GameObject>();
@@ -107,6 +122,8 @@ public static class StartScene
 							}
 						}
 					}
+				} else if (value == null && IsEngineType(fieldType) && fieldType.IsClass && fieldType.GetConstructor(Type.EmptyTypes) != null) {
+					field.SetValue(target, Activator.CreateInstance(fieldType));
 				} else if (value == null && fieldType == typeof(string)) {
 					field.SetValue(target, "");
 				} else if (value == null && fieldType.IsGenericType && fieldType.GetGenericTypeDefinition() == typeof(List<>)) {
@@ -150,7 +167,7 @@ public static class StartScene
 			}
 		}
 		GameObject gameObject = separate ? NewPrefab(name) : NewChild(name, owner);
-		AddBlankParts(gameObject, key, type.Name);
+		AddBlankParts(gameObject, key, type);
 		if (type == typeof(GameObject)) {
 			return gameObject;
 		}
@@ -180,11 +197,11 @@ public static class StartScene
 
 	/// The blank parts that the game's objects held: a mesh, its renderer, an audio source, a box
 	/// collider, and what the table adds.
-	static void AddBlankParts(GameObject gameObject, string key, string typeName)
+	static void AddBlankParts(GameObject gameObject, string key, Type type)
 	{
 		var mesh = new Mesh();
 		int vertexCount;
-		if (meshSizes.TryGetValue(key.Substring(0, key.IndexOf('.')), out vertexCount)) {
+		if (meshSizes.TryGetValue(type.Name, out vertexCount) || meshSizes.TryGetValue(key.Substring(0, key.IndexOf('.')), out vertexCount)) {
 			mesh.vertices = new Vector3[vertexCount];
 			mesh.normals = new Vector3[vertexCount];
 			mesh.uv = new Vector2[vertexCount];
@@ -195,9 +212,13 @@ public static class StartScene
 		gameObject.AddComponent<AudioSource>();
 		gameObject.AddComponent<BoxCollider>();
 		Type[] more;
-		if (parts.TryGetValue(key, out more) || parts.TryGetValue(typeName, out more)) {
-			foreach (Type part in more) {
-				gameObject.AddComponent(part);
+		for (string name = key; type != null; name = type.Name, type = type.BaseType) {
+			if (parts.TryGetValue(name, out more)) {
+				foreach (Type part in more) {
+					if (gameObject.GetComponent(part) == null) {
+						gameObject.AddComponent(part);
+					}
+				}
 			}
 		}
 	}

@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 #if !UNITY_WP8
 using Random = System.Random;
 #endif
@@ -36,12 +37,12 @@ public class SBDataTextFileSaveAndLoader : SBDataFileSaveDetectorAndLoader {
 
 		if (keyIndex >= 0) {
 			//if we found a key, override its value
-			savedDataValues[keyIndex] = value.ToString();
+			savedDataValues[keyIndex] = Convert.ToString(value, CultureInfo.InvariantCulture);
 		}
 		else {
 			//if we didn't find a key, add this pair
 			savedDataKeys.Add(paramName);
-			savedDataValues.Add(value.ToString());
+			savedDataValues.Add(Convert.ToString(value, CultureInfo.InvariantCulture));
 		}
 			
 	}
@@ -55,7 +56,7 @@ public class SBDataTextFileSaveAndLoader : SBDataFileSaveDetectorAndLoader {
 		}
 
 		for (int i = 0; i < value.Count; i++) {
-			dataValueStringBuilder.Append(value[i].ToString());
+			dataValueStringBuilder.Append(Convert.ToString(value[i], CultureInfo.InvariantCulture));
 			if (i != value.Count - 1) {
 				dataValueStringBuilder.Append(kSeperatorForListOfValues);
 			}
@@ -160,7 +161,7 @@ public class SBDataTextFileSaveAndLoader : SBDataFileSaveDetectorAndLoader {
 	}
 	private float ParseFloat(string stringOfFloat) {
 		float parsedFloat;
-		if (float.TryParse(stringOfFloat, out parsedFloat)) {
+		if (float.TryParse(stringOfFloat, NumberStyles.Float, CultureInfo.InvariantCulture, out parsedFloat)) {
 			return parsedFloat;
 		}
 		Debug.LogError("Couldn't parse float string: (" + stringOfFloat + ")");

@@ -40,7 +40,7 @@ public class SBGalaxyMapSystemModel : SBModelObject
 			break;
 		case SBGalaxyLocationType.SecondSystemCasual:
 			Setup("Second System", SBGalaxyMapSystemDifficultyType.Medium, new Vector2(-0.10f, 0.05f), 1, SBMusicController.SBMusicAssetType.InGameMusic2);
-			AddBossChallenge(SBLocationBossChallengeSubType.DoubleHealthBoss);
+			AddLevelChallenge(SBLocationLevelChallengeSubType.DoubleSphere);
 			break;
 		case SBGalaxyLocationType.SecondSystemMidcore:
 			Setup("Second System", SBGalaxyMapSystemDifficultyType.Hard, new Vector2(-0.10f, -0.07f), 1, SBMusicController.SBMusicAssetType.InGameMusic2);
@@ -48,7 +48,7 @@ public class SBGalaxyMapSystemModel : SBModelObject
 			break;
 		case SBGalaxyLocationType.ThirdSystemCasual:
 			Setup("Third System", SBGalaxyMapSystemDifficultyType.Medium, new Vector2(-0.03f, 0.06f), 2, SBMusicController.SBMusicAssetType.InGameMusic3);
-			AddLevelChallenge(SBLocationLevelChallengeSubType.DoubleSphere);
+			AddBossChallenge(SBLocationBossChallengeSubType.DoubleHealthBoss);
 			break;
 		case SBGalaxyLocationType.ThirdSystemMidcore:
 			Setup("Third System", SBGalaxyMapSystemDifficultyType.Hard, new Vector2(-0.03f, -0.09f), 2, SBMusicController.SBMusicAssetType.InGameMusic3);
@@ -105,7 +105,7 @@ public class SBGalaxyMapSystemModel : SBModelObject
 
 	public static bool LocationTypeHasABoss(SBGalaxyLocationType locationType)
 	{
-		return locationType == SBGalaxyLocationType.SecondSystemCasual ||
+		return locationType == SBGalaxyLocationType.ThirdSystemCasual ||
 			locationType == SBGalaxyLocationType.UnbreakbleSystem ||
 			locationType == SBGalaxyLocationType.FinalSystem ||
 			locationType == SBGalaxyLocationType.IntroBoss ||

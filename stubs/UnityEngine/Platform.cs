@@ -21,7 +21,7 @@ namespace UnityEngine
         public static bool isMobilePlatform => true;
         public static bool isFocused => true;
         public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static string version { get; set; } = "1.0";
+        public static string version { get; set; } = "2.0";   // the bundle version is not in the files; the save code counts 1.0 as an earlier release
         public static string unityVersion => "5.6.0f3";
         public static string productName { get; set; } = "Game";
         public static string companyName { get; set; } = "";
