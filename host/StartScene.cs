@@ -25,12 +25,16 @@ public static class StartScene
 		{ "SBObjectCache.ShipTexturesByDamageState", typeof(SBShipDamageState) },
 		{ "SBObjectCache.BossSymbolTextureByBossType", typeof(SBEnemyBossType) },
 		{ "SBObjectCache.MenuUIIcons", typeof(SBMenuUIIconType) },
-		{ "SBMusicTrackAsset.trackClips", 4 },
+		{ "SBMusicTrackAsset.trackClips", 8 },
 		{ "SBPaddleController.WindZones", 2 },
+		{ "SFParticleSystemSet.ParticleSystems", 1 },
 	};
 	// What the objects referenced so held beyond the blank parts that every placeholder gets.
 	static readonly Dictionary<string, Type[]> parts = new Dictionary<string, Type[]> {
+		{ "SBGameController.ballPrefab", new[] { typeof(SBBallController) } },
 		{ "SFScreenVertexGridController", new[] { typeof(Camera) } },
+		{ "SBMainCameraController", new[] { typeof(Camera) } },
+		{ "SF3DUICameraController", new[] { typeof(Camera) } },
 		{ "SBWarpGalaxyMapTransitionController", new[] { typeof(Camera) } },
 		{ "SBPaddleController.leftAnchor", new[] { typeof(SpringJoint) } },
 		{ "SBPaddleController.rightAnchor", new[] { typeof(SpringJoint) } },
@@ -48,10 +52,18 @@ public static class StartScene
 		{ "SBSpaceFogController", new[] { typeof(ParticleSystem) } },
 		{ "SFRealTimeParticleSystemController", new[] { typeof(ParticleSystem) } },
 	};
+	// Prefabs that were on a layer of their own: the galaxy map's points answer taps through the main camera.
+	static readonly Dictionary<string, SBUnityLayers> layers = new Dictionary<string, SBUnityLayers> {
+		{ "SBGalaxyMapGalaxyImageController.IndicatorCubePrefab", SBUnityLayers.UserInterface3DMainCam },
+		{ "SBGalaxyMapGalaxyImageController.IndicatorCubePrefabMainMenu", SBUnityLayers.UserInterface3DMainCam },
+		{ "SBGalaxyMapGalaxyImageController.IndicatorCubePrefabGalaxyEndPoint", SBUnityLayers.UserInterface3DMainCam },
+		{ "SBGalaxyMapGalaxyImageController.NextGalaxyIndicatorCubePrefab", SBUnityLayers.UserInterface3DMainCam },
+		{ "SBGalaxyMapGalaxyImageController.ShipIndicatorPrefab", SBUnityLayers.UserInterface3DMainCam },
+	};
 	// Meshes that the code reads at fixed vertex or triangle indexes: blank, of the art's size.
 	static readonly Dictionary<string, int> meshSizes = new Dictionary<string, int> {
 		{ "SBBrokenSpaceLogoController", 8808 },
-		{ "SFMeshCubeModifier", 24 },
+		{ "SFMeshCubeModifier", 132 },
 	};
 	static readonly Dictionary<Type, Object> prefabs = new Dictionary<Type, Object>();
 	static readonly HashSet<GameObject> assets = new HashSet<GameObject>();
@@ -62,7 +74,7 @@ public static class StartScene
 		assets.Clear();
 		var roots = new List<GameObject>();
 		roots.Add(NewSceneObject("_HAL_MasterControl", typeof(SFEngineController), typeof(SBDebugController), typeof(SBObjectCache), typeof(SBMusicController)));
-		GameObject mainCamera = NewSceneObject("_MainCamera", typeof(Camera), typeof(SBMainCameraController));
+		GameObject mainCamera = NewSceneObject("_MainCamera", typeof(Camera), typeof(AudioSource), typeof(SBMainCameraController));
 		mainCamera.tag = SBUnityTags.MainCamera;
 		MainCamera = mainCamera.GetComponent<Camera>();
 		roots.Add(mainCamera);
@@ -138,7 +150,7 @@ public static class StartScene
 		return type.Namespace != null && type.Namespace.StartsWith("UnityEngine");
 	}
 
-	/// A blank of the declared type. A prefab (a field named so, or one of the object cache's) is an
+	/// A blank of the declared type. A prefab (a field named so, the cluster, or one of the object cache's) is an
 	/// asset of its own, one per type of the game's; any other object is a part of its owner's
 	/// hierarchy, as in the scene or the prefab: the game's component that the hierarchy already
 	/// holds, else a new child named after the field. Materials, textures, clips... are new each time.
@@ -158,7 +170,7 @@ public static class StartScene
 			blank.name = "Blank " + type.Name;
 			return blank;
 		}
-		bool separate = owner == null || name.IndexOf("Prefab", StringComparison.OrdinalIgnoreCase) >= 0 || owner.GetComponent<SBObjectCache>() != null;
+		bool separate = owner == null || name.IndexOf("Prefab", StringComparison.OrdinalIgnoreCase) >= 0 || owner.GetComponent<SBObjectCache>() != null || key == "SBGameController.gameplayCluster";
 		bool gameType = type != typeof(GameObject) && !IsEngineType(type);
 		if (gameType) {
 			Object existing;
@@ -168,6 +180,10 @@ public static class StartScene
 		}
 		GameObject gameObject = separate ? NewPrefab(name) : NewChild(name, owner);
 		AddBlankParts(gameObject, key, type);
+		SBUnityLayers layer;
+		if (layers.TryGetValue(key, out layer)) {
+			gameObject.layer = (int)layer;
+		}
 		if (type == typeof(GameObject)) {
 			return gameObject;
 		}
@@ -207,16 +223,24 @@ public static class StartScene
 			mesh.uv = new Vector2[vertexCount];
 			mesh.triangles = new int[vertexCount * 3];
 		}
-		gameObject.AddComponent<MeshFilter>().sharedMesh = mesh;
+		if (!typeof(SFDynamicWaveMeshModifier).IsAssignableFrom(type)) {   // it makes its own mesh
+			gameObject.AddComponent<MeshFilter>().sharedMesh = mesh;
+		}
 		gameObject.AddComponent<MeshRenderer>();
 		gameObject.AddComponent<AudioSource>();
 		gameObject.AddComponent<BoxCollider>();
+		AddParts(gameObject, key, type);
+	}
+
+	static void AddParts(GameObject gameObject, string key, Type type)
+	{
 		Type[] more;
 		for (string name = key; type != null; name = type.Name, type = type.BaseType) {
 			if (parts.TryGetValue(name, out more)) {
 				foreach (Type part in more) {
 					if (gameObject.GetComponent(part) == null) {
-						gameObject.AddComponent(part);
+						Fill(gameObject.AddComponent(part));
+						AddParts(gameObject, part.Name, part);
 					}
 				}
 			}
