@@ -258,6 +258,7 @@ public static class StartScene
 	/// point of each tappable label (the stand-in for looking at the screen).
 	public static void Print(TextWriter output)
 	{
+		int count = 0;
 		foreach (GameObject gameObject in StandInPlayer.GameObjects) {
 			if (!gameObject.activeInHierarchy || IsInsideLabel(gameObject.transform.parent)) {
 				continue;
@@ -276,7 +277,9 @@ public static class StartScene
 				line += string.Format(" tap {0:0} {1:0}", point.x, point.y);
 			}
 			output.WriteLine(line);
+			count++;
 		}
+		output.WriteLine("-- " + count + " active objects");
 	}
 
 	static bool IsInsideLabel(Transform transform)

@@ -1,0 +1,64 @@
+using System.Linq;
+using Xunit;
+
+// Each start state of the program, as the player starts it, with typed commands.
+public class StartTests
+{
+	[Fact]
+	public void TheIntroPlaysAndTheMainMenuAppearsWhereOptionsOpensAndBackReturns()
+	{
+		using (var game = new GameSession("None")) {
+			game.Frames(600);
+			Assert.Contains("Vellelix", game.Labels());
+			game.Frames(700);
+			Assert.Contains("New Game", game.Labels());
+			game.Tap("Options");
+			game.Frames(120);
+			Assert.Contains("Music & Audio>", game.Labels());
+			game.Tap("< Back");
+			game.Frames(120);
+			Assert.Contains("New Game", game.Labels());
+			Assert.DoesNotContain("Exception", game.Quit());
+		}
+	}
+
+	[Fact]
+	public void NavigationDirectOpensTheMainMenu()
+	{
+		using (var game = new GameSession("NavigationDirect")) {
+			game.Frames(120);
+			Assert.Contains("New Game", game.Labels());
+			Assert.DoesNotContain("Exception", game.Quit());
+		}
+	}
+
+	[Fact]
+	public void GameplayDirectBeginsALevelSetWithThePaddleAndTheFirstLevelsBlocksInTheGameArea()
+	{
+		using (var game = new GameSession("GameplayDirect")) {
+			game.Frames(900);
+			var scene = game.Scene();
+			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/PaddleControllerPrefab(Clone) "));
+			Assert.True(scene.Count(line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/gameplayCluster(Clone)/BlockPrefab(Clone) ")) > 0);
+			Assert.DoesNotContain("Exception", game.Quit());
+		}
+	}
+
+	[Fact]
+	public void GalaxyMapDirectOpensTheMapWhereAPointOpensItsLocation()
+	{
+		using (var game = new GameSession("GalaxyMapDirect")) {
+			game.Frames(600);
+			game.Scene();
+			game.Tap("Continue");
+			game.Frames(300);
+			string introPoint = game.Scene().First(line => line.Contains("IndicatorCubePrefab(Clone)(Clone) ") && line.Contains(" tap "));
+			game.Send("tap" + introPoint.Substring(introPoint.LastIndexOf(" tap ") + 4));
+			game.Frames(300);
+			var labels = game.Labels();
+			Assert.Contains("Intro System", labels);
+			Assert.Contains("Warp", labels);
+			Assert.DoesNotContain("Exception", game.Quit());
+		}
+	}
+}
