@@ -50,6 +50,7 @@ public static class StartScene
 		{ "SBFieldMeshModifierController", new[] { typeof(Water) } },
 		{ "SBSpaceDebrisEffectController", new[] { typeof(ParticleSystem) } },
 		{ "SBSpaceFogController", new[] { typeof(ParticleSystem) } },
+		{ "SBFieldCollaspeEffectController", new[] { typeof(ParticleSystem) } },
 		{ "SFRealTimeParticleSystemController", new[] { typeof(ParticleSystem) } },
 	};
 	// Prefabs that were on a layer of their own: the galaxy map's points answer taps through the main camera.
