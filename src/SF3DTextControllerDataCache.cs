@@ -1,9 +1,11 @@
+using System.Linq;
+
 // Kerning offsets (x128) between each pair of letters from '!' to '~', indexed [first * 94 + second].
-// No generated values are held: every pair reads 0.
+// The font's measured values are not held: every pair advances one unit, and a space half a unit more.
 public static class SF3DTextControllerDataCache
 {
 	private const int kCharRangeLength = 126 - 33 + 1;
 
-	public static byte[] nonSpacedKerningByteValues = new byte[kCharRangeLength * kCharRangeLength];
-	public static byte[] spacedKerningByteValues = new byte[kCharRangeLength * kCharRangeLength];
+	public static byte[] nonSpacedKerningByteValues = Enumerable.Repeat((byte)128, kCharRangeLength * kCharRangeLength).ToArray();
+	public static byte[] spacedKerningByteValues = Enumerable.Repeat((byte)192, kCharRangeLength * kCharRangeLength).ToArray();
 }
