@@ -25,9 +25,12 @@ public static class StartScene
 		{ "SBObjectCache.ShipTexturesByDamageState", typeof(SBShipDamageState) },
 		{ "SBObjectCache.BossSymbolTextureByBossType", typeof(SBEnemyBossType) },
 		{ "SBObjectCache.MenuUIIcons", typeof(SBMenuUIIconType) },
+		{ "SBObjectCache.BonusEffectControllers", typeof(SBBonusType) },
 		{ "SBMusicTrackAsset.trackClips", 8 },
 		{ "SBPaddleController.WindZones", 2 },
+		{ "SBControlHUDController.WeaponIconPrefabs", 6 },   // one a weapon, at SBWeaponType - 1
 		{ "SFParticleSystemSet.ParticleSystems", 1 },
+		{ "SF3DUIInputHighlightableResponder.highlightMeshes", 1 },   // the icon's mesh, the child the main menu's options icon animates
 	};
 	// What the objects referenced so held beyond the blank parts that every placeholder gets.
 	static readonly Dictionary<string, Type[]> parts = new Dictionary<string, Type[]> {
@@ -52,6 +55,7 @@ public static class StartScene
 		{ "SBSpaceFogController", new[] { typeof(ParticleSystem) } },
 		{ "SBFieldCollaspeEffectController", new[] { typeof(ParticleSystem) } },
 		{ "SFRealTimeParticleSystemController", new[] { typeof(ParticleSystem) } },
+		{ "SFParticleSystemSet", new[] { typeof(ParticleSystem) } },   // the upgrade effect plays the set's own system
 	};
 	// Prefabs that were on a layer of their own: the galaxy map's points answer taps through the main camera.
 	static readonly Dictionary<string, SBUnityLayers> layers = new Dictionary<string, SBUnityLayers> {
@@ -60,11 +64,16 @@ public static class StartScene
 		{ "SBGalaxyMapGalaxyImageController.IndicatorCubePrefabGalaxyEndPoint", SBUnityLayers.UserInterface3DMainCam },
 		{ "SBGalaxyMapGalaxyImageController.NextGalaxyIndicatorCubePrefab", SBUnityLayers.UserInterface3DMainCam },
 		{ "SBGalaxyMapGalaxyImageController.ShipIndicatorPrefab", SBUnityLayers.UserInterface3DMainCam },
+		{ "SBObjectCache.GlassPaneButton", SBUnityLayers.UserInterface3D },   // the upgrade buttons, tapped through the UI camera
+		{ "SBObjectCache.UISliderPrefab", SBUnityLayers.UserInterface3D },
+		{ "SBBlockController.BlockImpactController", SBUnityLayers.Blocks },   // the collider a ball or shot hits
 	};
 	// Meshes that the code reads at fixed vertex or triangle indexes: blank, of the art's size.
 	static readonly Dictionary<string, int> meshSizes = new Dictionary<string, int> {
 		{ "SBBrokenSpaceLogoController", 8808 },
 		{ "SFMeshCubeModifier", 132 },
+		{ "SBAngleArrowIconController", 24 },   // the check mark shifts vertices up to 23
+		{ "SBBlockController", 132 },   // the block's cube (BlockGameObject), that its CubeMeshModifier shapes
 	};
 	static readonly Dictionary<Type, Object> prefabs = new Dictionary<Type, Object>();
 	static readonly HashSet<GameObject> assets = new HashSet<GameObject>();
@@ -108,6 +117,7 @@ public static class StartScene
 	static void Fill(object target)
 	{
 		GameObject owner = target is Component ? ((Component)target).gameObject : null;
+		var assigned = new HashSet<Object>();
 		for (Type type = target.GetType(); type != null && !IsEngineType(type); type = type.BaseType) {
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 				if (!(field.IsPublic || field.IsDefined(typeof(SerializeField), false)) || field.IsNotSerialized || field.IsInitOnly) {
@@ -117,7 +127,9 @@ public static class StartScene
 				object value = field.GetValue(target);
 				if (typeof(Object).IsAssignableFrom(fieldType)) {
 					if ((Object)value == null) {
-						field.SetValue(target, Blank(fieldType, type.Name + "." + field.Name, owner));
+						Object blank = Blank(fieldType, type.Name + "." + field.Name, owner, assigned);
+						assigned.Add(blank);
+						field.SetValue(target, blank);
 					}
 				} else if (fieldType.IsArray) {
 					Type element = fieldType.GetElementType();
@@ -129,9 +141,12 @@ public static class StartScene
 						field.SetValue(target, array);
 					}
 					if (typeof(Object).IsAssignableFrom(element)) {
+						object indexEnum;
+						arrayLengths.TryGetValue(type.Name + "." + field.Name, out indexEnum);
 						for (int i = 0; i < array.Length; i++) {
 							if ((Object)array.GetValue(i) == null) {
-								array.SetValue(Blank(element, type.Name + "." + field.Name, owner), i);
+								array.SetValue(Blank(element, type.Name + "." + field.Name, owner, assigned, indexEnum is Type), i);
+								TagWithIndex(array.GetValue(i), indexEnum as Type, i);
 							}
 						}
 					}
@@ -146,16 +161,27 @@ public static class StartScene
 		}
 	}
 
+	/// An element of an array indexed by an enum says which it is, where it has a field of that enum.
+	static void TagWithIndex(object element, Type indexEnum, int index)
+	{
+		FieldInfo field = indexEnum == null ? null : element.GetType().GetFields().FirstOrDefault(f => f.FieldType == indexEnum);
+		if (field != null) {
+			field.SetValue(element, Enum.GetValues(indexEnum).GetValue(index));
+		}
+	}
+
+	/// The engine's own types, which the scene doesn't fill; the UI package's (the scroll view) it does.
 	static bool IsEngineType(Type type)
 	{
-		return type.Namespace != null && type.Namespace.StartsWith("UnityEngine");
+		return type.Namespace != null && type.Namespace.StartsWith("UnityEngine") && type.Namespace != "UnityEngine.UI";
 	}
 
 	/// A blank of the declared type. A prefab (a field named so, the cluster, or one of the object cache's) is an
-	/// asset of its own, one per type of the game's; any other object is a part of its owner's
-	/// hierarchy, as in the scene or the prefab: the game's component that the hierarchy already
-	/// holds, else a new child named after the field. Materials, textures, clips... are new each time.
-	static Object Blank(Type type, string key, GameObject owner)
+	/// asset of its own, one per type of the game's (one per element in an array indexed by an enum);
+	/// any other object is a part of its owner's hierarchy, as in the scene or the prefab: the game's
+	/// component that the hierarchy already holds and no other field of the owner names, else a new
+	/// child named after the field. Materials, textures, clips... are new each time.
+	static Object Blank(Type type, string key, GameObject owner, HashSet<Object> assigned, bool ownPrefab = false)
 	{
 		string name = key.Substring(key.IndexOf('.') + 1);
 		if (typeof(ScriptableObject).IsAssignableFrom(type)) {
@@ -173,9 +199,9 @@ public static class StartScene
 		}
 		bool separate = owner == null || name.IndexOf("Prefab", StringComparison.OrdinalIgnoreCase) >= 0 || owner.GetComponent<SBObjectCache>() != null || key == "SBGameController.gameplayCluster";
 		bool gameType = type != typeof(GameObject) && !IsEngineType(type);
-		if (gameType) {
+		if (gameType && !ownPrefab) {
 			Object existing;
-			if (separate ? prefabs.TryGetValue(type, out existing) : (existing = owner.transform.root.GetComponentsInChildren<Component>(true).FirstOrDefault(type.IsInstanceOfType)) != null) {
+			if (separate ? prefabs.TryGetValue(type, out existing) : (existing = owner.transform.root.GetComponentsInChildren<Component>(true).FirstOrDefault(c => type.IsInstanceOfType(c) && !assigned.Contains(c))) != null) {
 				return existing;
 			}
 		}
@@ -190,7 +216,7 @@ public static class StartScene
 		}
 		Component component = type == typeof(Transform) ? gameObject.transform : gameObject.GetComponent(type) ?? gameObject.AddComponent(Concrete(type));
 		if (gameType) {
-			if (separate) {
+			if (separate && !ownPrefab) {
 				prefabs[type] = component;
 			}
 			Fill(component);

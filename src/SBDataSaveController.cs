@@ -280,9 +280,9 @@ public sealed class SBDataSaveController
 		
 		gameDataState.lastSavedTimeStamp = gameDataFileHandler.LoadPlayerInfoValueSafely<int>("TimeStampKey", 0);
 		
-		LoadOreAmounts(gameDataState, gameDataFileHandler);
-		
 		LoadPurchasedUpgrades(gameDataState, gameDataFileHandler);
+		
+		LoadOreAmounts(gameDataState, gameDataFileHandler);
 		
 		LoadCompletedSystems(gameDataState, gameDataFileHandler);
 		

@@ -14,6 +14,28 @@ public class SBLevelDataController
 	
 	public SBLevelSetModel LevelSetForGalaxyLocation(SBGalaxyLocationType locationType, bool isChallenge)
 	{
+		SBLevelSetModel levelSetModel = LevelSetDataForGalaxyLocation(locationType, isChallenge);
+		if (levelSetModel != null)
+		{
+			AddOreToLevels(levelSetModel);
+		}
+		return levelSetModel;
+	}
+	
+	// The level data holds no ore: each level carries a chunk for each block that can be destroyed
+	void AddOreToLevels(SBLevelSetModel levelSetModel)
+	{
+		foreach (SBLevelModel levelModel in levelSetModel.LevelModels)
+		{
+			if (levelModel.OreChunks == 0)
+			{
+				levelModel.OreChunks = levelModel.AllBlockModels().FindAll(block => block.BlockType != SBBlockType.Unbreakable).Count;
+			}
+		}
+	}
+	
+	SBLevelSetModel LevelSetDataForGalaxyLocation(SBGalaxyLocationType locationType, bool isChallenge)
+	{
 		switch (locationType)
 		{
 		case SBGalaxyLocationType.IntroSystemV2:

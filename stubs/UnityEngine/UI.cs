@@ -2,6 +2,7 @@
 // movement type and scroll position. Nothing is drawn and it takes no input.
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public class ScrollRect : MonoBehaviour
     {
         public enum MovementType { Unrestricted, Elastic, Clamped }

@@ -1,0 +1,96 @@
+using System.Linq;
+using Xunit;
+
+// The galaxy map as the main menu opens it once the intro location is completed.
+public class GalaxyMapJourneyTests
+{
+	[Fact]
+	public void TheMapShowsLockedAndOpenLocationsGoesBackToTheMenuAndWarpsIntoALocationsLevels()
+	{
+		InOwnProcess.Run(nameof(MapFromTheMainMenu));
+	}
+
+	[Fact]
+	public void ACompletedLocationOffersItsChallengeWhoseBeginWarpsIntoTheChallenge()
+	{
+		InOwnProcess.Run(nameof(ChallengeFromTheMap));
+	}
+
+	/// Opens the screen of the map point whose screen shows all these labels.
+	static void OpenMapPoint(params string[] labels)
+	{
+		foreach (string point in Screen.Lines().Where(line => line.Contains("IndicatorCubePrefab(Clone)(Clone) ") && line.Contains(" tap ")).ToList()) {
+			string[] xy = point.Substring(point.LastIndexOf(" tap ") + 5).Split(' ');
+			UnityEngine.StandInPlayer.Tap(float.Parse(xy[0]), float.Parse(xy[1]));
+			InOwnProcess.Frames(300);
+			if (labels.All(MenuScreen.Shows)) {
+				return;
+			}
+			MenuScreen.Tap("< Back");
+			InOwnProcess.Frames(300);
+		}
+		Assert.Fail("No map point shows " + string.Join(", ", labels));
+	}
+
+	static void AssertLevelsOfLocationBegan(SBGalaxyLocationType location, SBLocationChallengeType challenge)
+	{
+		SBGameplayContext play = SBGameController.SharedInstance.MainGameInstance.GameplayController.CurrentContext;
+		Assert.Equal(location, SBDataModelController.SharedInstance.CurrentGalaxyLocationType);
+		Assert.Equal(challenge, play.ChallengeModel == null ? SBLocationChallengeType.None : play.ChallengeModel.ChallengeType);
+		Assert.Null(play.MenuQuickPlayOptions);
+		Assert.Contains(Screen.Lines(), line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/gameplayCluster(Clone)/BlockPrefab(Clone) "));
+	}
+
+	static void MapFromTheMainMenu()
+	{
+		InOwnProcess.Start(SBGameStartupState.NavigationDirect, 0);
+		SBDataSaveController.SharedInstance.MarkGalaxyLocationAsCompleted(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.None);
+		InOwnProcess.Frames(120);
+		MenuScreen.Tap("Galaxy Map");
+		InOwnProcess.Frames(600);
+		Assert.True(MenuScreen.Shows("Welcome to the\nGalaxy Map"));
+		MenuScreen.Tap("Continue");
+		InOwnProcess.Frames(300);
+
+		OpenMapPoint("Third System");
+		Assert.True(MenuScreen.Shows("Collect 1 more Neutron Core\nto unlock this location."));
+		Assert.False(MenuScreen.Shows("Warp"));
+		MenuScreen.Tap("< Back");
+		InOwnProcess.Frames(300);
+		OpenMapPoint("Intro System");
+		Assert.True(MenuScreen.Shows("Completed!"));
+		Assert.True(MenuScreen.Shows("Play Location Again"));
+		MenuScreen.Tap("< Back");
+		InOwnProcess.Frames(300);
+		MenuScreen.Tap("< Back");
+		InOwnProcess.Frames(900);
+		Assert.True(MenuScreen.Shows("Upgrades"));
+
+		MenuScreen.Tap("Galaxy Map");
+		InOwnProcess.Frames(600);
+		Assert.False(MenuScreen.Shows("Welcome to the\nGalaxy Map"));
+		OpenMapPoint("Second System", "Difficulty: Medium");
+		MenuScreen.Tap("Warp");
+		InOwnProcess.Frames(1500);
+		AssertLevelsOfLocationBegan(SBGalaxyLocationType.SecondSystemCasual, SBLocationChallengeType.None);
+	}
+
+	static void ChallengeFromTheMap()
+	{
+		InOwnProcess.Start(SBGameStartupState.NavigationDirect, 0);
+		SBDataSaveController.SharedInstance.MarkGalaxyLocationAsCompleted(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.None);
+		SBDataSaveController.SharedInstance.MarkGalaxyLocationAsCompleted(SBGalaxyLocationType.SecondSystemCasual, SBLocationChallengeType.None);
+		SBDataSaveController.SharedInstance.MarkPromptTypeAsPresented(SBOneTimePromptType.GalaxyMapIntro);
+		InOwnProcess.Frames(120);
+		MenuScreen.Tap("Galaxy Map");
+		InOwnProcess.Frames(600);
+		Assert.True(MenuScreen.Shows("Challenges Now Available"));
+		MenuScreen.Tap("Continue");
+		InOwnProcess.Frames(300);
+
+		OpenMapPoint("Intro System", "Double Sphere Challenge");
+		MenuScreen.Tap("Begin");
+		InOwnProcess.Frames(1500);
+		AssertLevelsOfLocationBegan(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.LevelChallenge);
+	}
+}
