@@ -10,55 +10,20 @@ public class SBStatBarMeterController : SBStatMeterBaseController
 	public ParticleSystem TopConstantPointEmitter;
 
 	const float kBaseChangeRate = 0.75f;
-	const float kStartEndAnimationDuration = 0.5f;
-	const float kFlashingSpeed = 6f;
-	const float kSuperEffectScalar = 2f;
 	#endregion
 
 	#region State
 	public float MaxChangeRateScalar = 1;
 	public float FullLength = 1;
 
-	Color baseColor = Color.white;
-	public Color BaseColor
-	{
-		get { return baseColor; }
-		set
-		{
-			baseColor = value;
-			SetEmittersToColor(baseColor);
-		}
-	}
-
-	float currentPercentage;
-	float targetPercentage;
-	float visibleScalar = 1;
-	bool isFlashing;
-	bool superEffectIsActive;
-	bool isTransitioning;
-
 	ParticleSystem reflectiveFlashEmitter;
 	List<ParticleSystem> subMarkerEmitters = new List<ParticleSystem>();
-	SFAnimatedValue startEndAnimator;
 	#endregion
 
 	#region SFParticleSystemSet
 	protected override void WillInit()
 	{
 		ParticleSystems = new ParticleSystem[] { FillEmitter, TopPointEmitter, TopConstantPointEmitter };
-	}
-
-	public override void Update()
-	{
-		base.Update();
-
-		if (currentPercentage != targetPercentage)
-		{
-			float maxChange = kBaseChangeRate * MaxChangeRateScalar * SFTime.gameplayDeltaTime;
-			currentPercentage = Mathf.MoveTowards(currentPercentage, targetPercentage, maxChange);
-		}
-
-		UpdateBarVisuals();
 	}
 
 	public override void EmitFlashBurst()
@@ -78,28 +43,25 @@ public class SBStatBarMeterController : SBStatMeterBaseController
 		return TopPointEmitter;
 	}
 
-	public override void SetupForTransitionAnimation()
+	protected override float ChangeRate()
 	{
-		isTransitioning = true;
-		base.SetupForTransitionAnimation();
+		return kBaseChangeRate * MaxChangeRateScalar;
+	}
+
+	protected override void ScaleSuperEffect(float scalar)
+	{
+		TopPointEmitter.MultiplyEmissionRateSF(scalar);
+		TopPointEmitter.playbackSpeed *= scalar;
 	}
 	#endregion
 
 	#region Bar Value
 	public void SetBarPercentageAnimated(float percentage, bool flashing, bool animated)
 	{
-		targetPercentage = Mathf.Clamp01(percentage);
-		isFlashing = flashing;
-
-		if (!animated)
-		{
-			currentPercentage = targetPercentage;
-		}
-
-		UpdateBarVisuals();
+		SetTargetPercentage(percentage, flashing, animated);
 	}
 
-	void UpdateBarVisuals()
+	protected override void UpdateVisuals()
 	{
 		float length = currentPercentage * FullLength * visibleScalar;
 
@@ -119,18 +81,10 @@ public class SBStatBarMeterController : SBStatMeterBaseController
 			reflectiveFlashEmitter.transform.localPosition = FillEmitter.transform.localPosition;
 		}
 
-		if (isFlashing)
-		{
-			float flashPercentage = Mathf.PingPong(SFTime.gameplayTime * kFlashingSpeed, 1);
-			SetEmittersToColor(baseColor.ColorWithAlpha(baseColor.a * Mathf.Lerp(0.2f, 1, flashPercentage)));
-		}
-		else
-		{
-			SetEmittersToColor(baseColor);
-		}
+		UpdateColor();
 	}
 
-	void SetEmittersToColor(Color color)
+	protected override void SetEmittersToColor(Color color)
 	{
 		FillEmitter.startColor = color;
 		TopPointEmitter.startColor = color;
@@ -176,83 +130,8 @@ public class SBStatBarMeterController : SBStatMeterBaseController
 			marker.name = "Sub Marker " + i;
 			marker.transform.AddChildGameObjectToParentAtZero(transform);
 			marker.transform.localPosition = new Vector3(0, 0, FullLength * i / (numberOfMarkers + 1));
-			marker.startColor = baseColor;
+			marker.startColor = BaseColor;
 			subMarkerEmitters.Add(marker);
-		}
-	}
-	#endregion
-
-	#region Start & End
-	public void BeginStartAnimation()
-	{
-		hasEnded = false;
-		isTransitioning = false;
-
-		BeginVisibleScalarAnimation(visibleScalar, 1, null);
-	}
-
-	public void BeginEndAnimation(bool immediate)
-	{
-		hasEnded = true;
-
-		if (immediate)
-		{
-			StopStartEndAnimation();
-			visibleScalar = 0;
-			EndAnimationDidFinish();
-		}
-		else
-		{
-			BeginVisibleScalarAnimation(visibleScalar, 0, EndAnimationDidFinish);
-		}
-	}
-
-	void StopStartEndAnimation()
-	{
-		if (startEndAnimator != null)
-		{
-			animatedValueSet.RemoveAnimatedValue(startEndAnimator);
-			startEndAnimator = null;
-		}
-	}
-
-	void BeginVisibleScalarAnimation(float from, float to, DidUpdateToEndValueDelegate didEnd)
-	{
-		StopStartEndAnimation();
-
-		visibleScalar = from;
-		startEndAnimator = AddAnimatedValue(new SFAnimatedValueDelegated(from, to, kStartEndAnimationDuration, SBEaseType.EaseOutCubic, SFTimeType.Gameplay, UpdateVisibleScalar, didEnd));
-	}
-
-	void UpdateVisibleScalar(float scalar)
-	{
-		visibleScalar = scalar;
-	}
-
-	void EndAnimationDidFinish()
-	{
-		SetEmissionRatesToPercentage(0);
-	}
-	#endregion
-
-	#region Super Effect
-	public void BeginSuperEffect()
-	{
-		if (!superEffectIsActive)
-		{
-			superEffectIsActive = true;
-			TopPointEmitter.MultiplyEmissionRateSF(kSuperEffectScalar);
-			TopPointEmitter.playbackSpeed *= kSuperEffectScalar;
-		}
-	}
-
-	public void EndSuperEffect()
-	{
-		if (superEffectIsActive)
-		{
-			superEffectIsActive = false;
-			TopPointEmitter.MultiplyEmissionRateSF(1 / kSuperEffectScalar);
-			TopPointEmitter.playbackSpeed /= kSuperEffectScalar;
 		}
 	}
 	#endregion

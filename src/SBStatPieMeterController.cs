@@ -11,35 +11,13 @@ public class SBStatPieMeterController : SBStatMeterBaseController
 	public float HandRadius = 0.5f;
 
 	const float kChangeRate = 1.5f;
-	const float kStartEndAnimationDuration = 0.5f;
-	const float kFlashingSpeed = 6f;
 	const float kChargingPlaybackSpeed = 2f;
-	const float kSuperEffectScalar = 2f;
 	#endregion
 
 	#region State
 	public bool FlipHandIndicator { get; set; }
 
-	Color baseColor = Color.white;
-	public Color BaseColor
-	{
-		get { return baseColor; }
-		set
-		{
-			baseColor = value;
-			SetEmittersToColor(baseColor);
-		}
-	}
-
-	float currentPercentage;
-	float targetPercentage;
-	float visibleScalar = 1;
 	bool isCharging;
-	bool isFlashing;
-	bool superEffectIsActive;
-	bool isTransitioning;
-
-	SFAnimatedValue startEndAnimator;
 	#endregion
 
 	#region SFParticleSystemSet
@@ -48,17 +26,6 @@ public class SBStatPieMeterController : SBStatMeterBaseController
 		ParticleSystems = new ParticleSystem[] { PieFillEmitter, HandIndicatorEmitter, RimEmitter };
 	}
 
-	public override void Update()
-	{
-		base.Update();
-
-		if (currentPercentage != targetPercentage)
-		{
-			currentPercentage = Mathf.MoveTowards(currentPercentage, targetPercentage, kChangeRate * SFTime.gameplayDeltaTime);
-		}
-
-		UpdatePieVisuals();
-	}
 	#endregion
 
 	#region SBStatMeterBaseController
@@ -67,29 +34,25 @@ public class SBStatPieMeterController : SBStatMeterBaseController
 		return HandIndicatorEmitter;
 	}
 
-	public override void SetupForTransitionAnimation()
+	protected override float ChangeRate()
 	{
-		isTransitioning = true;
-		base.SetupForTransitionAnimation();
+		return kChangeRate;
+	}
+
+	protected override void ScaleSuperEffect(float scalar)
+	{
+		RimEmitter.MultiplyEmissionRateSF(scalar);
 	}
 	#endregion
 
 	#region Pie Value
 	public void SetPercentageCharging(float percentage, bool charging, bool flashing, bool animated)
 	{
-		targetPercentage = Mathf.Clamp01(percentage);
 		isCharging = charging;
-		isFlashing = flashing;
-
-		if (!animated)
-		{
-			currentPercentage = targetPercentage;
-		}
-
-		UpdatePieVisuals();
+		SetTargetPercentage(percentage, flashing, animated);
 	}
 
-	void UpdatePieVisuals()
+	protected override void UpdateVisuals()
 	{
 		float shownPercentage = currentPercentage * visibleScalar;
 
@@ -103,18 +66,10 @@ public class SBStatPieMeterController : SBStatMeterBaseController
 		PieFillEmitter.transform.localScale = Vector3.one * shownPercentage;
 		HandIndicatorEmitter.playbackSpeed = (isCharging ? kChargingPlaybackSpeed : 1) * (superEffectIsActive ? kSuperEffectScalar : 1);
 
-		if (isFlashing)
-		{
-			float flashPercentage = Mathf.PingPong(SFTime.gameplayTime * kFlashingSpeed, 1);
-			SetEmittersToColor(baseColor.ColorWithAlpha(baseColor.a * Mathf.Lerp(0.2f, 1, flashPercentage)));
-		}
-		else
-		{
-			SetEmittersToColor(baseColor);
-		}
+		UpdateColor();
 	}
 
-	void SetEmittersToColor(Color color)
+	protected override void SetEmittersToColor(Color color)
 	{
 		PieFillEmitter.startColor = color;
 		HandIndicatorEmitter.startColor = color;
@@ -122,76 +77,4 @@ public class SBStatPieMeterController : SBStatMeterBaseController
 	}
 	#endregion
 
-	#region Start & End
-	public void BeginStartAnimation()
-	{
-		hasEnded = false;
-		isTransitioning = false;
-
-		BeginVisibleScalarAnimation(visibleScalar, 1, null);
-	}
-
-	public void BeginEndAnimation(bool immediate)
-	{
-		hasEnded = true;
-
-		if (immediate)
-		{
-			StopStartEndAnimation();
-			visibleScalar = 0;
-			EndAnimationDidFinish();
-		}
-		else
-		{
-			BeginVisibleScalarAnimation(visibleScalar, 0, EndAnimationDidFinish);
-		}
-	}
-
-	void StopStartEndAnimation()
-	{
-		if (startEndAnimator != null)
-		{
-			animatedValueSet.RemoveAnimatedValue(startEndAnimator);
-			startEndAnimator = null;
-		}
-	}
-
-	void BeginVisibleScalarAnimation(float from, float to, DidUpdateToEndValueDelegate didEnd)
-	{
-		StopStartEndAnimation();
-
-		visibleScalar = from;
-		startEndAnimator = AddAnimatedValue(new SFAnimatedValueDelegated(from, to, kStartEndAnimationDuration, SBEaseType.EaseOutCubic, SFTimeType.Gameplay, UpdateVisibleScalar, didEnd));
-	}
-
-	void UpdateVisibleScalar(float scalar)
-	{
-		visibleScalar = scalar;
-	}
-
-	void EndAnimationDidFinish()
-	{
-		SetEmissionRatesToPercentage(0);
-	}
-	#endregion
-
-	#region Super Effect
-	public void BeginSuperEffect()
-	{
-		if (!superEffectIsActive)
-		{
-			superEffectIsActive = true;
-			RimEmitter.MultiplyEmissionRateSF(kSuperEffectScalar);
-		}
-	}
-
-	public void EndSuperEffect()
-	{
-		if (superEffectIsActive)
-		{
-			superEffectIsActive = false;
-			RimEmitter.MultiplyEmissionRateSF(1 / kSuperEffectScalar);
-		}
-	}
-	#endregion
 }
