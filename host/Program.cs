@@ -17,6 +17,7 @@ public static class Program
 		}
 		StartScene.Build(state);
 		Run(Console.In, Console.Out);
+		StandInPlayer.SetFocus(false);   // the player leaves the app
 		return 0;
 	}
 

@@ -1,7 +1,9 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
 // Each start state of the program, as the player starts it, with typed commands.
+[Collection("Game")]
 public class StartTests
 {
 	[Fact]
@@ -59,6 +61,20 @@ public class StartTests
 			Assert.Contains("Intro System", labels);
 			Assert.Contains("Warp", labels);
 			Assert.DoesNotContain("Exception", game.Quit());
+		}
+	}
+
+	[Fact]
+	public void LeavingTheProgramSavesTheGame()
+	{
+		using (var game = new GameSession("NavigationDirect")) {
+			game.Frames(120);
+			game.Scene();
+			Assert.False(File.Exists(Path.Combine(game.DataPath, "v2_PlayerInfo.txt")));
+			Assert.DoesNotContain("Exception", game.Quit());
+			UnityEngine.Application.persistentDataPath = game.DataPath;
+			var saved = new SBDataTextFileSaveAndLoader().LoadDataFromFileName("v2_PlayerInfo");
+			Assert.Equal(UnityEngine.Application.version, saved.LoadPlayerInfoValue<string>("LastSavedAppVersion"));
 		}
 	}
 }

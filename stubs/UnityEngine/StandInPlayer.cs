@@ -76,6 +76,15 @@ namespace UnityEngine
         public static void PressKey(KeyCode key) => Input.QueuePress(key);
         /// Sets what Input.GetAxis(name) returns until set again.
         public static void SetAxis(string name, float value) => Input.s_Axes[name] = value;
+        /// The player leaving the app (focused false) or coming back to it: OnApplicationFocus, then
+        /// OnApplicationPause, to every active and enabled behaviour.
+        public static void SetFocus(bool focused)
+        {
+            foreach (MonoBehaviour b in s_Behaviours.ToArray())
+                if (!b.m_Destroyed && b.isActiveAndEnabled) CallByName(b, "OnApplicationFocus", focused, out bool found);
+            foreach (MonoBehaviour b in s_Behaviours.ToArray())
+                if (!b.m_Destroyed && b.isActiveAndEnabled) CallByName(b, "OnApplicationPause", !focused, out bool found);
+        }
         /// True once Application.Quit was called.
         public static bool Quitting => Application.s_Quitting;
 
