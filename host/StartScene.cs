@@ -30,6 +30,7 @@ public static class StartScene
 		{ "SBPaddleController.WindZones", 2 },
 		{ "SBControlHUDController.WeaponIconPrefabs", 6 },   // one a weapon, at SBWeaponType - 1
 		{ "SFParticleSystemSet.ParticleSystems", 1 },
+		{ "SBObjectCache.IridiumOreChunks", 1 },
 		{ "SF3DUIInputHighlightableResponder.highlightMeshes", 1 },   // the icon's mesh, the child the main menu's options icon animates
 	};
 	// What the objects referenced so held beyond the blank parts that every placeholder gets.
@@ -72,8 +73,21 @@ public static class StartScene
 	static readonly Dictionary<string, int> meshSizes = new Dictionary<string, int> {
 		{ "SBBrokenSpaceLogoController", 8808 },
 		{ "SFMeshCubeModifier", 132 },
+		{ "SBObjectCache.IridiumOreChunks", 24 },   // an ore chunk, which the cache centres on its vertices
 		{ "SBAngleArrowIconController", 24 },   // the check mark shifts vertices up to 23
 		{ "SBBlockController", 132 },   // the block's cube (BlockGameObject), that its CubeMeshModifier shapes
+	};
+	// References the scene and prefabs left empty: the code sets them at run time when they are null.
+	static readonly HashSet<string> setAtRunTime = new HashSet<string> {
+		"SBBossController.placeholderReferenceBlock",
+	};
+	// Prefabs that the code finds by a name of their own.
+	static readonly Dictionary<string, string> prefabNames = new Dictionary<string, string> {
+		{ "SBGameController.gameplayCluster", SBTypes.GameObjectClusterBaseName },
+	};
+	// Parts that sat under a parent of their own, which the code clones (field: the parent's name).
+	static readonly Dictionary<string, string> parents = new Dictionary<string, string> {
+		{ "SBBossMeshVisualController.firstTetrahedron", "Tentacle" },
 	};
 	static readonly Dictionary<Type, Object> prefabs = new Dictionary<Type, Object>();
 	static readonly HashSet<GameObject> assets = new HashSet<GameObject>();
@@ -126,7 +140,7 @@ public static class StartScene
 				Type fieldType = field.FieldType;
 				object value = field.GetValue(target);
 				if (typeof(Object).IsAssignableFrom(fieldType)) {
-					if ((Object)value == null) {
+					if ((Object)value == null && !setAtRunTime.Contains(type.Name + "." + field.Name)) {
 						Object blank = Blank(fieldType, type.Name + "." + field.Name, owner, assigned);
 						assigned.Add(blank);
 						field.SetValue(target, blank);
@@ -205,7 +219,9 @@ public static class StartScene
 				return existing;
 			}
 		}
-		GameObject gameObject = separate ? NewPrefab(name) : NewChild(name, owner);
+		string prefabName, parentName;
+		GameObject gameObject = separate ? NewPrefab(prefabNames.TryGetValue(key, out prefabName) ? prefabName : name) :
+			NewChild(name, parents.TryGetValue(key, out parentName) ? NewChild(parentName, owner) : owner);
 		AddBlankParts(gameObject, key, type);
 		SBUnityLayers layer;
 		if (layers.TryGetValue(key, out layer)) {
@@ -244,7 +260,7 @@ public static class StartScene
 	{
 		var mesh = new Mesh();
 		int vertexCount;
-		if (meshSizes.TryGetValue(type.Name, out vertexCount) || meshSizes.TryGetValue(key.Substring(0, key.IndexOf('.')), out vertexCount)) {
+		if (meshSizes.TryGetValue(key, out vertexCount) || meshSizes.TryGetValue(type.Name, out vertexCount) || meshSizes.TryGetValue(key.Substring(0, key.IndexOf('.')), out vertexCount)) {
 			mesh.vertices = new Vector3[vertexCount];
 			mesh.normals = new Vector3[vertexCount];
 			mesh.uv = new Vector2[vertexCount];

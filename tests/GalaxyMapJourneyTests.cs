@@ -38,7 +38,7 @@ public class GalaxyMapJourneyTests
 		Assert.Equal(location, SBDataModelController.SharedInstance.CurrentGalaxyLocationType);
 		Assert.Equal(challenge, play.ChallengeModel == null ? SBLocationChallengeType.None : play.ChallengeModel.ChallengeType);
 		Assert.Null(play.MenuQuickPlayOptions);
-		Assert.Contains(Screen.Lines(), line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/gameplayCluster(Clone)/BlockPrefab(Clone) "));
+		Assert.Contains(Screen.Lines(), line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/GameObjectCluster(Clone)/BlockPrefab(Clone) "));
 	}
 
 	static void MapFromTheMainMenu()

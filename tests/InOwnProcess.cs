@@ -9,12 +9,13 @@ using Xunit;
 // scenario starts as the program does.
 static class InOwnProcess
 {
-	public static void Run(string scenario)
+	/// dataPath: the save folder, for scenarios that follow one another as restarts of the program (else a new one).
+	public static void Run(string scenario, string dataPath = null)
 	{
 		var start = new ProcessStartInfo("dotnet", "\"" + typeof(InOwnProcess).Assembly.Location + "\" " + scenario) {
 			RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
 		};
-		start.Environment["GAME_DATA_PATH"] = Directory.CreateTempSubdirectory().FullName;
+		start.Environment["GAME_DATA_PATH"] = dataPath ?? Directory.CreateTempSubdirectory().FullName;
 		using (Process process = Process.Start(start)) {
 			var errors = process.StandardError.ReadToEndAsync();
 			string output = process.StandardOutput.ReadToEnd();

@@ -123,7 +123,7 @@ public class MenuTests
 			List<string> scene = game.Scene();
 			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/PaddleControllerPrefab(Clone) "));
 			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/ballPrefab(Clone) "));
-			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/gameplayCluster(Clone)/BlockPrefab(Clone) "));
+			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/GameObjectCluster(Clone)/BlockPrefab(Clone) "));
 			game.Tap("Done");
 			game.Frames(600);
 			scene = game.Scene();

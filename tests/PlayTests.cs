@@ -22,7 +22,7 @@ public class PlayTests
 			var scene = game.Scene();
 			Assert.DoesNotContain(scene, line => line.StartsWith("WarpTransitionController(Clone) "));
 			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/PaddleControllerPrefab(Clone) "));
-			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/gameplayCluster(Clone)/BlockPrefab(Clone) "));
+			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/GameObjectCluster(Clone)/BlockPrefab(Clone) "));
 			Assert.Contains(scene, line => line.Contains("\"Swipe along the bottom"));
 			Assert.DoesNotContain("Exception", game.Quit());
 		}

@@ -41,7 +41,7 @@ public class StartTests
 			game.Frames(900);
 			var scene = game.Scene();
 			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/PaddleControllerPrefab(Clone) "));
-			Assert.True(scene.Count(line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/gameplayCluster(Clone)/BlockPrefab(Clone) ")) > 0);
+			Assert.True(scene.Count(line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/GameObjectCluster(Clone)/BlockPrefab(Clone) ")) > 0);
 			Assert.DoesNotContain("Exception", game.Quit());
 		}
 	}

@@ -86,7 +86,7 @@ public class UpgradeAndPremiumTests
 		SBGameplayContext play = SBGameController.SharedInstance.MainGameInstance.GameplayController.CurrentContext;
 		Assert.NotNull(play.MenuQuickPlayOptions);
 		Assert.True(play.CannonIsEnabled());
-		Assert.Contains(Screen.Lines(), line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/gameplayCluster(Clone)/BlockPrefab(Clone) "));
+		Assert.Contains(Screen.Lines(), line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/GameObjectCluster(Clone)/BlockPrefab(Clone) "));
 
 		MenuScreen.Tap("Done");
 		InOwnProcess.Frames(600);
