@@ -17,6 +17,7 @@ public class SBLevelDataController
 		SBLevelSetModel levelSetModel = LevelSetDataForGalaxyLocation(locationType, isChallenge);
 		if (levelSetModel != null)
 		{
+			levelSetModel.ConvertBossPartsToSingleLevel();
 			AddOreToLevels(levelSetModel);
 		}
 		return levelSetModel;
@@ -34,6 +35,15 @@ public class SBLevelDataController
 		}
 	}
 	
+	// The set's own boss level is an older one-phase layout that the three-phase second boss can't play: it ends with the
+	// second boss's fight instead
+	static SBLevelSetModel WithSecondBossFight(SBLevelSetModel levelSetModel)
+	{
+		levelSetModel.ConvertBossPartsToSingleLevel();
+		levelSetModel.LevelModels[levelSetModel.NumberOfLevels - 1] = SBLevelDataSecondBossSet.LevelSetData().LastLevel;
+		return levelSetModel;
+	}
+	
 	SBLevelSetModel LevelSetDataForGalaxyLocation(SBGalaxyLocationType locationType, bool isChallenge)
 	{
 		switch (locationType)
@@ -46,7 +56,7 @@ public class SBLevelDataController
 			return SBLevelDataDetonationV2MidCore.LevelSetData();
 		case SBGalaxyLocationType.ThirdSystemCasual:
 		case SBGalaxyLocationType.UnbreakbleSystem:
-			return SBLevelDataSecondSetV2.LevelSetData();
+			return WithSecondBossFight(SBLevelDataSecondSetV2.LevelSetData());
 		case SBGalaxyLocationType.ThirdSystemMidcore:
 			return SBLevelDataThirdMidcoreSet.LevelSetData();
 		case SBGalaxyLocationType.FourthSystemCasual:
