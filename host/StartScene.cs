@@ -77,6 +77,15 @@ public static class StartScene
 		{ "SBAngleArrowIconController", 24 },   // the check mark shifts vertices up to 23
 		{ "SBBlockController", 132 },   // the block's cube (BlockGameObject), that its CubeMeshModifier shapes
 	};
+	// Values the scene set on the objects referenced so (on the field of the value's type).
+	static readonly Dictionary<string, object> values = new Dictionary<string, object> {
+		{ "SBGameAreaController.boundLeftController", SBBoundColliderType.LeftMain },
+		{ "SBGameAreaController.boundRightController", SBBoundColliderType.RightMain },
+		{ "SBGameAreaController.boundTopController", SBBoundColliderType.TopMain },
+		{ "SBGameAreaController.boundBottomController", SBBoundColliderType.BottomNearBound },
+		{ "SBMainBottomBoundColliderController.MidBottomBound", SBBoundColliderType.BottomMidBound },
+		{ "SBMainBottomBoundColliderController.FarBottomBound", SBBoundColliderType.BottomFarBound },
+	};
 	// References the scene and prefabs left empty: the code sets them at run time when they are null.
 	static readonly HashSet<string> setAtRunTime = new HashSet<string> {
 		"SBBossController.placeholderReferenceBlock",
@@ -88,6 +97,7 @@ public static class StartScene
 	// Parts that sat under a parent of their own, which the code clones (field: the parent's name).
 	static readonly Dictionary<string, string> parents = new Dictionary<string, string> {
 		{ "SBBossMeshVisualController.firstTetrahedron", "Tentacle" },
+		{ "SBControlHUDController.tiltRecenterButtonGlassQuad", "tiltRecenterButtonHolder" },   // the HUD hides this holder
 	};
 	static readonly Dictionary<Type, Object> prefabs = new Dictionary<Type, Object>();
 	static readonly HashSet<GameObject> assets = new HashSet<GameObject>();
@@ -131,7 +141,7 @@ public static class StartScene
 	static void Fill(object target)
 	{
 		GameObject owner = target is Component ? ((Component)target).gameObject : null;
-		var assigned = new HashSet<Object>();
+		var assigned = new HashSet<Object> { target as Object };
 		for (Type type = target.GetType(); type != null && !IsEngineType(type); type = type.BaseType) {
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 				if (!(field.IsPublic || field.IsDefined(typeof(SerializeField), false)) || field.IsNotSerialized || field.IsInitOnly) {
@@ -178,9 +188,16 @@ public static class StartScene
 	/// An element of an array indexed by an enum says which it is, where it has a field of that enum.
 	static void TagWithIndex(object element, Type indexEnum, int index)
 	{
-		FieldInfo field = indexEnum == null ? null : element.GetType().GetFields().FirstOrDefault(f => f.FieldType == indexEnum);
+		if (indexEnum != null) {
+			SetFieldOfType(element, Enum.GetValues(indexEnum).GetValue(index));
+		}
+	}
+
+	static void SetFieldOfType(object target, object value)
+	{
+		FieldInfo field = target.GetType().GetFields().FirstOrDefault(f => f.FieldType == value.GetType());
 		if (field != null) {
-			field.SetValue(element, Enum.GetValues(indexEnum).GetValue(index));
+			field.SetValue(target, value);
 		}
 	}
 
@@ -192,9 +209,9 @@ public static class StartScene
 
 	/// A blank of the declared type. A prefab (a field named so, the cluster, or one of the object cache's) is an
 	/// asset of its own, one per type of the game's (one per element in an array indexed by an enum);
-	/// any other object is a part of its owner's hierarchy, as in the scene or the prefab: the game's
-	/// component that the hierarchy already holds and no other field of the owner names, else a new
-	/// child named after the field. Materials, textures, clips... are new each time.
+	/// any other object is a part of its owner's hierarchy, as in the scene or the prefab: a component
+	/// of the game's above the owner (a reference back up) or on one of its children that no other field
+	/// of the owner names, else a new child named after the field. Materials, textures, clips... are new each time.
 	static Object Blank(Type type, string key, GameObject owner, HashSet<Object> assigned, bool ownPrefab = false)
 	{
 		string name = key.Substring(key.IndexOf('.') + 1);
@@ -215,7 +232,7 @@ public static class StartScene
 		bool gameType = type != typeof(GameObject) && !IsEngineType(type);
 		if (gameType && !ownPrefab) {
 			Object existing;
-			if (separate ? prefabs.TryGetValue(type, out existing) : (existing = owner.transform.root.GetComponentsInChildren<Component>(true).FirstOrDefault(c => type.IsInstanceOfType(c) && !assigned.Contains(c))) != null) {
+			if (separate ? prefabs.TryGetValue(type, out existing) : (existing = owner.GetComponentsInParent<Component>(true).Concat(owner.transform.Cast<Transform>().SelectMany(child => child.GetComponents<Component>())).FirstOrDefault(c => type.IsInstanceOfType(c) && !assigned.Contains(c))) != null) {
 				return existing;
 			}
 		}
@@ -234,6 +251,10 @@ public static class StartScene
 		if (gameType) {
 			if (separate && !ownPrefab) {
 				prefabs[type] = component;
+			}
+			object value;
+			if (values.TryGetValue(key, out value)) {
+				SetFieldOfType(component, value);
 			}
 			Fill(component);
 		}

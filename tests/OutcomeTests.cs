@@ -30,12 +30,10 @@ public class OutcomeTests
 		return LiveBall();
 	}
 
-	// The ball reaches the bottom bound: the trigger the physics would deliver. The bound is the one
-	// behind the paddle (the blank prefab's bounds hold no type: it is given the one it had).
+	// The ball reaches the bottom bound behind the paddle: the trigger the physics would deliver.
 	static void MissBall()
 	{
 		SBBoundColliderController bound = Level.GameAreaController.boundBottomController.MidBottomBound;
-		bound.BoundType = SBBoundColliderType.BottomMidBound;
 		bound.gameObject.SendMessage("OnTriggerEnter", UntilLiveBall().GetComponent<Collider>());
 	}
 
