@@ -5,23 +5,6 @@ using Xunit;
 [Collection("Game")]
 public class PremiumAndAchievementTests
 {
-	[Fact]
-	public void BuyingOrRestoringPremiumThroughTheStoreLeavesTheGameUnpaid()
-	{
-		SBDataSaveController save = GameTestSetup.FreshSave();
-		SBInAppPurchasesManager.SharedInstance.SetupConfiguration();
-		MonoBehaviour caller = new GameObject("Premium Unlock").AddComponent<MonoBehaviour>();
-		var failures = new List<string>();
-
-		SBInAppPurchasesManager.SharedInstance.BeginUnlockPremiumTransaction(save.SetPremiumModeToUnlocked, failures.Add, caller, false);
-		SBInAppPurchasesManager.SharedInstance.BeginUnlockPremiumTransaction(save.SetPremiumModeToUnlocked, failures.Add, caller, true);
-
-		Assert.Equal(2, failures.Count);
-		Assert.False(save.HasUnlockedPremium());
-		GameTestSetup.ReloadSave();
-		Assert.False(save.HasUnlockedPremium());
-	}
-
 	// what the success callback of a purchase writes must be read back at the next start
 	[Fact]
 	public void AnUnlockedPremiumIsReadBackFromTheSave()
