@@ -86,9 +86,10 @@ public static class StartScene
 		{ "SBMainBottomBoundColliderController.MidBottomBound", SBBoundColliderType.BottomMidBound },
 		{ "SBMainBottomBoundColliderController.FarBottomBound", SBBoundColliderType.BottomFarBound },
 	};
-	// References the scene and prefabs left empty: the code sets them at run time when they are null.
+	// References the scene and prefabs left empty: the code sets them when they are null, or they are optional.
 	static readonly HashSet<string> setAtRunTime = new HashSet<string> {
 		"SBBossController.placeholderReferenceBlock",
+		"SBSpaceFogController.tempLatchGameObj",
 	};
 	// Prefabs that the code finds by a name of their own.
 	static readonly Dictionary<string, string> prefabNames = new Dictionary<string, string> {
@@ -98,6 +99,9 @@ public static class StartScene
 	static readonly Dictionary<string, string> parents = new Dictionary<string, string> {
 		{ "SBBossMeshVisualController.firstTetrahedron", "Tentacle" },
 		{ "SBControlHUDController.tiltRecenterButtonGlassQuad", "tiltRecenterButtonHolder" },   // the HUD hides this holder
+		{ "SBBrokenSpaceLogoController.ballFlare", "ballFlareHolder" },   // the logo moves each flare's holder
+		{ "SBBrokenSpaceLogoController.middleFlare", "middleFlareHolder" },
+		{ "SBBrokenSpaceLogoController.rightFlare", "rightFlareHolder" },
 	};
 	static readonly Dictionary<Type, Object> prefabs = new Dictionary<Type, Object>();
 	static readonly HashSet<GameObject> assets = new HashSet<GameObject>();
