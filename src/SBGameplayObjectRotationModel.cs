@@ -70,27 +70,7 @@ public class SBGameplayObjectRotationModel : SBGameplayObjectDynamicModel
 
 	public void SetRotationAxisFromAxisDirection(SBAxisDirectionType axisDirection)
 	{
-		switch (axisDirection)
-		{
-		case SBAxisDirectionType.Up:
-			RotationAxis = Vector3.up;
-			break;
-		case SBAxisDirectionType.Down:
-			RotationAxis = Vector3.down;
-			break;
-		case SBAxisDirectionType.Right:
-			RotationAxis = Vector3.right;
-			break;
-		case SBAxisDirectionType.Left:
-			RotationAxis = Vector3.left;
-			break;
-		case SBAxisDirectionType.Forwards:
-			RotationAxis = Vector3.forward;
-			break;
-		case SBAxisDirectionType.Backwards:
-			RotationAxis = Vector3.back;
-			break;
-		}
+		RotationAxis = SBTypes.VectorForAxisDirection(axisDirection);
 	}
 	
 	public override string DataRepresentationString()
