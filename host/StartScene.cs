@@ -104,12 +104,10 @@ public static class StartScene
 		{ "SBBrokenSpaceLogoController.rightFlare", "rightFlareHolder" },
 	};
 	static readonly Dictionary<Type, Object> prefabs = new Dictionary<Type, Object>();
-	static readonly HashSet<GameObject> assets = new HashSet<GameObject>();
 
 	public static void Build(SBGameStartupState state)
 	{
 		prefabs.Clear();
-		assets.Clear();
 		var roots = new List<GameObject>();
 		roots.Add(NewSceneObject("_HAL_MasterControl", typeof(SFEngineController), typeof(SBDebugController), typeof(SBObjectCache), typeof(SBMusicController)));
 		GameObject mainCamera = NewSceneObject("_MainCamera", typeof(Camera), typeof(AudioSource), typeof(SBMainCameraController));
@@ -153,28 +151,28 @@ public static class StartScene
 				}
 				Type fieldType = field.FieldType;
 				object value = field.GetValue(target);
+				string key = type.Name + "." + field.Name;
 				if (typeof(Object).IsAssignableFrom(fieldType)) {
-					if ((Object)value == null && !setAtRunTime.Contains(type.Name + "." + field.Name)) {
-						Object blank = Blank(fieldType, type.Name + "." + field.Name, owner, assigned);
+					if ((Object)value == null && !setAtRunTime.Contains(key)) {
+						Object blank = Blank(fieldType, key, owner, assigned);
 						assigned.Add(blank);
 						field.SetValue(target, blank);
 					}
 				} else if (fieldType.IsArray) {
 					Type element = fieldType.GetElementType();
+					bool ofObjects = typeof(Object).IsAssignableFrom(element);
 					var array = (Array)value;
-					if (array == null || (array.Length == 0 && typeof(Object).IsAssignableFrom(element))) {
-						object length;
-						arrayLengths.TryGetValue(type.Name + "." + field.Name, out length);
+					object length;
+					arrayLengths.TryGetValue(key, out length);
+					if (array == null || (array.Length == 0 && ofObjects)) {
 						array = Array.CreateInstance(element, length is Type ? Enum.GetValues((Type)length).Length : length is int ? (int)length : 0);
 						field.SetValue(target, array);
 					}
-					if (typeof(Object).IsAssignableFrom(element)) {
-						object indexEnum;
-						arrayLengths.TryGetValue(type.Name + "." + field.Name, out indexEnum);
+					if (ofObjects) {
 						for (int i = 0; i < array.Length; i++) {
 							if ((Object)array.GetValue(i) == null) {
-								array.SetValue(Blank(element, type.Name + "." + field.Name, owner, assigned, indexEnum is Type), i);
-								TagWithIndex(array.GetValue(i), indexEnum as Type, i);
+								array.SetValue(Blank(element, key, owner, assigned, length is Type), i);
+								TagWithIndex(array.GetValue(i), length as Type, i);
 							}
 						}
 					}
@@ -232,7 +230,7 @@ public static class StartScene
 			blank.name = "Blank " + type.Name;
 			return blank;
 		}
-		bool separate = owner == null || name.IndexOf("Prefab", StringComparison.OrdinalIgnoreCase) >= 0 || owner.GetComponent<SBObjectCache>() != null || key == "SBGameController.gameplayCluster";
+		bool separate = owner == null || name.IndexOf("Prefab", StringComparison.OrdinalIgnoreCase) >= 0 || owner.GetComponent<SBObjectCache>() != null || prefabNames.ContainsKey(key);
 		bool gameType = type != typeof(GameObject) && !IsEngineType(type);
 		if (gameType && !ownPrefab) {
 			Object existing;
@@ -241,7 +239,7 @@ public static class StartScene
 			}
 		}
 		string prefabName, parentName;
-		GameObject gameObject = separate ? NewPrefab(prefabNames.TryGetValue(key, out prefabName) ? prefabName : name) :
+		GameObject gameObject = separate ? StandInPlayer.NewPrefab(prefabNames.TryGetValue(key, out prefabName) ? prefabName : name) :
 			NewChild(name, parents.TryGetValue(key, out parentName) ? NewChild(parentName, owner) : owner);
 		AddBlankParts(gameObject, key, type);
 		SBUnityLayers layer;
@@ -251,7 +249,7 @@ public static class StartScene
 		if (type == typeof(GameObject)) {
 			return gameObject;
 		}
-		Component component = type == typeof(Transform) ? gameObject.transform : gameObject.GetComponent(type) ?? gameObject.AddComponent(Concrete(type));
+		Component component = gameObject.GetComponent(type) ?? gameObject.AddComponent(Concrete(type));
 		if (gameType) {
 			if (separate && !ownPrefab) {
 				prefabs[type] = component;
@@ -265,16 +263,9 @@ public static class StartScene
 		return component;
 	}
 
-	static GameObject NewPrefab(string name)
-	{
-		GameObject prefab = StandInPlayer.NewPrefab(name);
-		assets.Add(prefab);
-		return prefab;
-	}
-
 	static GameObject NewChild(string name, GameObject owner)
 	{
-		GameObject child = assets.Contains(owner.transform.root.gameObject) ? NewPrefab(name) : new GameObject(name);
+		GameObject child = owner.transform.root.gameObject.m_IsAsset ? StandInPlayer.NewPrefab(name) : new GameObject(name);
 		child.transform.SetParent(owner.transform, false);
 		return child;
 	}

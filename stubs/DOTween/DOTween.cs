@@ -74,7 +74,7 @@ namespace DG.Tweening
     {
         public static Tweener To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
         {
-            return new TweenerOf<Vector3>(getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t, null);
+            return new TweenerOf<Vector3>(getter, setter, endValue, duration, Vector3.LerpUnclamped, null);
         }
 
         public static Tweener To(DOGetter<Vector4> getter, DOSetter<Vector4> setter, Vector4 endValue, float duration)

@@ -34,16 +34,26 @@ namespace StandIn.Tweening
                 + 2f * b);
         }
 
-        // The curve sampled at steps + 1 evenly spaced t, with the length run up to each sample.
-        public static float[] RunningLengths(Vector3[] pts, int steps)
+        // The curve sampled at 20 evenly spaced t for each point of the path (its ends included).
+        public static Vector3[] Samples(Vector3[] pts)
         {
-            float[] run = new float[steps + 1];
-            Vector3 prev = Interp(pts, 0f);
-            for (int i = 1; i <= steps; i++)
+            int steps = (pts.Length - 2) * 20;
+            Vector3[] samples = new Vector3[steps + 1];
+            for (int i = 0; i <= steps; i++)
             {
-                Vector3 p = Interp(pts, (float)i / steps);
-                run[i] = run[i - 1] + Vector3.Distance(prev, p);
-                prev = p;
+                samples[i] = Interp(pts, (float)i / steps);
+            }
+            return samples;
+        }
+
+        // The length of the curve run up to each of its samples.
+        public static float[] RunningLengths(Vector3[] pts)
+        {
+            Vector3[] samples = Samples(pts);
+            float[] run = new float[samples.Length];
+            for (int i = 1; i < samples.Length; i++)
+            {
+                run[i] = run[i - 1] + Vector3.Distance(samples[i - 1], samples[i]);
             }
             return run;
         }

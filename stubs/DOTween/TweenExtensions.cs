@@ -70,12 +70,6 @@ namespace DG.Tweening
             t.CompleteNow();
         }
 
-        // Runs back to the start and stays there, without firing OnComplete again.
-        public static void PlayBackwards(this Tween t)
-        {
-            t.PlayBackwards();
-        }
-
         // Time played, without the delay.
         public static float Elapsed(this Tween t, bool includeLoops = true)
         {
@@ -99,7 +93,7 @@ namespace DG.Tweening
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
         {
-            return new TweenerOf<Vector3>(() => target.localScale, x => target.localScale = x, endValue, duration, (a, b, t) => a + (b - a) * t, target);
+            return new TweenerOf<Vector3>(() => target.localScale, x => target.localScale = x, endValue, duration, Vector3.LerpUnclamped, target);
         }
 
         public static Tweener DOScaleX(this Transform target, float endValue, float duration)
@@ -109,7 +103,7 @@ namespace DG.Tweening
                 Vector3 s = target.localScale;
                 s.x = x;
                 target.localScale = s;
-            }, endValue, duration, (a, b, t) => a + (b - a) * t, target);
+            }, endValue, duration, Mathf.LerpUnclamped, target);
         }
 
         // RotateMode.Fast: the shortest way to the end rotation.
@@ -125,7 +119,7 @@ namespace DG.Tweening
                 Vector3 p = target.localPosition;
                 p.y = y;
                 target.localPosition = p;
-            }, endValue, duration, (a, b, t) => a + (b - a) * t, target);
+            }, endValue, duration, Mathf.LerpUnclamped, target);
         }
     }
 }

@@ -160,11 +160,6 @@ namespace Holoville.HOTween
         // of one loop
         public float duration => loopDuration;
 
-        public new void Kill()
-        {
-            base.Kill();
-        }
-
         public void Complete()
         {
             CompleteNow();
@@ -185,22 +180,20 @@ namespace Holoville.HOTween
             foreach (PropTween pt in propTweens)
             {
                 object value;
+                float pathPercentage = 0f;
                 PlugVector3Path path = pt.end as PlugVector3Path;
                 if (path != null)
-                    value = path.PointAt(Easing.Evaluate(path.ease, f));
+                    value = path.PointAt(pathPercentage = Easing.Evaluate(path.ease, f));
                 else if (pt.end is Quaternion q)
                     value = Quaternion.SlerpUnclamped((Quaternion)pt.start, q, Eased(f));
                 else
-                {
-                    Vector3 a = (Vector3)pt.start;
-                    value = a + ((Vector3)pt.end - a) * Eased(f);
-                }
+                    value = Vector3.LerpUnclamped((Vector3)pt.start, (Vector3)pt.end, Eased(f));
                 if (pt.property != null)
                     pt.property.SetValue(tweenTarget, value);
                 else
                     pt.field.SetValue(tweenTarget, value);
                 if (path != null && path.orient && tweenTarget is Transform t)
-                    path.Orient(t, pt.property != null && pt.property.Name == "localPosition", Easing.Evaluate(path.ease, f));
+                    path.Orient(t, pt.property != null && pt.property.Name == "localPosition", pathPercentage);
             }
         }
 

@@ -39,7 +39,7 @@ namespace Holoville.HOTween.Plugins
                 System.Array.Copy(path, 0, points, 1, path.Length);
             }
             controlPoints = PathMath.ControlPoints(points);
-            runningLengths = PathMath.RunningLengths(controlPoints, points.Length * 20);
+            runningLengths = PathMath.RunningLengths(controlPoints);
         }
 
         // The point a fraction t of the path's length along it.

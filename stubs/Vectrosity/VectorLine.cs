@@ -1,7 +1,7 @@
 // Stand-in for Vectrosity's VectorLine (the line-drawing plug-in): it keeps the line's points,
-// colours, width and material, and gives each line a real GameObject with a MeshRenderer holding
-// the material. Nothing is drawn.
-using System.Collections.Generic;
+// width and material, and gives each line a real GameObject with a MeshRenderer holding the
+// material. Nothing is drawn, so the colours, line type, joins, end caps and automatic drawing the
+// game asks for are not kept.
 using UnityEngine;
 namespace Vectrosity
 {
@@ -9,20 +9,13 @@ namespace Vectrosity
     {
         public static bool useMeshLines, useMeshPoints, useMeshQuads;
 
-        static readonly Dictionary<string, EndCap> endCaps = new Dictionary<string, EndCap>();
         static LineManager manager;
 
         readonly Vector3[] points;
         readonly GameObject lineObject;
         Material lineMaterial;
-        Color[] lineColors;
-        Color32[] lineColors32;
         float width;
-        LineType type;
-        Joins joins;
         bool isActive = true;
-        Transform drawTransform;
-        bool drawsAuto;
         string capName;
 
         public VectorLine(string name, Vector3[] points, Material material, float width) : this(name, points, null, material, width, LineType.Discrete, Joins.None) { }
@@ -32,10 +25,7 @@ namespace Vectrosity
         VectorLine(string name, Vector3[] points, Color[] colors, Material material, float width, LineType lineType, Joins joins)
         {
             this.points = points;
-            lineColors = colors;
             this.width = width;
-            type = lineType;
-            this.joins = joins;
             lineObject = new GameObject("Vector " + name);
             lineObject.AddComponent<MeshFilter>().mesh = new Mesh();
             lineObject.AddComponent<MeshRenderer>();
@@ -77,16 +67,11 @@ namespace Vectrosity
                 points[i] = origin + facing * new Vector3(Mathf.Cos(angle) * radius, Mathf.Sin(angle) * radius, 0f);
             }
         }
-        public void Draw3DAuto(Transform transform)
-        {
-            drawTransform = transform;
-            drawsAuto = true;
-        }
-        public void StopDrawing3DAuto() { drawsAuto = false; }
-        // Two colours per segment.
-        public void SetColorsUnity4WithInternalStructure(Color32[] colors) { lineColors32 = colors; }
+        public void Draw3DAuto(Transform transform) { }
+        public void StopDrawing3DAuto() { }
+        public void SetColorsUnity4WithInternalStructure(Color32[] colors) { }
 
-        public static void SetEndCap(string name, EndCap capType, Material material, Texture2D texture) { endCaps[name] = capType; }
+        public static void SetEndCap(string name, EndCap capType, Material material, Texture2D texture) { }
         public static void Destroy(ref VectorLine line)
         {
             if (line != null) Object.Destroy(line.lineObject);

@@ -30,7 +30,7 @@ public class iTween : MonoBehaviour
 
     public static float PathLength(Vector3[] path)
     {
-        float[] run = PathMath.RunningLengths(PathMath.ControlPoints(path), path.Length * 20);
+        float[] run = PathMath.RunningLengths(PathMath.ControlPoints(path));
         return run[run.Length - 1];
     }
 
@@ -41,15 +41,11 @@ public class iTween : MonoBehaviour
 
     public static void DrawPath(Vector3[] path, Color color)
     {
-        Vector3[] pts = PathMath.ControlPoints(path);
-        int steps = path.Length * 20;
+        Vector3[] samples = PathMath.Samples(PathMath.ControlPoints(path));
         Gizmos.color = color;
-        Vector3 prev = PathMath.Interp(pts, 0f);
-        for (int i = 1; i <= steps; i++)
+        for (int i = 1; i < samples.Length; i++)
         {
-            Vector3 p = PathMath.Interp(pts, (float)i / steps);
-            Gizmos.DrawLine(prev, p);
-            prev = p;
+            Gizmos.DrawLine(samples[i - 1], samples[i]);
         }
     }
 
