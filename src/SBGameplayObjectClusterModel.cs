@@ -60,24 +60,7 @@ public class SBGameplayObjectClusterModel : SBGameplayObjectModel
 	
 	public static string DataRepresentationStringForList(List<SBGameplayObjectClusterModel> clusterModels)
 	{
-		if (clusterModels == null || clusterModels.Count == 0)
-		{
-			return "null";
-		}
-		
-		string combinedClustersDataRep = "new List<SBGameplayObjectClusterModel>(new SBGameplayObjectClusterModel[]{";
-		for (int i=0; i<clusterModels.Count; i++)
-		{
-			combinedClustersDataRep += clusterModels[i].DataRepresentationString();
-			
-			if (i != clusterModels.Count - 1)
-			{
-				combinedClustersDataRep += ", ";
-			}
-		}
-		combinedClustersDataRep += "})";
-		
-		return combinedClustersDataRep;
+		return SFDebug.StringForList("SBGameplayObjectClusterModel", clusterModels, model => model.DataRepresentationString());
 	}
 	
 	public override string DataRepresentationString()

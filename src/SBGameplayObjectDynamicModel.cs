@@ -54,24 +54,7 @@ public abstract class SBGameplayObjectDynamicModel : SBModelObject
 
 	public static string DataRepresentationStringForList(List<SBGameplayObjectDynamicModel> dynamicModels)
 	{
-		if (dynamicModels == null || dynamicModels.Count == 0)
-		{
-			return "null";
-		}
-		
-		string combinedDynamicsDataRep = "new List<SBGameplayObjectDynamicModel>(new SBGameplayObjectDynamicModel[]{";
-		for (int i=0; i<dynamicModels.Count; i++)
-		{
-			combinedDynamicsDataRep += dynamicModels[i].DataRepresentationString();
-			
-			if (i != dynamicModels.Count - 1)
-			{
-				combinedDynamicsDataRep += ", ";
-			}
-		}
-		combinedDynamicsDataRep += "})";
-		
-		return combinedDynamicsDataRep;
+		return SFDebug.StringForList("SBGameplayObjectDynamicModel", dynamicModels, model => model.DataRepresentationString());
 	}
 
 	// the arguments every dynamic model's constructor begins with
@@ -80,7 +63,7 @@ public abstract class SBGameplayObjectDynamicModel : SBModelObject
 		return Period + "f, " +
 			PeriodPercentageStart + "f, " +
 			RepeatDelay + "f, " +
-			(RepeatDelayEveryIteration ? "true" : "false") + ", " +
+			SFDebug.StringForBool(RepeatDelayEveryIteration) + ", " +
 			"SBLoopType." + LoopType + ", " +
 			"SBEaseType." + EaseType + ", " +
 			SubDivisionsCount + ", " +

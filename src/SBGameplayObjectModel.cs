@@ -31,25 +31,7 @@ public abstract class SBGameplayObjectModel : SBModelObject
 	
 	public static string DataRepresentationStringForList(List<SBGameplayObjectModel> gameObjModels)
 	{
-		if (gameObjModels == null || gameObjModels.Count == 0)
-		{
-			return "null";
-		}
-		
-		string combinedDynamicsDataRep = "new List<SBGameplayObjectModel>(new SBGameplayObjectModel[]{";
-		for (int i=0; i<gameObjModels.Count; i++)
-		{
-			SBGameplayObjectModel dyn = gameObjModels[i];
-			combinedDynamicsDataRep += dyn.DataRepresentationString();
-			
-			if (i != gameObjModels.Count - 1)
-			{
-				combinedDynamicsDataRep += ", ";
-			}
-		}
-		combinedDynamicsDataRep += "})";	
-		
-		return combinedDynamicsDataRep;
+		return SFDebug.StringForList("SBGameplayObjectModel", gameObjModels, model => model.DataRepresentationString());
 	}
 	
 	/********************

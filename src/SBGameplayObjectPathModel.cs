@@ -52,8 +52,8 @@ public class SBGameplayObjectPathModel : SBGameplayObjectDynamicModel
 		return "new SBGameplayObjectPathModel(" +
 			TimingDataRepresentationString() + ", " +
 			SFDebug.StringForVector3Array(PointsRelative) + ", " +
-			(ConnectToBeginning ? "true" : "false") + ", " +
-			(SmoothPath ? "true" : "false") + ", " +
+			SFDebug.StringForBool(ConnectToBeginning) + ", " +
+			SFDebug.StringForBool(SmoothPath) + ", " +
 			"SBEaseType." + PerSegmentEaseType + ")";
 	}
 	

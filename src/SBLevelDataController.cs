@@ -17,7 +17,6 @@ public class SBLevelDataController
 		SBLevelSetModel levelSetModel = LevelSetDataForGalaxyLocation(locationType, isChallenge);
 		if (levelSetModel != null)
 		{
-			levelSetModel.ConvertBossPartsToSingleLevel();
 			AddOreToLevels(levelSetModel);
 		}
 		return levelSetModel;
@@ -39,7 +38,6 @@ public class SBLevelDataController
 	// second boss's fight instead
 	static SBLevelSetModel WithSecondBossFight(SBLevelSetModel levelSetModel)
 	{
-		levelSetModel.ConvertBossPartsToSingleLevel();
 		levelSetModel.LevelModels[levelSetModel.NumberOfLevels - 1] = SBLevelDataSecondBossSet.LevelSetData().LastLevel;
 		return levelSetModel;
 	}

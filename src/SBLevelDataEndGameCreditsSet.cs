@@ -8,7 +8,6 @@ public class SBLevelDataEndGameCreditsSet
 		SBLevelSetModel levelSetModel = new SBLevelSetModel();
 		levelSetModel.LevelBuilderIdString = "EndGameCredits";
 		levelSetModel.LevelModels.Add(new SBLevelModel(8.25f, 10f));
-		levelSetModel.MakeValid();
 		return levelSetModel;
 	}
 }

@@ -9,7 +9,6 @@ public class SBLevelDataFifthSet
 		SBLevelSetModel levelSetModel = SBLevelDataGravityIntroSet.LevelSetData();
 		levelSetModel.LevelBuilderIdString = "FifthSet";
 		levelSetModel.LevelModels.RemoveRange(3, levelSetModel.NumberOfLevels - 3);
-		levelSetModel.MakeValid();
 		return levelSetModel;
 	}
 }

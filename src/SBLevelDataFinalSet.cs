@@ -8,7 +8,6 @@ public class SBLevelDataFinalSet
 	{
 		SBLevelSetModel levelSetModel = SBLevelDataSecondBossSet.LevelSetData();
 		levelSetModel.LevelBuilderIdString = "FinalSet";
-		levelSetModel.MakeValid();
 		return levelSetModel;
 	}
 }

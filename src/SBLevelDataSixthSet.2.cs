@@ -16,7 +16,6 @@ public partial class SBLevelDataSixthSet : MonoBehaviour
 			levelSetModel.LevelModels[i].IncreaseAllBlockHitpointsBy(1f);
 		}
 		
-		levelSetModel.MakeValid();
 		return levelSetModel;
 	}
 }

@@ -7,7 +7,6 @@ public class SBLevelDataThirdBossSet
 	{
 		SBLevelSetModel levelSetModel = SBLevelDataIntroBossSet.LevelSetData(challengeMode);
 		levelSetModel.LevelBuilderIdString = "ThirdBossSet";
-		levelSetModel.MakeValid();
 		return levelSetModel;
 	}
 }

@@ -45,6 +45,11 @@ public class SBLevelSetModel : SBModelObject
 		{
 			LevelPathTransitions.Add(SBLevelPathStaticTransitionModel.TransitionModelForValue(i));
 		}
+		DropTransitionsPastLastLevel();
+	}
+	
+	void DropTransitionsPastLastLevel()
+	{
 		if (LevelPathTransitions.Count > LevelModels.Count)
 		{
 			LevelPathTransitions.RemoveRange(LevelModels.Count, LevelPathTransitions.Count - LevelModels.Count);
@@ -116,10 +121,7 @@ public class SBLevelSetModel : SBModelObject
 		
 		LevelModels.RemoveRange(firstPartIndex, LevelModels.Count - firstPartIndex);
 		LevelModels.Add(bossLevel);
-		if (LevelPathTransitions.Count > LevelModels.Count)
-		{
-			LevelPathTransitions.RemoveRange(LevelModels.Count, LevelPathTransitions.Count - LevelModels.Count);
-		}
+		DropTransitionsPastLastLevel();
 	}
 	
 	public void ClearTutorialModels()
@@ -134,27 +136,15 @@ public class SBLevelSetModel : SBModelObject
 	public void RemoveAllButLastLevel()
 	{
 		int lastIndex = LevelModels.Count - 1;
-		if (lastIndex < LevelPathTransitions.Count)
-		{
-			SBLevelPathTransitionModel lastTransition = LevelPathTransitions[lastIndex];
-			LevelPathTransitions.Clear();
-			LevelPathTransitions.Add(lastTransition);
-		}
-		else
-		{
-			LevelPathTransitions.Clear();
-		}
+		LevelPathTransitions.RemoveRange(0, Mathf.Min(lastIndex, LevelPathTransitions.Count));
 		LevelModels.RemoveRange(0, lastIndex);
+		DropTransitionsPastLastLevel();
 	}
 	
 	public void RemoveLastLevel()
 	{
-		int lastIndex = LevelModels.Count - 1;
-		LevelModels.RemoveAt(lastIndex);
-		if (lastIndex < LevelPathTransitions.Count)
-		{
-			LevelPathTransitions.RemoveRange(lastIndex, LevelPathTransitions.Count - lastIndex);
-		}
+		LevelModels.RemoveAt(LevelModels.Count - 1);
+		DropTransitionsPastLastLevel();
 	}
 	#endregion
 	
@@ -179,7 +169,6 @@ public class SBLevelSetModel : SBModelObject
 	// each transition's end is given relative to where it starts
 	private void PositionAndRotationForLevelAtIndex(int levelIndex, out Vector3 position, out Quaternion rotation)
 	{
-		Validate();
 		position = EntryPosition;
 		rotation = EntryRotation;
 		

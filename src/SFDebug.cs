@@ -263,6 +263,17 @@ public sealed class SFDebug
 		return retString;
 	}
 	
+	/// <summary>
+	/// The C# text of a list of models, as the level data writes it; "null" for none.
+	/// </summary>
+	public static string StringForList<T>(string typeName, List<T> items, Func<T, string> itemString)
+	{
+		if (items == null || items.Count == 0) {
+			return "null";
+		}
+		return "new List<" + typeName + ">(new " + typeName + "[]{" + string.Join(", ", items.ConvertAll(item => itemString(item))) + "})";
+	}
+	
 	public static void OnDrawGizmos()
 	{
 	}
