@@ -29,11 +29,6 @@ public class SBGalaxyMapController : SFUnityAnimatableMonoBehavior
 	private float backReverseTransitionDelay = 0.5f;
 	private float warpReverseTransitionDelay = 1.5f;
 
-	protected override SFTimeType AnimatedValueDefaultTimeType()
-	{
-		return SFTimeType.Menu;
-	}
-
 	public override void Update()
 	{
 		base.Update();

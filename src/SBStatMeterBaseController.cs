@@ -95,7 +95,7 @@ public abstract class SBStatMeterBaseController : SFParticleSystemSet
 		hasEnded = false;
 		isTransitioning = false;
 
-		BeginVisibleScalarAnimation(visibleScalar, 1, null);
+		BeginVisibleScalarAnimation(1, null);
 	}
 
 	public void BeginEndAnimation(bool immediate)
@@ -110,7 +110,7 @@ public abstract class SBStatMeterBaseController : SFParticleSystemSet
 		}
 		else
 		{
-			BeginVisibleScalarAnimation(visibleScalar, 0, EndAnimationDidFinish);
+			BeginVisibleScalarAnimation(0, EndAnimationDidFinish);
 		}
 	}
 
@@ -123,12 +123,11 @@ public abstract class SBStatMeterBaseController : SFParticleSystemSet
 		}
 	}
 
-	void BeginVisibleScalarAnimation(float from, float to, DidUpdateToEndValueDelegate didEnd)
+	void BeginVisibleScalarAnimation(float to, DidUpdateToEndValueDelegate didEnd)
 	{
 		StopStartEndAnimation();
 
-		visibleScalar = from;
-		startEndAnimator = AddAnimatedValue(new SFAnimatedValueDelegated(from, to, kStartEndAnimationDuration, SBEaseType.EaseOutCubic, SFTimeType.Gameplay, UpdateVisibleScalar, didEnd));
+		startEndAnimator = AddAnimatedValue(new SFAnimatedValueDelegated(visibleScalar, to, kStartEndAnimationDuration, SBEaseType.EaseOutCubic, SFTimeType.Gameplay, UpdateVisibleScalar, didEnd));
 	}
 
 	void UpdateVisibleScalar(float scalar)

@@ -453,11 +453,7 @@ public static class SFMath {
 
 	private static float AcceleratedPercentage( float percentage, PulsationAnimationAccelerationType accelerationType )
 	{
-		if( accelerationType == PulsationAnimationAccelerationType.EASE_IN )
-		{
-			return percentage * percentage;
-		}
-		return 1.0f - ( 1.0f - percentage ) * ( 1.0f - percentage );
+		return SFAnimatedValue.EasedPercentageForValueAndType( percentage, accelerationType == PulsationAnimationAccelerationType.EASE_IN ? SBEaseType.EaseInQuad : SBEaseType.EaseOutQuad );
 	}
 
 	public static float OscillationCosine( float percentage )
