@@ -23,10 +23,10 @@ public class GalaxyMapJourneyTests
 			string[] xy = point.Substring(point.LastIndexOf(" tap ") + 5).Split(' ');
 			UnityEngine.StandInPlayer.Tap(float.Parse(xy[0]), float.Parse(xy[1]));
 			InOwnProcess.Frames(300);
-			if (labels.All(MenuScreen.Shows)) {
+			if (labels.All(Screen.Shows)) {
 				return;
 			}
-			MenuScreen.Tap("< Back");
+			Screen.Tap("< Back");
 			InOwnProcess.Frames(300);
 		}
 		Assert.Fail("No map point shows " + string.Join(", ", labels));
@@ -46,31 +46,31 @@ public class GalaxyMapJourneyTests
 		InOwnProcess.Start(SBGameStartupState.NavigationDirect, 0);
 		SBDataSaveController.SharedInstance.MarkGalaxyLocationAsCompleted(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.None);
 		InOwnProcess.Frames(120);
-		MenuScreen.Tap("Galaxy Map");
+		Screen.Tap("Galaxy Map");
 		InOwnProcess.Frames(600);
-		Assert.True(MenuScreen.Shows("Welcome to the\nGalaxy Map"));
-		MenuScreen.Tap("Continue");
+		Assert.True(Screen.Shows("Welcome to the\nGalaxy Map"));
+		Screen.Tap("Continue");
 		InOwnProcess.Frames(300);
 
 		OpenMapPoint("Third System");
-		Assert.True(MenuScreen.Shows("Collect 1 more Neutron Core\nto unlock this location."));
-		Assert.False(MenuScreen.Shows("Warp"));
-		MenuScreen.Tap("< Back");
+		Assert.True(Screen.Shows("Collect 1 more Neutron Core\nto unlock this location."));
+		Assert.False(Screen.Shows("Warp"));
+		Screen.Tap("< Back");
 		InOwnProcess.Frames(300);
 		OpenMapPoint("Intro System");
-		Assert.True(MenuScreen.Shows("Completed!"));
-		Assert.True(MenuScreen.Shows("Play Location Again"));
-		MenuScreen.Tap("< Back");
+		Assert.True(Screen.Shows("Completed!"));
+		Assert.True(Screen.Shows("Play Location Again"));
+		Screen.Tap("< Back");
 		InOwnProcess.Frames(300);
-		MenuScreen.Tap("< Back");
+		Screen.Tap("< Back");
 		InOwnProcess.Frames(900);
-		Assert.True(MenuScreen.Shows("Upgrades"));
+		Assert.True(Screen.Shows("Upgrades"));
 
-		MenuScreen.Tap("Galaxy Map");
+		Screen.Tap("Galaxy Map");
 		InOwnProcess.Frames(600);
-		Assert.False(MenuScreen.Shows("Welcome to the\nGalaxy Map"));
+		Assert.False(Screen.Shows("Welcome to the\nGalaxy Map"));
 		OpenMapPoint("Second System", "Difficulty: Medium");
-		MenuScreen.Tap("Warp");
+		Screen.Tap("Warp");
 		InOwnProcess.Frames(1500);
 		AssertLevelsOfLocationBegan(SBGalaxyLocationType.SecondSystemCasual, SBLocationChallengeType.None);
 	}
@@ -82,14 +82,14 @@ public class GalaxyMapJourneyTests
 		SBDataSaveController.SharedInstance.MarkGalaxyLocationAsCompleted(SBGalaxyLocationType.SecondSystemCasual, SBLocationChallengeType.None);
 		SBDataSaveController.SharedInstance.MarkPromptTypeAsPresented(SBOneTimePromptType.GalaxyMapIntro);
 		InOwnProcess.Frames(120);
-		MenuScreen.Tap("Galaxy Map");
+		Screen.Tap("Galaxy Map");
 		InOwnProcess.Frames(600);
-		Assert.True(MenuScreen.Shows("Challenges Now Available"));
-		MenuScreen.Tap("Continue");
+		Assert.True(Screen.Shows("Challenges Now Available"));
+		Screen.Tap("Continue");
 		InOwnProcess.Frames(300);
 
 		OpenMapPoint("Intro System", "Double Sphere Challenge");
-		MenuScreen.Tap("Begin");
+		Screen.Tap("Begin");
 		InOwnProcess.Frames(1500);
 		AssertLevelsOfLocationBegan(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.LevelChallenge);
 	}

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 // The program as a player starts it (host/, in a process of its own), fed typed commands.
@@ -58,16 +57,13 @@ sealed class GameSession : IDisposable
 	/// The labels on screen, by their text.
 	public List<string> Labels()
 	{
-		return Scene().Select(line => Regex.Match(line, "\"([^\"]*)\"")).Where(m => m.Success).Select(m => m.Groups[1].Value).ToList();
+		return Screen.Labels(Scene());
 	}
 
 	/// Taps the tappable label with this text where the last scene shows it.
 	public void Tap(string label)
 	{
-		string line = LastScene.LastOrDefault(l => l.Contains("\"" + label + "\"") && l.Contains(" tap "));
-		Assert.True(line != null, "No tappable \"" + label + "\" in:\n" + string.Join("\n", LastScene.Where(l => l.Contains("\""))));
-		Match point = Regex.Match(line, " tap (-?\\d+) (-?\\d+)$");
-		Send("tap " + point.Groups[1].Value + " " + point.Groups[2].Value);
+		Screen.Tap(this, "\"" + label + "\"");
 	}
 
 	/// Quits and returns everything the program printed.

@@ -19,6 +19,12 @@ static class GameTestSetup
 	public static void ReloadSave()
 	{
 		SBDataSaveController.SharedInstance.SaveDataImmediately();
+		LoadAsWritten();
+	}
+
+	// Copies the save's files, as they are, to a new folder and loads them there.
+	public static void LoadAsWritten()
+	{
 		string written = Application.persistentDataPath;
 		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
 		foreach (string file in Directory.GetFiles(written)) {

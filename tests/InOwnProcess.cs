@@ -20,7 +20,10 @@ static class InOwnProcess
 			var errors = process.StandardError.ReadToEndAsync();
 			string output = process.StandardOutput.ReadToEnd();
 			process.WaitForExit();
-			Assert.True(process.ExitCode == 0, scenario + " failed:\n" + errors.Result + "\n" + string.Join("\n", output.Split('\n')[^Math.Min(60, output.Split('\n').Length)..]));
+			if (process.ExitCode != 0) {
+				string[] lines = output.Split('\n');
+				Assert.Fail(scenario + " failed:\n" + errors.Result + "\n" + string.Join("\n", lines[^Math.Min(60, lines.Length)..]));
+			}
 			Assert.DoesNotContain("Exception", output);
 		}
 	}
@@ -47,9 +50,22 @@ static class InOwnProcess
 	/// The start scene in this process, run for a number of frames.
 	public static void Start(SBGameStartupState state, int frames)
 	{
-		UnityEngine.Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
 		StartScene.Build(state);
 		Frames(frames);
+	}
+
+	/// The main menu over a mid-game save, with the upgrades bought with ore, then Continue tapped.
+	public static void ContinueFrom(SBGalaxyLocationType location, SBLocationChallengeType challenge, int level, float health, int oreMultiplier, float duration, params SBUpgradeItemType[] upgrades)
+	{
+		Start(SBGameStartupState.NavigationDirect, 0);
+		SBDataSaveController save = SBDataSaveController.SharedInstance;
+		foreach (SBUpgradeItemType upgrade in upgrades) {
+			save.PlayerEarnedOre(SBUpgradeItemModel.OreCostOfUpgradeItemType(upgrade));
+			save.AddPurchasedUpgradeItem(upgrade, SBUpgradeItemModel.OreCostOfUpgradeItemType(upgrade));
+		}
+		save.SavePreviousMidGameplayState(location, challenge, level, health, oreMultiplier, duration);
+		Frames(120);
+		Screen.Tap("Continue");
 	}
 
 	public static void Frames(int count)
@@ -57,29 +73,5 @@ static class InOwnProcess
 		for (int i = 0; i < count; i++) {
 			UnityEngine.StandInPlayer.Frame(1f / 60f);
 		}
-	}
-}
-
-// The screen, read as the `scene` command prints it.
-static class Screen
-{
-	public static string[] Lines()
-	{
-		var listing = new StringWriter();
-		StartScene.Print(listing);
-		return listing.ToString().Split('\n');
-	}
-
-	public static bool Shows(string label)
-	{
-		return Array.Exists(Lines(), line => line.Contains("\"" + label + "\""));
-	}
-
-	public static void Tap(string label)
-	{
-		string line = Array.FindLast(Lines(), l => l.Contains("\"" + label + "\"") && l.Contains(" tap "));
-		Assert.True(line != null, "No tappable \"" + label + "\"");
-		string[] point = line.Substring(line.LastIndexOf(" tap ") + 5).Split(' ');
-		UnityEngine.StandInPlayer.Tap(float.Parse(point[0]), float.Parse(point[1]));
 	}
 }

@@ -13,10 +13,7 @@ public class LevelSetCompleteTests
 	// does: the location is completed, the results show, and Main Menu leads back to the menu.
 	static void LastLevelOfTheIntroLocation()
 	{
-		InOwnProcess.Start(SBGameStartupState.NavigationDirect, 0);
-		SBDataSaveController.SharedInstance.SavePreviousMidGameplayState(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.None, 14, 1f, 0, 0f);
-		InOwnProcess.Frames(120);
-		Screen.Tap("Continue");
+		InOwnProcess.ContinueFrom(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.None, 14, 1f, 0, 0f);
 		InOwnProcess.Frames(1500);
 		SBDebugController.SharedInstance.ConsoleDebugStringWasEntered("s");
 		InOwnProcess.Frames(900);

@@ -33,10 +33,10 @@ public class MainMenuTests
 	{
 		using (var game = new GameSession("NavigationDirect", SaveWith(save))) {
 			game.Frames(120);
-			Assert.Equal(buttons.Split('|').OrderBy(b => b), MenuScreen.TappableLabels(game.Scene()).OrderBy(b => b));
-			MenuScreen.Tap(game, options);
+			Assert.Equal(buttons.Split('|').OrderBy(b => b), Screen.TappableLabels(game.Scene()).OrderBy(b => b));
+			Screen.Tap(game, options);
 			game.Frames(120);
-			Assert.Contains("Music & Audio>", MenuScreen.Labels(game.Scene()));
+			Assert.Contains("Music & Audio>", Screen.Labels(game.Scene()));
 			Assert.DoesNotContain("Exception", game.Quit());
 		}
 	}
@@ -66,17 +66,17 @@ public class MenuTests
 				game.Scene();
 				game.Tap(screen.Key);
 				game.Frames(120);
-				Assert.Contains(screen.Value, MenuScreen.Labels(game.Scene()));
+				Assert.Contains(screen.Value, Screen.Labels(game.Scene()));
 				game.Tap("< Back");
 				game.Frames(120);
-				Assert.Contains(screen.Key, MenuScreen.Labels(game.Scene()));
+				Assert.Contains(screen.Key, Screen.Labels(game.Scene()));
 			}
 			game.Tap("Input & Control>");
 			game.Frames(120);
 			game.Scene();
 			game.Tap("Tilt Modes");
 			game.Frames(120);
-			Assert.Contains("Tilt Input Mode", MenuScreen.Labels(game.Scene()));
+			Assert.Contains("Tilt Input Mode", Screen.Labels(game.Scene()));
 			game.Tap("< Back");
 			game.Frames(120);
 			game.Scene();
@@ -85,7 +85,7 @@ public class MenuTests
 			game.Scene();
 			game.Tap("Graphics Settings>");
 			game.Frames(120);
-			Assert.Contains("High", MenuScreen.Labels(game.Scene()));
+			Assert.Contains("High", Screen.Labels(game.Scene()));
 			game.Tap(">");
 			game.Frames(120);
 			Assert.DoesNotContain("Exception", game.Quit());
@@ -98,7 +98,7 @@ public class MenuTests
 			game.Scene();
 			game.Tap("Graphics Settings>");
 			game.Frames(120);
-			List<string> labels = MenuScreen.Labels(game.Scene());
+			List<string> labels = Screen.Labels(game.Scene());
 			Assert.Contains("Very High", labels);
 			Assert.DoesNotContain("High", labels);
 			Assert.DoesNotContain("Exception", game.Quit());
@@ -128,61 +128,8 @@ public class MenuTests
 			game.Frames(600);
 			scene = game.Scene();
 			Assert.DoesNotContain(scene, line => line.StartsWith("GameAreaPrefab(Clone)"));
-			Assert.Contains("Test Out", MenuScreen.TappableLabels(scene));
+			Assert.Contains("Test Out", Screen.TappableLabels(scene));
 			Assert.DoesNotContain("Exception", game.Quit());
 		}
-	}
-}
-
-// The screen as the `scene` listing shows it, with labels of more than one line read whole.
-static class MenuScreen
-{
-	static readonly Regex label = new Regex("\"([^\"]*)\"( tap (-?\\d+) (-?\\d+))?");
-
-	public static List<string> Labels(IEnumerable<string> scene)
-	{
-		return label.Matches(string.Join("\n", scene)).Select(m => m.Groups[1].Value).ToList();
-	}
-
-	public static List<string> TappableLabels(IEnumerable<string> scene)
-	{
-		return label.Matches(string.Join("\n", scene)).Where(m => m.Groups[2].Success).Select(m => m.Groups[1].Value).ToList();
-	}
-
-	/// Taps the last tappable line of the last scene that holds this text (a "label" or a path).
-	public static void Tap(GameSession game, string text)
-	{
-		string line = game.LastScene.LastOrDefault(l => l.Contains(text) && l.Contains(" tap "));
-		Assert.True(line != null, "Nothing tappable with " + text);
-		game.Send(line.Substring(line.LastIndexOf(" tap ") + 1));
-	}
-
-	// In a scenario of its own process.
-	public static string Listing()
-	{
-		var listing = new StringWriter();
-		StartScene.Print(listing);
-		return listing.ToString();
-	}
-
-	public static bool Shows(string text)
-	{
-		return Labels(new[] { Listing() }).Contains(text);
-	}
-
-	public static void Tap(string text)
-	{
-		Match tappable = label.Matches(Listing()).LastOrDefault(m => m.Groups[1].Value == text && m.Groups[2].Success);
-		Assert.True(tappable != null, "No tappable \"" + text + "\" in: " + string.Join(" | ", Labels(new[] { Listing() })));
-		StandInPlayer.Tap(float.Parse(tappable.Groups[3].Value), float.Parse(tappable.Groups[4].Value));
-	}
-
-	/// Taps the responder that holds this label (a glass pane button), where the UI camera shows it.
-	public static void TapButtonOf(string text)
-	{
-		SF3DTextGameObject textObject = UnityEngine.Object.FindObjectsOfType<SF3DTextGameObject>().Last(t => t.Text == text && t.gameObject.activeInHierarchy);
-		SF3DUIInputResponder button = textObject.transform.parent.GetComponentInParent<SF3DUIInputResponder>();
-		Vector3 point = StartScene.UICamera.WorldToScreenPoint(button.transform.TransformPoint(button.GetComponent<BoxCollider>().center));
-		StandInPlayer.Tap(point.x, point.y);
 	}
 }

@@ -52,13 +52,6 @@ public class OutcomeTests
 		return misses;
 	}
 
-	static void ContinueFrom(L location, SBLocationChallengeType challenge, int level, float health, int oreMultiplier, float duration)
-	{
-		InOwnProcess.Start(SBGameStartupState.NavigationDirect, 0);
-		Save.SavePreviousMidGameplayState(location, challenge, level, health, oreMultiplier, duration);
-		InOwnProcess.Frames(120);
-		Screen.Tap("Continue");
-	}
 	#endregion
 
 	#region J9: ship destroyed, game over
@@ -106,7 +99,7 @@ public class OutcomeTests
 	// where Continue is offered.
 	static void PremiumDestroyedThenMainMenu()
 	{
-		ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.None, 2, 0.34f, 0, 50f);
+		InOwnProcess.ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.None, 2, 0.34f, 0, 50f);
 		Save.SetPremiumModeToUnlocked();
 		UntilLiveBall();
 
@@ -134,7 +127,7 @@ public class OutcomeTests
 	// watched: two retries again, and Retry plays the level again.
 	static void NoRetriesThenReviveByAd()
 	{
-		ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.None, 2, 0.34f, 0, 50f);
+		InOwnProcess.ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.None, 2, 0.34f, 0, 50f);
 		UntilLiveBall();
 
 		MissUntilGameOver("Revive");
@@ -167,7 +160,7 @@ public class OutcomeTests
 	// the saved health, the multiplier one up and the duration on from the saved one.
 	static void ContinueAtTheThirdLevel()
 	{
-		ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.None, 2, 0.5f, 3, 100f);
+		InOwnProcess.ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.None, 2, 0.5f, 3, 100f);
 		UntilLiveBall();
 		Assert.Equal(2, Level.LevelIndex);
 		Assert.True(Screen.Shows("Level 3 of 15"));
@@ -206,7 +199,7 @@ public class OutcomeTests
 	// its intro; a ball that hits it costs it one of its three phases.
 	static void BossBuiltAndHit()
 	{
-		ContinueFrom(L.FinalSystem, SBLocationChallengeType.None, 0, 1f, 0, 0f);
+		InOwnProcess.ContinueFrom(L.FinalSystem, SBLocationChallengeType.None, 0, 1f, 0, 0f);
 		SBBossController boss = UntilTheBossAttacks();
 		Assert.Equal(SBEnemyBossType.SecondBoss, boss.BossModel.BossType);
 		Assert.Equal(0, boss.AttackingPhaseNumber);
@@ -230,7 +223,7 @@ public class OutcomeTests
 	// gives the ore of its blocks, then the results show, the location is completed, and Main Menu leaves.
 	static void BossLocationComplete()
 	{
-		ContinueFrom(L.FinalSystem, SBLocationChallengeType.None, 0, 1f, 0, 0f);
+		InOwnProcess.ContinueFrom(L.FinalSystem, SBLocationChallengeType.None, 0, 1f, 0, 0f);
 		SBBossController boss = UntilTheBossAttacks();
 		for (int hit = 0; hit < 3; hit++) {
 			SBDebugController.SharedInstance.ConsoleDebugStringWasEntered("s");
@@ -263,7 +256,7 @@ public class OutcomeTests
 	// shows "Challenge Complete!" and marks the challenge, not the location.
 	static void LevelChallengeComplete()
 	{
-		ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.LevelChallenge, 14, 1f, 0, 0f);
+		InOwnProcess.ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.LevelChallenge, 14, 1f, 0, 0f);
 		UntilLiveBall();
 		InOwnProcess.Frames(120);
 		Assert.Equal(15, Level.TotalNumberOfLevelsInSet);
@@ -325,7 +318,7 @@ public class OutcomeTests
 	// through the mid-game save, which the next start reads with the level reached.
 	static void EarnOreInALevelThenQuit()
 	{
-		ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.None, 2, 1f, 0, 0f);
+		InOwnProcess.ContinueFrom(L.SecondSystemCasual, SBLocationChallengeType.None, 2, 1f, 0, 0f);
 		UntilLiveBall();
 		SBDebugController.SharedInstance.ConsoleDebugStringWasEntered("x");
 		InOwnProcess.Frames(600);

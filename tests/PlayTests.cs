@@ -111,19 +111,11 @@ public class PlayTests
 		get { return SBGameController.SharedInstance.MainGameInstance.GameplayController; }
 	}
 
-	// Continue from a save at a level of the intro location, with the upgrades bought with ore. No level
-	// data sets SBLevelModel.OreChunks, so the level is given six chunks as the warp to it begins.
+	// Continue from a save at a level of the intro location, with the upgrades bought with ore. The level
+	// is given a known amount of ore, six chunks, as the warp to it begins.
 	static SBGameplayContext ContinueAtIntroLevel(int level, params SBUpgradeItemType[] upgrades)
 	{
-		InOwnProcess.Start(SBGameStartupState.NavigationDirect, 0);
-		SBDataSaveController save = SBDataSaveController.SharedInstance;
-		foreach (SBUpgradeItemType upgrade in upgrades) {
-			save.PlayerEarnedOre(SBUpgradeItemModel.OreCostOfUpgradeItemType(upgrade));
-			save.AddPurchasedUpgradeItem(upgrade, SBUpgradeItemModel.OreCostOfUpgradeItemType(upgrade));
-		}
-		save.SavePreviousMidGameplayState(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.None, level, 1f, 0, 0f);
-		InOwnProcess.Frames(120);
-		Screen.Tap("Continue");
+		InOwnProcess.ContinueFrom(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.None, level, 1f, 0, 0f, upgrades);
 		InOwnProcess.Frames(2);
 		var state = (SBLevelSetGameplayStateModel)typeof(SBGameInstanceController).GetField("LevelSetGameplayTransitionToState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(SBGameController.SharedInstance.MainGameInstance);
 		state.LevelSetModel.LevelModels[level].OreChunks = 6;

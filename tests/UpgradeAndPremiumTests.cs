@@ -34,44 +34,34 @@ public class UpgradeAndPremiumTests
 	}
 
 	// The save as the game has written it to its files, read back as the next start does.
-	static SBDataSaveController SaveAsWritten()
-	{
-		string written = Application.persistentDataPath;
-		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-		foreach (string file in Directory.GetFiles(written)) {
-			File.Copy(file, Path.Combine(Application.persistentDataPath, Path.GetFileName(file)));
-		}
-		SBDataSaveController.SharedInstance.DeleteAllDataFromSavedFile();
-		return SBDataSaveController.SharedInstance;
-	}
-
 	static void OpenTheCannonUpgrades()
 	{
-		MenuScreen.Tap("Upgrades");
+		Screen.Tap("Upgrades");
 		InOwnProcess.Frames(120);
-		MenuScreen.TapButtonOf("Cannon");
+		Screen.TapButtonOf("Cannon");
 		InOwnProcess.Frames(120);
-		Assert.True(MenuScreen.Shows("Unlock Level 1 Cannon"));
+		Assert.True(Screen.Shows("Unlock Level 1 Cannon"));
 	}
 
 	static void UpgradeTheCannon()
 	{
 		StartAfterTheIntroLocation(100);
 		OpenTheCannonUpgrades();
-		Assert.True(MenuScreen.Shows("100"));
-		MenuScreen.Tap("Upgrade\n75");
+		Assert.True(Screen.Shows("100"));
+		Screen.Tap("Upgrade\n75");
 		InOwnProcess.Frames(120);
-		Assert.True(MenuScreen.Shows("Cannon Level 2"));
-		Assert.True(MenuScreen.Shows("25"));
+		Assert.True(Screen.Shows("Cannon Level 2"));
+		Assert.True(Screen.Shows("25"));
 
-		MenuScreen.Tap("Upgrade\n150");
+		Screen.Tap("Upgrade\n150");
 		InOwnProcess.Frames(120);
-		Assert.True(MenuScreen.Shows("More Iridium Ore Needed"));
-		MenuScreen.Tap("Go Back");
+		Assert.True(Screen.Shows("More Iridium Ore Needed"));
+		Screen.Tap("Go Back");
 		InOwnProcess.Frames(120);
-		Assert.True(MenuScreen.Shows("Cannon Level 2"));
+		Assert.True(Screen.Shows("Cannon Level 2"));
 
-		SBDataSaveController save = SaveAsWritten();
+		GameTestSetup.LoadAsWritten();
+		SBDataSaveController save = SBDataSaveController.SharedInstance;
 		Assert.True(save.PlayerHasUnlockedUpgradeItem(SBUpgradeItemType.CannonUnlock));
 		Assert.False(save.PlayerHasUnlockedUpgradeItem(SBUpgradeItemType.CannonUpgrade1));
 		Assert.Equal(25, save.PlayerAvailableOre());
@@ -81,36 +71,38 @@ public class UpgradeAndPremiumTests
 	{
 		StartAfterTheIntroLocation(0);
 		OpenTheCannonUpgrades();
-		MenuScreen.Tap("Try Out");
+		Screen.Tap("Try Out");
 		InOwnProcess.Frames(600);
 		SBGameplayContext play = SBGameController.SharedInstance.MainGameInstance.GameplayController.CurrentContext;
 		Assert.NotNull(play.MenuQuickPlayOptions);
 		Assert.True(play.CannonIsEnabled());
 		Assert.Contains(Screen.Lines(), line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/GameObjectCluster(Clone)/BlockPrefab(Clone) "));
 
-		MenuScreen.Tap("Done");
+		Screen.Tap("Done");
 		InOwnProcess.Frames(600);
 		Assert.DoesNotContain(Screen.Lines(), line => line.StartsWith("GameAreaPrefab(Clone)"));
-		Assert.True(MenuScreen.Shows("Unlock Level 1 Cannon"));
+		Assert.True(Screen.Shows("Unlock Level 1 Cannon"));
 		Assert.False(SBDataSaveController.SharedInstance.PlayerHasUnlockedUpgradeItem(SBUpgradeItemType.CannonUnlock));
-		Assert.False(SaveAsWritten().PlayerHasUnlockedUpgradeItem(SBUpgradeItemType.CannonUnlock));
+		GameTestSetup.LoadAsWritten();
+		Assert.False(SBDataSaveController.SharedInstance.PlayerHasUnlockedUpgradeItem(SBUpgradeItemType.CannonUnlock));
 	}
 
 	static void BuyPremium()
 	{
 		StartAfterTheIntroLocation(0);
-		MenuScreen.Tap("Get\nPremium");
+		Screen.Tap("Get\nPremium");
 		InOwnProcess.Frames(120);
-		Assert.False(MenuScreen.Shows("Restore\nPurchase"));   // no restore on Android
-		MenuScreen.Tap("Buy Now");
+		Assert.False(Screen.Shows("Restore\nPurchase"));   // no restore on Android
+		Screen.Tap("Buy Now");
 		InOwnProcess.Frames(120);
-		Assert.True(MenuScreen.Shows("Sorry, the request could not be completed."));
-		MenuScreen.Tap("Back");
+		Assert.True(Screen.Shows("Sorry, the request could not be completed."));
+		Screen.Tap("Back");
 		InOwnProcess.Frames(120);
-		Assert.True(MenuScreen.Shows("Buy Now"));
-		MenuScreen.Tap("< Back");
+		Assert.True(Screen.Shows("Buy Now"));
+		Screen.Tap("< Back");
 		InOwnProcess.Frames(120);
-		Assert.True(MenuScreen.Shows("Get\nPremium"));
-		Assert.False(SaveAsWritten().HasUnlockedPremium());
+		Assert.True(Screen.Shows("Get\nPremium"));
+		GameTestSetup.LoadAsWritten();
+		Assert.False(SBDataSaveController.SharedInstance.HasUnlockedPremium());
 	}
 }
