@@ -14,7 +14,6 @@ namespace UnityEngine
     public sealed class Camera : Behaviour
     {
         float m_Aspect = -1f;
-        Matrix4x4? m_Projection, m_WorldToCamera;
 
         public static Camera main
         {
@@ -76,22 +75,6 @@ namespace UnityEngine
             set => m_Aspect = value;
         }
         public void ResetAspect() => m_Aspect = -1f;
-
-        public Matrix4x4 projectionMatrix
-        {
-            get => m_Projection ?? (orthographic
-                ? Matrix4x4.Ortho(-orthographicSize * aspect, orthographicSize * aspect, -orthographicSize, orthographicSize, nearClipPlane, farClipPlane)
-                : Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane));
-            set => m_Projection = value;
-        }
-        public void ResetProjectionMatrix() => m_Projection = null;
-        public Matrix4x4 worldToCameraMatrix
-        {
-            get => m_WorldToCamera ?? Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f, 1f, -1f)) * transform.worldToLocalMatrix;
-            set => m_WorldToCamera = value;
-        }
-        public void ResetWorldToCameraMatrix() => m_WorldToCamera = null;
-        public Matrix4x4 cameraToWorldMatrix => worldToCameraMatrix.inverse;
 
         #region Projection
         // Half the view's width and height at distance z in front of the camera.

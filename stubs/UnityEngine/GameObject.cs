@@ -1,13 +1,10 @@
 // Part of the stand-in for the Unity engine: GameObject, a named, tagged, layered holder of
 // components that always has a Transform, with activation down the hierarchy, the component
-// lookups, the finders by name and tag, primitives and messages sent by name.
+// lookups, the finders by name and tag and messages sent by name.
 using System;
 using System.Collections.Generic;
 namespace UnityEngine
 {
-    public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-    public enum PrimitiveType { Sphere = 0, Capsule = 1, Cylinder = 2, Cube = 3, Plane = 4, Quad = 5 }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> m_Components = new List<Component>();
@@ -108,18 +105,14 @@ namespace UnityEngine
 
         public T GetComponent<T>() { foreach (Component c in m_Components) if (c is T t) return t; return default; }
         public Component GetComponent(Type type) { foreach (Component c in m_Components) if (type.IsInstanceOfType(c)) return c; return null; }
-        public Component GetComponent(string type) { foreach (Component c in m_Components) if (c.GetType().Name == type) return c; return null; }
         public T[] GetComponents<T>() { var list = new List<T>(); GetComponents(list); return list.ToArray(); }
         public void GetComponents<T>(List<T> results) { results.Clear(); foreach (Component c in m_Components) if (c is T t) results.Add(t); }
-        public Component[] GetComponents(Type type) => m_Components.FindAll(type.IsInstanceOfType).ToArray();
 
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive) { var all = GetComponentsInChildren<T>(includeInactive); return all.Length > 0 ? all[0] : default; }
-        public Component GetComponentInChildren(Type type) { var all = GetComponentsInChildren(type); return all.Length > 0 ? all[0] : null; }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) { var list = new List<T>(); CollectInChildren(list, includeInactive); return list.ToArray(); }
         public void GetComponentsInChildren<T>(List<T> results) { results.Clear(); CollectInChildren(results, false); }
-        public Component[] GetComponentsInChildren(Type type) => Array.FindAll(GetComponentsInChildren<Component>(false), type.IsInstanceOfType);
         void CollectInChildren<T>(List<T> results, bool includeInactive)
         {
             if (!includeInactive && !ActiveChain) return;
@@ -140,37 +133,13 @@ namespace UnityEngine
         #endregion
 
         #region Messages
-        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
-        public void SendMessage(string methodName, object value, SendMessageOptions options) => Send(new[] { this }, methodName, value, options);
-        public void SendMessageUpwards(string methodName) => SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-        public void SendMessageUpwards(string methodName, object value) => SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => SendMessageUpwards(methodName, null, options);
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            var targets = new List<GameObject>();
-            for (Transform t = m_Transform; t != null; t = t.m_Parent) targets.Add(t.m_GameObject);
-            Send(targets, methodName, value, options);
-        }
-        public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            var targets = new List<GameObject>();
-            foreach (Transform t in GetComponentsInChildren<Transform>()) targets.Add(t.m_GameObject);
-            Send(targets, methodName, parameter, options);
-        }
-        void Send(IList<GameObject> targets, string methodName, object value, SendMessageOptions options)
+        public void SendMessage(string methodName, object value)
         {
             bool received = false;
-            foreach (GameObject go in targets)
-                foreach (Component c in go.m_Components.ToArray())
-                    if (c is MonoBehaviour b && !b.m_Destroyed)
-                        received |= StandInPlayer.SendMessageTo(b, methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            foreach (Component c in m_Components.ToArray())
+                if (c is MonoBehaviour b && !b.m_Destroyed)
+                    received |= StandInPlayer.CallByName(b, methodName, value);
+            if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
         #endregion
 
@@ -180,9 +149,9 @@ namespace UnityEngine
             if (name == null) return null;
             bool rooted = name.StartsWith("/");
             string[] path = name.Trim('/').Split('/');
-            foreach (GameObject go in StandInPlayer.GameObjects)
+            foreach (GameObject go in StandInPlayer.s_GameObjects)
             {
-                if (!go.activeInHierarchy || go.m_Name != path[path.Length - 1]) continue;
+                if (go.m_Destroyed || !go.activeInHierarchy || go.m_Name != path[path.Length - 1]) continue;
                 Transform t = go.m_Transform;
                 int i = path.Length - 2;
                 for (; i >= 0; i--)
@@ -199,24 +168,8 @@ namespace UnityEngine
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             var list = new List<GameObject>();
-            foreach (GameObject go in StandInPlayer.GameObjects) if (go.m_Tag == tag && go.activeInHierarchy) list.Add(go);
+            foreach (GameObject go in StandInPlayer.s_GameObjects) if (!go.m_Destroyed && go.m_Tag == tag && go.activeInHierarchy) list.Add(go);
             return list.ToArray();
-        }
-
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            var go = new GameObject(type.ToString());
-            go.AddComponent<MeshFilter>().sharedMesh = Mesh.Primitive(type);
-            go.AddComponent<MeshRenderer>();
-            switch (type)
-            {
-                case PrimitiveType.Cube: go.AddComponent<BoxCollider>(); break;
-                case PrimitiveType.Sphere: go.AddComponent<SphereCollider>(); break;
-                case PrimitiveType.Capsule: go.AddComponent<CapsuleCollider>(); break;
-                case PrimitiveType.Cylinder: go.AddComponent<CapsuleCollider>(); break;
-                default: go.AddComponent<MeshCollider>().sharedMesh = go.GetComponent<MeshFilter>().sharedMesh; break;
-            }
-            return go;
         }
         #endregion
     }

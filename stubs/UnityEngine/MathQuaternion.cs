@@ -52,9 +52,7 @@ namespace UnityEngine
             float dot = Vector3.Dot(from, to);
             if (dot < -0.999999f)
             {
-                Vector3 axis = Vector3.Cross(from, Vector3.right);
-                if (axis.sqrMagnitude < 1E-06f) axis = Vector3.Cross(from, Vector3.up);
-                axis = axis.normalized;
+                Vector3 axis = Vector3.AnyPerpendicular(from);
                 return new Quaternion(axis.x, axis.y, axis.z, 0f);
             }
             Vector3 c = Vector3.Cross(from, to);
@@ -99,12 +97,6 @@ namespace UnityEngine
                 wb = Math.Sin(t * theta) / sin;
             }
             return Normalized(new Quaternion((float)(wa * a.x + wb * b.x), (float)(wa * a.y + wb * b.y), (float)(wa * a.z + wb * b.z), (float)(wa * a.w + wb * b.w)));
-        }
-        public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-        {
-            float angle = Angle(from, to);
-            if (angle == 0f) return to;
-            return SlerpUnclamped(from, to, Math.Min(1f, maxDegreesDelta / angle));
         }
         public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
         public static float Angle(Quaternion a, Quaternion b)

@@ -43,8 +43,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t) { if (obj != null) StandInPlayer.QueueDestroy(obj, t); }
-        public static void DestroyImmediate(Object obj) { if (obj != null) StandInPlayer.DestroyNow(obj); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => DestroyImmediate(obj);
         public static void DontDestroyOnLoad(Object target) { }
 
         public static Object Instantiate(Object original) => Cloner.Clone(original, null, false, null, null);
@@ -61,15 +59,13 @@ namespace UnityEngine
         // A copy of an object that is not part of a scene hierarchy (Material, Mesh, ScriptableObject...).
         internal virtual Object CloneAsset() => Cloner.CloneFields(this);
 
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-        public static Object FindObjectOfType(Type type) { var all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
         public static T[] FindObjectsOfType<T>() where T : Object => Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
-            foreach (GameObject go in StandInPlayer.GameObjects)
+            foreach (GameObject go in StandInPlayer.s_GameObjects)
             {
-                if (!go.activeInHierarchy) continue;
+                if (go.m_Destroyed || !go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) found.Add(go);
                 foreach (Component c in go.m_Components)
                     if (type.IsInstanceOfType(c) && !c.m_Destroyed) found.Add(c);

@@ -134,15 +134,6 @@ namespace UnityEngine
         public Vector3 ClosestPointOnBounds(Vector3 position) => bounds.ClosestPoint(position);
         public Vector3 ClosestPoint(Vector3 position) => ClosestPointOnBounds(position);
 
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            hitInfo = default;
-            Vector3 direction = ray.direction.normalized;
-            if (!Intersect(ray.origin, direction, out float distance, out Vector3 normal) || distance > maxDistance) return false;
-            hitInfo = new RaycastHit { point = ray.origin + direction * distance, normal = normal, distance = distance, collider = this };
-            return true;
-        }
-
         // Where a ray (unit direction) starting outside first enters the collider.
         internal virtual bool Intersect(Vector3 origin, Vector3 direction, out float distance, out Vector3 normal) =>
             IntersectBox(LocalBox, origin, direction, out distance, out normal);
@@ -158,7 +149,7 @@ namespace UnityEngine
             float side = 0f;
             for (int i = 0; i < 3; i++)
             {
-                float oi = Get(o, i), di = Get(d, i), hi = Math.Abs(Get(h, i));
+                float oi = o[i], di = d[i], hi = Math.Abs(h[i]);
                 if (Math.Abs(di) < 1e-12f)
                 {
                     if (oi < -hi || oi > hi) return false;
@@ -173,12 +164,10 @@ namespace UnityEngine
             if (axis < 0 || near < 0f) return false;
             distance = near;
             Vector3 scale = t.lossyScale;
-            Vector3 n = new Vector3(axis == 0 ? side / NonZero(scale.x) : 0f, axis == 1 ? side / NonZero(scale.y) : 0f, axis == 2 ? side / NonZero(scale.z) : 0f);
+            Vector3 n = new Vector3(axis == 0 ? Transform.Divide(side, scale.x) : 0f, axis == 1 ? Transform.Divide(side, scale.y) : 0f, axis == 2 ? Transform.Divide(side, scale.z) : 0f);
             normal = (t.rotation * n).normalized;
             return true;
         }
-        static float Get(Vector3 v, int i) => i == 0 ? v.x : i == 1 ? v.y : v.z;
-        static float NonZero(float f) => f == 0f ? 1f : f;
     }
 
     public sealed class BoxCollider : Collider

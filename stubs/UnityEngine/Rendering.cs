@@ -8,9 +8,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         static readonly Dictionary<string, Shader> s_Found = new Dictionary<string, Shader>();
-        static readonly Dictionary<string, int> s_IDs = new Dictionary<string, int>();
-        static readonly List<string> s_Names = new List<string>();
-        static readonly Dictionary<string, object> s_Globals = new Dictionary<string, object>();
 
         internal Shader() { }
         public static Shader Find(string name)
@@ -18,27 +15,9 @@ namespace UnityEngine
             if (!s_Found.TryGetValue(name, out Shader shader)) s_Found[name] = shader = new Shader { name = name };
             return shader;
         }
-        public static int PropertyToID(string name)
-        {
-            if (!s_IDs.TryGetValue(name, out int id)) { s_IDs[name] = id = s_Names.Count; s_Names.Add(name); }
-            return id;
-        }
-        internal static string IDToName(int id) => id >= 0 && id < s_Names.Count ? s_Names[id] : "";
         public bool isSupported => true;
         public int maximumLOD { get; set; } = -1;
         public int renderQueue => 2000;
-        public static int globalMaximumLOD { get; set; } = -1;
-        public static void SetGlobalFloat(string name, float value) => s_Globals[name] = value;
-        public static void SetGlobalFloat(int nameID, float value) => SetGlobalFloat(IDToName(nameID), value);
-        public static void SetGlobalColor(string name, Color value) => s_Globals[name] = value;
-        public static void SetGlobalVector(string name, Vector4 value) => s_Globals[name] = value;
-        public static void SetGlobalTexture(string name, Texture value) => s_Globals[name] = value;
-        public static void SetGlobalMatrix(string name, Matrix4x4 value) => s_Globals[name] = value;
-        public static float GetGlobalFloat(string name) => s_Globals.TryGetValue(name, out object v) && v is float f ? f : 0f;
-        public static Color GetGlobalColor(string name) => s_Globals.TryGetValue(name, out object v) && v is Color c ? c : new Color(0f, 0f, 0f, 0f);
-        public static void EnableKeyword(string keyword) { }
-        public static void DisableKeyword(string keyword) { }
-        public static void WarmupAllShaders() { }
     }
 
     [Flags] public enum MaterialGlobalIlluminationFlags { None = 0, RealtimeEmissive = 1, BakedEmissive = 2, EmissiveIsBlack = 4 }
@@ -46,7 +25,6 @@ namespace UnityEngine
     public class Material : Object
     {
         Dictionary<string, object> m_Properties = new Dictionary<string, object>();
-        HashSet<string> m_Keywords = new HashSet<string>();
         int m_RenderQueue = -1;
 
         internal Material() { }
@@ -72,76 +50,33 @@ namespace UnityEngine
         public int passCount => 1;
         public bool enableInstancing { get; set; }
         public MaterialGlobalIlluminationFlags globalIlluminationFlags { get; set; } = MaterialGlobalIlluminationFlags.EmissiveIsBlack;
-        public string[] shaderKeywords { get => new List<string>(m_Keywords).ToArray(); set => m_Keywords = new HashSet<string>(value ?? new string[0]); }
 
         object Get(string name) => m_Properties.TryGetValue(name, out object v) ? v : null;
         public void SetColor(string name, Color value) => m_Properties[name] = value;
-        public void SetColor(int nameID, Color value) => SetColor(Shader.IDToName(nameID), value);
         public Color GetColor(string name)
         {
             object v = Get(name);
             if (v is Vector4 w) return new Color(w.x, w.y, w.z, w.w);
             return v is Color c ? c : Color.white;
         }
-        public Color GetColor(int nameID) => GetColor(Shader.IDToName(nameID));
-        public void SetVector(string name, Vector4 value) => m_Properties[name] = value;
-        public void SetVector(int nameID, Vector4 value) => SetVector(Shader.IDToName(nameID), value);
-        public Vector4 GetVector(string name)
-        {
-            object v = Get(name);
-            if (v is Color c) return new Vector4(c.r, c.g, c.b, c.a);
-            return v is Vector4 w ? w : new Vector4(0f, 0f, 0f, 0f);
-        }
-        public Vector4 GetVector(int nameID) => GetVector(Shader.IDToName(nameID));
         public void SetFloat(string name, float value) => m_Properties[name] = value;
-        public void SetFloat(int nameID, float value) => SetFloat(Shader.IDToName(nameID), value);
         public float GetFloat(string name) => Get(name) is float f ? f : 0f;
-        public float GetFloat(int nameID) => GetFloat(Shader.IDToName(nameID));
-        public void SetInt(string name, int value) => SetFloat(name, value);
-        public int GetInt(string name) => (int)GetFloat(name);
         public void SetMatrix(string name, Matrix4x4 value) => m_Properties[name] = value;
-        public void SetMatrix(int nameID, Matrix4x4 value) => SetMatrix(Shader.IDToName(nameID), value);
-        public Matrix4x4 GetMatrix(string name) => Get(name) is Matrix4x4 m ? m : Matrix4x4.identity;
         public void SetTexture(string name, Texture value) => m_Properties[name] = value;
-        public void SetTexture(int nameID, Texture value) => SetTexture(Shader.IDToName(nameID), value);
         public Texture GetTexture(string name) => Get(name) as Texture;
-        public Texture GetTexture(int nameID) => GetTexture(Shader.IDToName(nameID));
         // Texture placement is kept as Unity does, in "<name>_ST" = (scale.x, scale.y, offset.x, offset.y).
         Vector4 ST(string name) => Get(name + "_ST") is Vector4 st ? st : new Vector4(1f, 1f, 0f, 0f);
         public void SetTextureOffset(string name, Vector2 value) { Vector4 st = ST(name); m_Properties[name + "_ST"] = new Vector4(st.x, st.y, value.x, value.y); }
         public void SetTextureScale(string name, Vector2 value) { Vector4 st = ST(name); m_Properties[name + "_ST"] = new Vector4(value.x, value.y, st.z, st.w); }
         public Vector2 GetTextureOffset(string name) { Vector4 st = ST(name); return new Vector2(st.z, st.w); }
         public Vector2 GetTextureScale(string name) { Vector4 st = ST(name); return new Vector2(st.x, st.y); }
-        public void SetColorArray(string name, Color[] values) => m_Properties[name] = values?.Clone();
-        public void SetFloatArray(string name, float[] values) => m_Properties[name] = values?.Clone();
-        public void SetVectorArray(string name, Vector4[] values) => m_Properties[name] = values?.Clone();
-        public void SetVectorArray(string name, List<Vector4> values) => m_Properties[name] = values?.ToArray();
-        public bool HasProperty(string name) => m_Properties.ContainsKey(name);
-        public bool HasProperty(int nameID) => HasProperty(Shader.IDToName(nameID));
-        public void EnableKeyword(string keyword) => m_Keywords.Add(keyword);
-        public void DisableKeyword(string keyword) => m_Keywords.Remove(keyword);
-        public bool IsKeywordEnabled(string keyword) => m_Keywords.Contains(keyword);
-        public void CopyPropertiesFromMaterial(Material mat)
-        {
-            m_Properties = new Dictionary<string, object>(mat.m_Properties);
-            m_Keywords = new HashSet<string>(mat.m_Keywords);
-        }
-        public void Lerp(Material start, Material end, float t)
-        {
-            foreach (var p in start.m_Properties)
-            {
-                object e = end.Get(p.Key);
-                if (p.Value is float a && e is float b) SetFloat(p.Key, a + (b - a) * Mathf.Clamp01(t));
-                else if (p.Value is Color ca && e is Color cb) SetColor(p.Key, Color.Lerp(ca, cb, t));
-            }
-        }
+        public void CopyPropertiesFromMaterial(Material mat) => m_Properties = new Dictionary<string, object>(mat.m_Properties);
         public bool SetPass(int pass) => true;
         public string GetTag(string tag, bool searchFallbacks) => "";
         public string GetTag(string tag, bool searchFallbacks, string defaultValue) => defaultValue;
     }
 
     public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, R16 = 9, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14, RHalf = 15, RGHalf = 16, RGBAHalf = 17, RFloat = 18, RGFloat = 19, RGBAFloat = 20 }
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Shadowmap = 3, RGB565 = 4, ARGB4444 = 5, ARGB1555 = 6, Default = 7, ARGB2101010 = 8, DefaultHDR = 9, ARGB64 = 10, ARGBFloat = 11, RGFloat = 12, RGHalf = 13, RFloat = 14, RHalf = 15, R8 = 16, ARGBInt = 17, RGInt = 18, RInt = 19, BGRA32 = 20 }
     public enum RenderTextureReadWrite { Default = 0, Linear = 1, sRGB = 2 }
@@ -152,7 +87,6 @@ namespace UnityEngine
         public virtual int width { get; set; } = 2;
         public virtual int height { get; set; } = 2;
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
         public int anisoLevel { get; set; } = 1;
         public float mipMapBias { get; set; }
         public virtual Rendering.TextureDimension dimension { get; set; } = Rendering.TextureDimension.Tex2D;
@@ -162,9 +96,6 @@ namespace UnityEngine
 
     public sealed class Texture2D : Texture
     {
-        Color[] m_Pixels;
-        static Texture2D s_White, s_Black;
-
         internal Texture2D() { }
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height, format, mipmap, false) { }
@@ -177,43 +108,9 @@ namespace UnityEngine
         }
         public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
         public int mipmapCount { get; private set; } = 1;
-        public static Texture2D whiteTexture => s_White ?? (s_White = Filled(Color.white));
-        public static Texture2D blackTexture => s_Black ?? (s_Black = Filled(new Color(0f, 0f, 0f, 0f)));
-        static Texture2D Filled(Color c) { var t = new Texture2D(4, 4); var p = new Color[16]; for (int i = 0; i < 16; i++) p[i] = c; t.SetPixels(p); return t; }
-
-        Color[] Pixels => m_Pixels != null && m_Pixels.Length == width * height ? m_Pixels : (m_Pixels = new Color[width * height]);
-        int Wrap(int v, int size) => wrapMode == TextureWrapMode.Clamp ? Math.Max(0, Math.Min(v, size - 1)) : ((v % size) + size) % size;
-        public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < width && y < height) Pixels[y * width + x] = color; }
-        public Color GetPixel(int x, int y) => Pixels[Wrap(y, height) * width + Wrap(x, width)];
-        public Color GetPixelBilinear(float u, float v)
-        {
-            float x = u * width - 0.5f, y = v * height - 0.5f;
-            int x0 = (int)Math.Floor(x), y0 = (int)Math.Floor(y);
-            float fx = x - x0, fy = y - y0;
-            Color bottom = Color.Lerp(GetPixel(x0, y0), GetPixel(x0 + 1, y0), fx), top = Color.Lerp(GetPixel(x0, y0 + 1), GetPixel(x0 + 1, y0 + 1), fx);
-            return Color.Lerp(bottom, top, fy);
-        }
-        public void SetPixels(Color[] colors) => SetPixels(0, 0, width, height, colors);
-        public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
-        {
-            for (int j = 0; j < blockHeight; j++)
-                for (int i = 0; i < blockWidth; i++) SetPixel(x + i, y + j, colors[j * blockWidth + i]);
-        }
-        public Color[] GetPixels() => (Color[])Pixels.Clone();
-        public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
-        {
-            var block = new Color[blockWidth * blockHeight];
-            for (int j = 0; j < blockHeight; j++)
-                for (int i = 0; i < blockWidth; i++) block[j * blockWidth + i] = GetPixel(x + i, y + j);
-            return block;
-        }
-        public void SetPixels32(Color32[] colors) => SetPixels(Array.ConvertAll(colors, c => (Color)c));
-        public Color32[] GetPixels32() => Array.ConvertAll(Pixels, c => (Color32)c);
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-        public bool Resize(int width, int height) { this.width = width; this.height = height; m_Pixels = null; return true; }
-        public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) { this.format = format; return Resize(width, height); }
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
         public byte[] EncodeToPNG() => new byte[0];
@@ -340,38 +237,6 @@ namespace UnityEngine
             Vector2[] a = uvs.ToArray();
             if (channel == 0) m_UV = a; else if (channel == 1) m_UV2 = a; else if (channel == 2) m_UV3 = a; else m_UV4 = a;
         }
-
-        // The primitives' meshes: a box for the cube, flat quads for plane and quad, and an
-        // octahedron of the right bounds for the round ones.
-        internal static Mesh Primitive(PrimitiveType type)
-        {
-            var mesh = new Mesh { name = type.ToString() };
-            switch (type)
-            {
-                case PrimitiveType.Cube:
-                    var v = new Vector3[8];
-                    for (int i = 0; i < 8; i++) v[i] = new Vector3((i & 1) == 0 ? -0.5f : 0.5f, (i & 2) == 0 ? -0.5f : 0.5f, (i & 4) == 0 ? -0.5f : 0.5f);
-                    mesh.vertices = v;
-                    mesh.triangles = new[] { 0, 2, 1, 1, 2, 3, 4, 5, 6, 5, 7, 6, 0, 1, 4, 1, 5, 4, 2, 6, 3, 3, 6, 7, 0, 4, 2, 2, 4, 6, 1, 3, 5, 3, 7, 5 };
-                    break;
-                case PrimitiveType.Plane:
-                case PrimitiveType.Quad:
-                    float s = type == PrimitiveType.Plane ? 5f : 0.5f;
-                    mesh.vertices = type == PrimitiveType.Plane
-                        ? new[] { new Vector3(-s, 0f, -s), new Vector3(s, 0f, -s), new Vector3(-s, 0f, s), new Vector3(s, 0f, s) }
-                        : new[] { new Vector3(-s, -s, 0f), new Vector3(s, -s, 0f), new Vector3(-s, s, 0f), new Vector3(s, s, 0f) };
-                    mesh.uv = new[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
-                    mesh.triangles = type == PrimitiveType.Plane ? new[] { 0, 2, 1, 2, 3, 1 } : new[] { 0, 2, 1, 2, 3, 1 };
-                    break;
-                default:
-                    float h = type == PrimitiveType.Sphere ? 0.5f : 1f;
-                    mesh.vertices = new[] { new Vector3(0.5f, 0f, 0f), new Vector3(-0.5f, 0f, 0f), new Vector3(0f, h, 0f), new Vector3(0f, -h, 0f), new Vector3(0f, 0f, 0.5f), new Vector3(0f, 0f, -0.5f) };
-                    mesh.triangles = new[] { 0, 2, 4, 4, 2, 1, 1, 2, 5, 5, 2, 0, 4, 3, 0, 1, 3, 4, 5, 3, 1, 0, 3, 5 };
-                    break;
-            }
-            mesh.RecalculateNormals();
-            return mesh;
-        }
     }
 
     public sealed class MeshFilter : Component
@@ -434,21 +299,6 @@ namespace UnityEngine
             set { sharedMaterials = value; m_Instances = (Material[])m_Materials.Clone(); }
         }
 
-        public Bounds bounds
-        {
-            get
-            {
-                var filter = GetComponent<MeshFilter>();
-                Transform t = transform;
-                if (filter == null || filter.sharedMesh == null) return new Bounds(t.position, Vector3.zero);
-                Bounds local = filter.sharedMesh.bounds;
-                Vector3 c = local.center, e = local.extents;
-                var world = new Bounds(t.TransformPoint(c), Vector3.zero);
-                for (int i = 0; i < 8; i++)
-                    world.Encapsulate(t.TransformPoint(c + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
-                return world;
-            }
-        }
         public int sortingOrder { get; set; }
         public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
@@ -459,8 +309,6 @@ namespace UnityEngine
         public Rendering.ReflectionProbeUsage reflectionProbeUsage { get; set; } = Rendering.ReflectionProbeUsage.BlendProbes;
         public Rendering.LightProbeUsage lightProbeUsage { get; set; } = Rendering.LightProbeUsage.BlendProbes;
         public int lightmapIndex { get; set; } = -1;
-        public Matrix4x4 localToWorldMatrix => transform.localToWorldMatrix;
-        public Matrix4x4 worldToLocalMatrix => transform.worldToLocalMatrix;
     }
     public class MeshRenderer : Renderer { public Mesh additionalVertexStreams { get; set; } }
 

@@ -1,6 +1,6 @@
 // Part of the stand-in for the Unity engine: the player loop. It keeps the live objects, sends the
 // MonoBehaviour messages (found by name, private ones too, up the base classes), steps coroutines
-// and Invokes, and runs the destroy queue. The host and the tests drive it through the public API.
+// and runs the destroy queue. The host and the tests drive it through the public API.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,22 +9,21 @@ namespace UnityEngine
 {
     public static class StandInPlayer
     {
-        internal enum Wait { NextFrame, Seconds, EndOfFrame, FixedUpdate, Coroutine }
-        sealed class Invocation { public MonoBehaviour owner; public string name; public double at; public float rate; public bool cancelled; }
+        internal enum Wait { NextFrame, Seconds, EndOfFrame, Coroutine }
 
-        static readonly List<GameObject> s_GameObjects = new List<GameObject>();
+        internal static readonly List<GameObject> s_GameObjects = new List<GameObject>();
         static readonly List<GameObject> s_Prefabs = new List<GameObject>();
         static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         internal static readonly List<Collider> s_Colliders = new List<Collider>();
         internal static readonly List<Camera> s_Cameras = new List<Camera>();
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
-        static readonly List<Invocation> s_Invokes = new List<Invocation>();
         static readonly List<KeyValuePair<Object, double>> s_DestroyQueue = new List<KeyValuePair<Object, double>>();
         static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
         static bool s_Compact;
+        static bool s_StartPending;     // an unstarted behaviour got OnEnable since the last Start pass
 
         #region Public API
-        /// One frame: input, time, Start, FixedUpdate steps, Update, coroutines, Invokes, LateUpdate,
+        /// One frame: input, time, Start, FixedUpdate steps, Update, coroutines, LateUpdate,
         /// end-of-frame coroutines, then the destroy queue.
         public static void Frame(float deltaTime = 1f / 60f)
         {
@@ -34,30 +33,25 @@ namespace UnityEngine
             while (Time.BeginFixedStep())
             {
                 RunStarts();
-                foreach (MonoBehaviour b in s_Behaviours.ToArray())
-                    if (b.m_FixedUpdate != null && b.m_Started && Runs(b)) Call(b.m_FixedUpdate);
-                ResumeWaiting(Wait.FixedUpdate);
+                SendToRunning(b => b.m_FixedUpdate);
             }
             Time.EndFixedSteps();
-            foreach (MonoBehaviour b in s_Behaviours.ToArray())
-                if (b.m_Update != null && b.m_Started && Runs(b)) Call(b.m_Update);
+            SendToRunning(b => b.m_Update);
             ResumeCoroutines();
-            RunInvokes();
-            foreach (MonoBehaviour b in s_Behaviours.ToArray())
-                if (b.m_LateUpdate != null && b.m_Started && Runs(b)) Call(b.m_LateUpdate);
-            ResumeWaiting(Wait.EndOfFrame);
+            SendToRunning(b => b.m_LateUpdate);
+            ResumeEndOfFrame();
             RunDestroyQueue();
             Compact();
         }
 
-        /// Forgets every object, coroutine, invoke, input, the time and the screen size (between tests in one process).
+        /// Forgets every object, coroutine, input, the time and the screen size (between tests in one process).
         public static void Reset()
         {
             foreach (GameObject go in s_GameObjects) MarkDestroyed(go);
             foreach (GameObject go in s_Prefabs) MarkDestroyed(go);
             s_GameObjects.Clear(); s_Prefabs.Clear(); s_Behaviours.Clear(); s_Colliders.Clear(); s_Cameras.Clear();
             foreach (Coroutine c in s_Coroutines) c.m_Done = true;
-            s_Coroutines.Clear(); s_Invokes.Clear(); s_DestroyQueue.Clear();
+            s_Coroutines.Clear(); s_DestroyQueue.Clear();
             Input.Reset();
             Time.Reset();
             Screen.Reset();
@@ -81,9 +75,9 @@ namespace UnityEngine
         public static void SetFocus(bool focused)
         {
             foreach (MonoBehaviour b in s_Behaviours.ToArray())
-                if (!b.m_Destroyed && b.isActiveAndEnabled) CallByName(b, "OnApplicationFocus", focused, out bool found);
+                if (!b.m_Destroyed && b.isActiveAndEnabled) CallByName(b, "OnApplicationFocus", focused);
             foreach (MonoBehaviour b in s_Behaviours.ToArray())
-                if (!b.m_Destroyed && b.isActiveAndEnabled) CallByName(b, "OnApplicationPause", !focused, out bool found);
+                if (!b.m_Destroyed && b.isActiveAndEnabled) CallByName(b, "OnApplicationPause", !focused);
         }
         /// True once Application.Quit was called.
         public static bool Quitting => Application.s_Quitting;
@@ -137,6 +131,7 @@ namespace UnityEngine
                 if (b.enabled && !b.m_OnEnableCalled && !b.m_Destroyed && b.m_GameObject.activeInHierarchy)
                 {
                     b.m_OnEnableCalled = true;
+                    if (!b.m_Started) s_StartPending = true;
                     CallMessage(b, "OnEnable");
                 }
             }
@@ -147,11 +142,14 @@ namespace UnityEngine
         {
             if (!(c is MonoBehaviour b)) return;
             StopCoroutines(b, x => true);
-            if (b.m_OnEnableCalled)
-            {
-                b.m_OnEnableCalled = false;
-                CallMessage(b, "OnDisable");
-            }
+            SendOnDisable(b);
+        }
+
+        static void SendOnDisable(MonoBehaviour b)
+        {
+            if (!b.m_OnEnableCalled) return;
+            b.m_OnEnableCalled = false;
+            CallMessage(b, "OnDisable");
         }
 
         // The object's activeInHierarchy may have changed: wake or put to sleep the part of its
@@ -181,27 +179,40 @@ namespace UnityEngine
         {
             if (b.m_Destroyed || b.m_GameObject == null || !b.m_GameObject.activeInHierarchy) return;
             if (b.enabled) Activate(b);
-            else if (b.m_OnEnableCalled)
-            {
-                b.m_OnEnableCalled = false;
-                CallMessage(b, "OnDisable");
-            }
+            else SendOnDisable(b);
         }
 
         static bool Runs(MonoBehaviour b) => !b.m_Destroyed && b.m_Awoken && b.enabled && b.m_GameObject.activeInHierarchy;
 
+        // An unstarted behaviour only begins to run through Activate, which marks a Start pass as
+        // pending. These passes visit the behaviours listed when they begin, the first n: the list
+        // only grows during a frame (Compact removes the destroyed ones at its end).
         static void RunStarts()
         {
-            for (bool again = true; again;)
+            while (s_StartPending)
             {
-                again = false;
-                foreach (MonoBehaviour b in s_Behaviours.ToArray())
+                s_StartPending = false;
+                for (int i = 0, n = s_Behaviours.Count; i < n; i++)
+                {
+                    MonoBehaviour b = s_Behaviours[i];
                     if (!b.m_Started && Runs(b))
                     {
                         b.m_Started = true;
-                        again = true;
+                        s_StartPending = true;
                         CallMessage(b, "Start");
                     }
+                }
+            }
+        }
+
+        // FixedUpdate, Update or LateUpdate to each started behaviour that runs.
+        static void SendToRunning(Func<MonoBehaviour, Action> message)
+        {
+            for (int i = 0, n = s_Behaviours.Count; i < n; i++)
+            {
+                MonoBehaviour b = s_Behaviours[i];
+                Action m = message(b);
+                if (m != null && b.m_Started && Runs(b)) Call(m);
             }
         }
         #endregion
@@ -220,7 +231,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void DestroyNow(Object obj)
+        static void DestroyNow(Object obj)
         {
             if (obj.m_Destroyed) return;
             if (obj is GameObject go) DestroyGameObject(go);
@@ -248,7 +259,10 @@ namespace UnityEngine
                 foreach (Component c in g.m_Components.ToArray()) Destroyed(c);
             go.m_Transform.m_Parent?.m_Children.Remove(go.m_Transform);
             go.m_Transform.m_Parent = null;
-            MarkDestroyed(go);
+            // The hierarchy as it is now: an OnDestroy may have moved children out to a pool.
+            all.Clear();
+            Collect(go, all, false);
+            foreach (GameObject g in all) MarkDestroyed(g);
             s_Compact = true;
         }
 
@@ -256,7 +270,6 @@ namespace UnityEngine
         {
             if (!(c is MonoBehaviour b)) return;
             StopCoroutines(b, x => true);
-            CancelInvokes(b, null);
             if (b.m_Awoken) CallMessage(b, "OnDestroy");
         }
 
@@ -264,13 +277,11 @@ namespace UnityEngine
         {
             go.m_Destroyed = true;
             foreach (Component c in go.m_Components) c.m_Destroyed = true;
-            foreach (Transform child in go.m_Transform.m_Children) MarkDestroyed(child.m_GameObject);
         }
 
         static void Compact()
         {
             s_Coroutines.RemoveAll(c => c.m_Done);
-            s_Invokes.RemoveAll(i => i.cancelled);
             if (!s_Compact) return;
             s_Compact = false;
             s_GameObjects.RemoveAll(o => o.m_Destroyed);
@@ -303,21 +314,17 @@ namespace UnityEngine
         internal static void CallMessage(Object target, string name)
         {
             object result = Invoke(target, FindMethod(target.GetType(), name, 0), null);
-            if (result is IEnumerator routine && target is MonoBehaviour b) StartCoroutine(b, routine, name);
+            if (result is IEnumerator routine && target is MonoBehaviour b) StartCoroutine(b, routine);
         }
 
-        internal static object CallByName(MonoBehaviour target, string name, object value, out bool found)
+        // Sends a message that takes the value, or none; false when the target has no such method.
+        internal static bool CallByName(MonoBehaviour target, string name, object value)
         {
             Type type = target.GetType();
             MethodInfo m = value != null ? FindMethod(type, name, 1) ?? FindMethod(type, name, 0) : FindMethod(type, name, 0) ?? FindMethod(type, name, 1);
-            found = m != null;
-            return m == null ? null : Invoke(target, m, m.GetParameters().Length == 1 ? new[] { value } : null);
-        }
-
-        internal static bool SendMessageTo(MonoBehaviour target, string name, object value)
-        {
-            CallByName(target, name, value, out bool found);
-            return found;
+            if (m == null) return false;
+            Invoke(target, m, m.GetParameters().Length == 1 ? new[] { value } : null);
+            return true;
         }
 
         static object Invoke(object target, MethodInfo m, object[] args)
@@ -331,7 +338,7 @@ namespace UnityEngine
         #endregion
 
         #region Coroutines
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
             if (owner.m_GameObject == null || !owner.m_GameObject.activeInHierarchy || owner.m_Destroyed)
@@ -339,7 +346,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { m_Owner = owner, m_Routine = routine, m_MethodName = methodName };
+            var c = new Coroutine { m_Owner = owner, m_Routine = routine };
             s_Coroutines.Add(c);
             Step(c);
             return c;
@@ -362,13 +369,12 @@ namespace UnityEngine
                     case null: c.m_Wait = Wait.NextFrame; return;
                     case WaitForSeconds w: c.m_Wait = Wait.Seconds; c.m_WaitUntil = Time.s_Time + w.m_Seconds; return;
                     case WaitForEndOfFrame _: c.m_Wait = Wait.EndOfFrame; return;
-                    case WaitForFixedUpdate _: c.m_Wait = Wait.FixedUpdate; return;
                     case Coroutine inner:
                         if (!inner.m_Done) { WaitFor(c, inner); return; }
                         break;
                     case IEnumerator nested:
-                        Coroutine started = c.m_Done ? null : StartCoroutine(c.m_Owner, nested, null);
-                        if (started != null && !started.m_Done) { started.m_MethodName = c.m_MethodName; WaitFor(c, started); return; }
+                        Coroutine started = c.m_Done ? null : StartCoroutine(c.m_Owner, nested);
+                        if (started != null && !started.m_Done) { WaitFor(c, started); return; }
                         break;
                     default: c.m_Wait = Wait.NextFrame; return;
                 }
@@ -399,58 +405,34 @@ namespace UnityEngine
             return false;
         }
 
+        // The coroutines listed when these passes begin are the first n: the list only grows during a
+        // frame (Compact removes the finished ones at its end).
         static void ResumeCoroutines()
         {
-            foreach (Coroutine c in s_Coroutines.ToArray())
+            for (int i = 0, n = s_Coroutines.Count; i < n; i++)
             {
+                Coroutine c = s_Coroutines[i];
                 if (c.m_Done || c.m_YieldFrame >= Time.frameCount) continue;
                 if (c.m_Wait == Wait.NextFrame || (c.m_Wait == Wait.Seconds && Time.s_Time >= c.m_WaitUntil))
                     if (OwnerRuns(c)) Step(c);
             }
         }
 
-        static void ResumeWaiting(Wait wait)
+        static void ResumeEndOfFrame()
         {
-            foreach (Coroutine c in s_Coroutines.ToArray())
-                if (!c.m_Done && c.m_Wait == wait && OwnerRuns(c)) Step(c);
+            for (int i = 0, n = s_Coroutines.Count; i < n; i++)
+            {
+                Coroutine c = s_Coroutines[i];
+                if (!c.m_Done && c.m_Wait == Wait.EndOfFrame && OwnerRuns(c)) Step(c);
+            }
         }
 
         // Stops the owner's coroutines that match, with the routines they started by yielding one.
         internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match)
         {
-            foreach (Coroutine c in s_Coroutines.ToArray())
+            foreach (Coroutine c in s_Coroutines)
                 if (!c.m_Done && c.m_Owner == (object)owner && match(c))
                     for (Coroutine x = c; x != null && !x.m_Done && x.m_Owner == (object)owner; x = x.m_Inner) x.m_Done = true;
-        }
-        #endregion
-
-        #region Invoke
-        internal static void AddInvoke(MonoBehaviour owner, string name, float time, float rate) =>
-            s_Invokes.Add(new Invocation { owner = owner, name = name, at = Time.s_Time + time, rate = rate });
-
-        internal static void CancelInvokes(MonoBehaviour owner, string name)
-        {
-            foreach (Invocation i in s_Invokes)
-                if (i.owner == (object)owner && (name == null || i.name == name)) i.cancelled = true;
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string name) =>
-            s_Invokes.Exists(i => !i.cancelled && i.owner == (object)owner && (name == null || i.name == name));
-
-        static void RunInvokes()
-        {
-            foreach (Invocation i in s_Invokes.ToArray())
-            {
-                if (i.cancelled || i.at > Time.s_Time) continue;
-                if (i.owner.m_Destroyed) { i.cancelled = true; continue; }
-                if (i.rate > 0f) i.at += i.rate; else i.cancelled = true;
-                CallByName(i.owner, i.name, null, out bool found);
-                if (!found)
-                {
-                    i.cancelled = true;
-                    Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.name + " couldn't be called.");
-                }
-            }
         }
         #endregion
     }

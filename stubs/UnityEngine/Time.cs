@@ -5,7 +5,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double s_Time, s_UnscaledTime, s_FixedTime, s_Realtime;
+        internal static double s_Time, s_UnscaledTime, s_FixedTime;
         static float s_DeltaTime, s_UnscaledDeltaTime, s_SmoothDeltaTime, s_TimeScale = 1f, s_FixedDeltaTime = 0.02f;
         static int s_FrameCount;
         static bool s_InFixed;
@@ -22,7 +22,7 @@ namespace UnityEngine
         public static float smoothDeltaTime => s_SmoothDeltaTime;
         public static float timeScale { get => s_TimeScale; set => s_TimeScale = Math.Max(value, 0f); }
         public static int frameCount => s_FrameCount;
-        public static float realtimeSinceStartup => (float)s_Realtime;
+        public static float realtimeSinceStartup => (float)s_UnscaledTime;
         public static float timeSinceLevelLoad => time;
         public static int captureFramerate { get; set; }
         public static bool inFixedTimeStep => s_InFixed;
@@ -33,7 +33,6 @@ namespace UnityEngine
             s_FrameCount++;
             s_UnscaledDeltaTime = step;
             s_UnscaledTime += step;
-            s_Realtime += step;
             s_DeltaTime = Math.Min(step, maximumDeltaTime) * s_TimeScale;
             s_Time += s_DeltaTime;
             s_SmoothDeltaTime = s_FrameCount == 1 ? s_DeltaTime : s_SmoothDeltaTime + (s_DeltaTime - s_SmoothDeltaTime) * 0.2f;
@@ -50,7 +49,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            s_Time = s_UnscaledTime = s_FixedTime = s_Realtime = 0;
+            s_Time = s_UnscaledTime = s_FixedTime = 0;
             s_DeltaTime = s_UnscaledDeltaTime = s_SmoothDeltaTime = 0f;
             s_TimeScale = 1f;
             s_FixedDeltaTime = 0.02f;
