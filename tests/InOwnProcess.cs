@@ -68,6 +68,14 @@ static class InOwnProcess
 		Screen.Tap("Continue");
 	}
 
+	/// A collision with that collider, which the physics stand-in doesn't deliver.
+	public static UnityEngine.Collision CollisionWith(UnityEngine.Collider other)
+	{
+		var collision = new UnityEngine.Collision();
+		typeof(UnityEngine.Collision).GetProperty("collider").SetValue(collision, other);
+		return collision;
+	}
+
 	public static void Frames(int count)
 	{
 		for (int i = 0; i < count; i++) {

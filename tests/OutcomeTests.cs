@@ -204,9 +204,7 @@ public class OutcomeTests
 		Assert.Equal(SBEnemyBossType.SecondBoss, boss.BossModel.BossType);
 		Assert.Equal(0, boss.AttackingPhaseNumber);
 
-		var collision = new Collision();
-		typeof(Collision).GetProperty("collider").SetValue(collision, UntilLiveBall().GetComponent<Collider>());
-		boss.gameObject.SendMessage("OnCollisionEnter", collision);
+		boss.gameObject.SendMessage("OnCollisionEnter", InOwnProcess.CollisionWith(UntilLiveBall().GetComponent<Collider>()));
 		InOwnProcess.Frames(120);
 		Assert.Equal(2f / 3f, boss.PercentageHealthRemaining(), 3);
 		Assert.Equal(1, boss.AttackingPhaseNumber);

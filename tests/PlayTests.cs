@@ -175,19 +175,12 @@ public class PlayTests
 	// A ball bouncing off a block: the collisions the physics would deliver to both.
 	static void BallHits(SBBallController ball, SBBlockController block)
 	{
-		Collision toBlock = CollisionWith(ball.GetComponent<Collider>());
-		Collision toBall = CollisionWith(block.BlockImpactController.GetComponent<Collider>());
+		Collision toBlock = InOwnProcess.CollisionWith(ball.GetComponent<Collider>());
+		Collision toBall = InOwnProcess.CollisionWith(block.BlockImpactController.GetComponent<Collider>());
 		block.BlockImpactController.SendMessage("OnCollisionEnter", toBlock);
 		ball.SendMessage("OnCollisionEnter", toBall);
 		block.BlockImpactController.SendMessage("OnCollisionExit", toBlock);
 		ball.SendMessage("OnCollisionExit", toBall);
-	}
-
-	static Collision CollisionWith(Collider other)
-	{
-		var collision = new Collision();
-		typeof(Collision).GetProperty("collider").SetValue(collision, other);
-		return collision;
 	}
 
 	// A held touch in the paddle bar moves the paddle, A fires the cannon, the ball's hits destroy blocks
