@@ -1,9 +1,10 @@
 // The start: plays the Unity player's part. It builds the start scene's root objects
 // (StartScene) and runs the stand-in's frame loop, fed with typed commands, one a line:
-//   frames N | tap X Y | key NAME | scene | quit      (end of input quits too)
+//   frames N | tap X Y | touch X Y | release | key NAME | hit | miss | scene | quit      (end of input quits too)
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 public static class Program
@@ -20,6 +21,8 @@ public static class Program
 		StandInPlayer.SetFocus(false);   // the player leaves the app
 		return 0;
 	}
+
+	static bool touching;
 
 	/// Applies the typed commands between frames until quit or the end of input.
 	public static void Run(TextReader input, TextWriter output)
@@ -39,6 +42,25 @@ public static class Program
 				break;
 			case "tap":
 				StandInPlayer.Tap(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
+				touching = false;
+				break;
+			case "touch":
+				StandInPlayer.Touch(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
+				touching = true;
+				break;
+			case "release":
+				if (!touching) {
+					output.WriteLine("No touch is held: nothing to release");
+					break;
+				}
+				StandInPlayer.Release();
+				touching = false;
+				break;
+			case "hit":
+				Hit(output);
+				break;
+			case "miss":
+				Miss(output);
 				break;
 			case "key":
 				StandInPlayer.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true));
@@ -49,9 +71,64 @@ public static class Program
 			case "quit":
 				return;
 			default:
-				output.WriteLine("Unknown command: " + line + " (frames N, tap X Y, key NAME, scene, quit)");
+				output.WriteLine("Unknown command: " + line + " (frames N, tap X Y, touch X Y, release, key NAME, hit, miss, scene, quit)");
 				break;
 			}
 		}
 	}
+
+	#region The physics' part
+	/// The first live ball of the level in play: its Start has given it its model and its collider is on.
+	static SBBallController LiveBall(TextWriter output, out SBGameAreaController area)
+	{
+		area = null;
+		SBGameInstanceController game = SBGameController.SharedInstance != null ? SBGameController.SharedInstance.MainGameInstance : null;
+		SBGameplayContext level = game != null ? game.GameplayController.CurrentContext : null;
+		if (level == null || !level.LevelGameplayHasBegun) {
+			output.WriteLine("No level in play: nothing to hit or miss");
+			return null;
+		}
+		area = level.GameAreaController;
+		SBBallController ball = area.BallControllers.Find(b => b != null && b.IsAlive && b.BallModel != null && b.GetComponent<Collider>().enabled);
+		if (ball == null) {
+			output.WriteLine("No live ball in play: nothing to hit or miss");
+		}
+		return ball;
+	}
+
+	/// The ball meets the first block that can be hit and must be destroyed to end the level, else the boss in play.
+	static void Hit(TextWriter output)
+	{
+		SBGameAreaController area;
+		SBBallController ball = LiveBall(output, out area);
+		if (ball == null) {
+			return;
+		}
+		SBBlockController block = area.BlockControllers.FirstOrDefault(b => b != null && b.IsAlive && b.MustBeDestroyedForLevelComplete() && CanBeHit(b.BlockImpactController));
+		SBBossController boss = area.BossControllers.FirstOrDefault(b => b != null && b.IsAlive && CanBeHit(b));
+		if (block != null) {
+			StandInPlayer.Collide(block.BlockImpactController.GetComponent<Collider>(), ball.GetComponent<Collider>());
+		} else if (boss != null) {
+			StandInPlayer.Collide(boss.GetComponent<Collider>(), ball.GetComponent<Collider>());
+		} else {
+			output.WriteLine("No block or boss left to hit");
+		}
+	}
+
+	static bool CanBeHit(Component target)
+	{
+		Collider collider = target.GetComponent<Collider>();
+		return target.gameObject.activeInHierarchy && collider != null && collider.enabled;
+	}
+
+	/// The ball reaches the bottom bound behind the paddle.
+	static void Miss(TextWriter output)
+	{
+		SBGameAreaController area;
+		SBBallController ball = LiveBall(output, out area);
+		if (ball != null) {
+			StandInPlayer.EnterTrigger(area.boundBottomController.MidBottomBound.GetComponent<Collider>(), ball.GetComponent<Collider>());
+		}
+	}
+	#endregion
 }

@@ -103,6 +103,10 @@ public static class StartScene
 		{ "SBBrokenSpaceLogoController.middleFlare", "middleFlareHolder" },
 		{ "SBBrokenSpaceLogoController.rightFlare", "rightFlareHolder" },
 	};
+	// Components that sat on the object of another of the owner's fields (field: that field's name).
+	static readonly Dictionary<string, string> onObjectOf = new Dictionary<string, string> {
+		{ "SBBlockController.BlockImpactController", "BlockGameObject" },   // on the cube whose collider the game sizes and turns off
+	};
 	static readonly Dictionary<Type, Object> prefabs = new Dictionary<Type, Object>();
 
 	public static void Build(SBGameStartupState state)
@@ -238,10 +242,15 @@ public static class StartScene
 				return existing;
 			}
 		}
-		string prefabName, parentName;
-		GameObject gameObject = separate ? StandInPlayer.NewPrefab(prefabNames.TryGetValue(key, out prefabName) ? prefabName : name) :
-			NewChild(name, parents.TryGetValue(key, out parentName) ? NewChild(parentName, owner) : owner);
-		AddBlankParts(gameObject, key, type);
+		string prefabName, parentName, sibling;
+		GameObject gameObject;
+		if (onObjectOf.TryGetValue(key, out sibling)) {
+			gameObject = owner.transform.Find(sibling).gameObject;
+		} else {
+			gameObject = separate ? StandInPlayer.NewPrefab(prefabNames.TryGetValue(key, out prefabName) ? prefabName : name) :
+				NewChild(name, parents.TryGetValue(key, out parentName) ? NewChild(parentName, owner) : owner);
+			AddBlankParts(gameObject, key, type);
+		}
 		SBUnityLayers layer;
 		if (layers.TryGetValue(key, out layer)) {
 			gameObject.layer = (int)layer;

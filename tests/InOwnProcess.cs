@@ -68,12 +68,10 @@ static class InOwnProcess
 		Screen.Tap("Continue");
 	}
 
-	/// A collision with that collider, which the physics stand-in doesn't deliver.
-	public static UnityEngine.Collision CollisionWith(UnityEngine.Collider other)
+	/// Typed commands, one a line, as the program applies them (touch, hit, miss...).
+	public static void Command(string commands)
 	{
-		var collision = new UnityEngine.Collision();
-		typeof(UnityEngine.Collision).GetProperty("collider").SetValue(collision, other);
-		return collision;
+		Program.Run(new StringReader(commands), Console.Out);
 	}
 
 	public static void Frames(int count)

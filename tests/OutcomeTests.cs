@@ -30,11 +30,11 @@ public class OutcomeTests
 		return LiveBall();
 	}
 
-	// The ball reaches the bottom bound behind the paddle: the trigger the physics would deliver.
+	// The ball reaches the bottom bound behind the paddle.
 	static void MissBall()
 	{
-		SBBoundColliderController bound = Level.GameAreaController.boundBottomController.MidBottomBound;
-		bound.gameObject.SendMessage("OnTriggerEnter", UntilLiveBall().GetComponent<Collider>());
+		UntilLiveBall();
+		InOwnProcess.Command("miss");
 	}
 
 	// Misses balls until the game over screen shows (its first label), and returns how many it took.
@@ -196,7 +196,7 @@ public class OutcomeTests
 	}
 
 	// The final system's one level is a boss fight: the boss is built from the level model and plays
-	// its intro; a ball that hits it costs it one of its three phases.
+	// its intro; once the ball has cleared the blocks in its way, a hit costs the boss one of its three phases.
 	static void BossBuiltAndHit()
 	{
 		InOwnProcess.ContinueFrom(L.FinalSystem, SBLocationChallengeType.None, 0, 1f, 0, 0f);
@@ -204,8 +204,9 @@ public class OutcomeTests
 		Assert.Equal(SBEnemyBossType.SecondBoss, boss.BossModel.BossType);
 		Assert.Equal(0, boss.AttackingPhaseNumber);
 
-		boss.gameObject.SendMessage("OnCollisionEnter", InOwnProcess.CollisionWith(UntilLiveBall().GetComponent<Collider>()));
-		InOwnProcess.Frames(120);
+		for (int i = 0; i < 200 && boss.AttackingPhaseNumber == 0; i++) {
+			InOwnProcess.Command("hit\nframes 10");
+		}
 		Assert.Equal(2f / 3f, boss.PercentageHealthRemaining(), 3);
 		Assert.Equal(1, boss.AttackingPhaseNumber);
 		Assert.True(boss.IsAlive);

@@ -28,14 +28,36 @@ public class PlayTests
 		}
 	}
 
+	// New Game from the main menu, on to the first level's tutorial.
+	static GameSession NewGameToItsTutorial()
+	{
+		var game = new GameSession("NavigationDirect");
+		game.Frames(120);
+		game.Scene();
+		game.Tap("New Game");
+		game.Frames(1000);
+		return game;
+	}
+
+	[Fact]
+	public void TypedHitsPlayTheFirstLevelsFromNewGameAndTheThirdsNumberShows()
+	{
+		using (GameSession game = NewGameToItsTutorial()) {
+			game.Scene();
+			game.Tap("Skip");
+			for (int i = 0; i < 100 && !game.Labels().Contains("Level 3 of 15"); i++) {   // the first two levels show no number
+				game.Send("hit");
+				game.Frames(20);
+			}
+			Assert.Contains("Level 3 of 15", Screen.Labels(game.LastScene));
+			Assert.DoesNotContain("Exception", game.Quit());
+		}
+	}
+
 	[Fact]
 	public void TheIntroTutorialAdvancesToTheLaunchCountdownAndSkipLaunchesTheSphereAtOnce()
 	{
-		using (var game = new GameSession("NavigationDirect")) {
-			game.Frames(120);
-			game.Scene();
-			game.Tap("New Game");
-			game.Frames(1000);
+		using (GameSession game = NewGameToItsTutorial()) {
 			Assert.Contains(game.Scene(), line => line.Contains("\"Swipe along the bottom"));
 			Assert.DoesNotContain(game.LastScene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/ballPrefab(Clone) "));
 			game.Frames(300);
@@ -44,11 +66,7 @@ public class PlayTests
 			Assert.Contains(game.Scene(), line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/ballPrefab(Clone) "));
 			Assert.DoesNotContain("Exception", game.Quit());
 		}
-		using (var game = new GameSession("NavigationDirect")) {
-			game.Frames(120);
-			game.Scene();
-			game.Tap("New Game");
-			game.Frames(1000);
+		using (GameSession game = NewGameToItsTutorial()) {
 			game.Scene();
 			game.Tap("Skip");
 			game.Frames(60);
@@ -62,11 +80,7 @@ public class PlayTests
 	[Fact]
 	public void ATapInThePauseCornerPausesContinueResumesAndMainMenuLeaves()
 	{
-		using (var game = new GameSession("NavigationDirect")) {
-			game.Frames(120);
-			game.Scene();
-			game.Tap("New Game");
-			game.Frames(1000);
+		using (GameSession game = NewGameToItsTutorial()) {
 			game.Send(PauseTap);
 			game.Frames(60);
 			var labels = game.Labels();
@@ -131,56 +145,10 @@ public class PlayTests
 		return Gameplay.CurrentContext;
 	}
 
-	// One frame of a touch held on the screen (fractions of it), among the touches the input
-	// controller hands the game that frame.
-	static void TouchFrame(TouchPhase phase, float x, float y)
+	// The typed commands that slide a held touch along the bottom of the screen, a step a frame.
+	static string Slide(int from, int to, int frames)
 	{
-		var held = SFInputController.SharedInstance.PositionInputDelegate as HeldTouch;
-		if (held == null) {
-			SFInputController.SharedInstance.PositionInputDelegate = held = new HeldTouch(SFInputController.SharedInstance.PositionInputDelegate);
-		}
-		held.Touch = new SFTouch(phase, new Vector2(x * UnityEngine.Screen.width, y * UnityEngine.Screen.height), 1);
-		InOwnProcess.Frames(1);
-		held.Touch = null;
-	}
-
-	sealed class HeldTouch : SFPositionInputDelegate
-	{
-		readonly SFPositionInputDelegate game;
-		public SFTouch Touch;
-
-		public HeldTouch(SFPositionInputDelegate game)
-		{
-			this.game = game;
-		}
-
-		public void PositionInputActive(SFInputPositionArray touches)
-		{
-			if (Touch != null) {
-				touches.AddPosition(Touch);
-			}
-			game.PositionInputActive(touches);
-		}
-
-		public void PositionInputBegan(SFInputPositionArray touches) { game.PositionInputBegan(touches); }
-		public void PositionInputMoved(SFInputPositionArray touches) { game.PositionInputMoved(touches); }
-		public void PositionInputEnded(SFInputPositionArray touches) { game.PositionInputEnded(touches); }
-	}
-
-	static float[] Slide(float from, float to, int frames)
-	{
-		return Enumerable.Range(0, frames + 1).Select(i => Mathf.Lerp(from, to, (float)i / frames)).ToArray();
-	}
-
-	// A ball bouncing off a block: the collisions the physics would deliver to both.
-	static void BallHits(SBBallController ball, SBBlockController block)
-	{
-		Collision toBlock = InOwnProcess.CollisionWith(ball.GetComponent<Collider>());
-		Collision toBall = InOwnProcess.CollisionWith(block.BlockImpactController.GetComponent<Collider>());
-		block.BlockImpactController.SendMessage("OnCollisionEnter", toBlock);
-		ball.SendMessage("OnCollisionEnter", toBall);
-		block.BlockImpactController.SendMessage("OnCollisionExit", toBlock);
-		ball.SendMessage("OnCollisionExit", toBall);
+		return string.Concat(Enumerable.Range(0, frames + 1).Select(i => "touch " + (int)Mathf.Lerp(from, to, (float)i / frames) + " 108\nframes 1\n"));
 	}
 
 	// A held touch in the paddle bar moves the paddle, A fires the cannon, the ball's hits destroy blocks
@@ -195,32 +163,19 @@ public class PlayTests
 
 		// While the touch is held the paddle follows it.
 		Transform paddle = area.PlayerPaddleController.PaddleImpactCollider.transform;
-		float[] toRight = Slide(0.6f, 0.95f, 30).Concat(Enumerable.Repeat(0.95f, 30)).ToArray();
-		float[] toLeft = Slide(0.95f, 0.05f, 30).Concat(Enumerable.Repeat(0.05f, 30)).ToArray();
-		TouchFrame(TouchPhase.Began, 0.6f, 0.1f);
-		foreach (float x in toRight) {
-			TouchFrame(TouchPhase.Moved, x, 0.1f);
-		}
+		InOwnProcess.Command(Slide(1150, 1820, 30) + "frames 30");
 		Assert.True(paddle.localPosition.x > 1f, "held right, the paddle is at " + paddle.localPosition.x);
-		foreach (float x in toLeft) {
-			TouchFrame(TouchPhase.Moved, x, 0.1f);
-		}
+		InOwnProcess.Command(Slide(1820, 100, 30) + "frames 30");
 		Assert.True(paddle.localPosition.x < -1f, "held left, the paddle is at " + paddle.localPosition.x);
-		TouchFrame(TouchPhase.Ended, 0.05f, 0.1f);
+		InOwnProcess.Command("release\nframes 1");
 
 		StandInPlayer.PressKey(KeyCode.A);
 		InOwnProcess.Frames(2);
 		Assert.Equal(1, level.LevelPlayStats.rapidShotsFired);
 		Assert.NotEmpty(Object.FindObjectsOfType<SBCannonShotController>());
 
-		SBBallController ball = area.BallControllers[0];
 		int blocks = area.DestroyableBlocksLeft();
-		for (int hit = 0; hit < 2; hit++) {
-			SBBlockController block = area.BlockControllers.First(b => b.IsAlive);
-			BallHits(ball, block);
-			Assert.False(block.IsAlive);
-			InOwnProcess.Frames(1);
-		}
+		InOwnProcess.Command("hit\nframes 1\nhit\nframes 1");
 		Assert.Equal(blocks - 2, area.DestroyableBlocksLeft());
 		Assert.True(area.WeaponFireController.IsChargingAnyChargableWeaponForPlayer(SBDefines.PlayerId));
 		StandInPlayer.PressKey(KeyCode.Space);
@@ -228,8 +183,8 @@ public class PlayTests
 		Assert.Equal(1, level.LevelPlayStats.chargedShotsFired);
 		Assert.NotEmpty(Object.FindObjectsOfType<SBMissileShotController>());
 
-		while (area.BlockControllers.Any(b => b.IsAlive)) {
-			BallHits(ball, area.BlockControllers.First(b => b.IsAlive));
+		for (int hit = 0; hit < 100 && area.DestroyableBlocksLeft() > 0; hit++) {
+			InOwnProcess.Command("hit");
 		}
 		InOwnProcess.Frames(1);
 		Assert.Equal(9, LevelBegun().LevelIndex);

@@ -1,5 +1,5 @@
-// Part of the stand-in for the Unity engine: Input. It reads only what the player is fed (taps as
-// touch and mouse, key presses, axes); the queued input is applied at the start of each frame.
+// Part of the stand-in for the Unity engine: Input. It reads only what the player is fed (taps and
+// held touches as touch and mouse, key presses, axes); the queued input is applied at the start of each frame.
 using System;
 using System.Collections.Generic;
 namespace UnityEngine
@@ -122,6 +122,42 @@ namespace UnityEngine
                 Release(KeyCode.Mouse0);
                 mousePosition = p;
             });
+        }
+        // A held touch (finger 0, and mouse button 0): down where none is held, else moved there, on
+        // the first frame after the pointer's queued input; it stays held until released.
+        internal static void QueueTouch(Vector2 p) => QueueOne("pointer", () =>
+        {
+            int held = s_Touches.FindIndex(t => t.fingerId == 0 && t.phase != TouchPhase.Ended);
+            if (held < 0)
+            {
+                s_Touches.RemoveAll(t => t.fingerId == 0);
+                s_Touches.Add(new Touch { fingerId = 0, phase = TouchPhase.Began, position = p, rawPosition = p, tapCount = 1, pressure = 1f });
+                Press(KeyCode.Mouse0);
+            }
+            else
+            {
+                Touch t = s_Touches[held];
+                t.deltaPosition = p - t.position;
+                t.phase = TouchPhase.Moved;
+                t.position = t.rawPosition = p;
+                s_Touches[held] = t;
+            }
+            mousePosition = p;
+        });
+        internal static void QueueRelease() => QueueOne("pointer", () =>
+        {
+            int held = s_Touches.FindIndex(t => t.fingerId == 0 && t.phase != TouchPhase.Ended);
+            if (held < 0) return;
+            Touch t = s_Touches[held];
+            t.phase = TouchPhase.Ended;
+            s_Touches[held] = t;
+            Release(KeyCode.Mouse0);
+        });
+        static void QueueOne(string channel, Action action)
+        {
+            int i = s_Queue.FindLastIndex(frame => frame.Exists(e => e.Key == channel)) + 1;
+            while (s_Queue.Count < i + 1) s_Queue.Add(new List<KeyValuePair<string, Action>>());
+            s_Queue[i].Add(new KeyValuePair<string, Action>(channel, action));
         }
         internal static void QueuePress(KeyCode key) => Queue("key " + key, () => Press(key), () => Release(key));
         static void Press(KeyCode key) { s_Held.Add(key); s_Down.Add(key); }

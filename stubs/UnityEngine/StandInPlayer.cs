@@ -66,6 +66,23 @@ namespace UnityEngine
 
         /// Touch (finger 0) and mouse button 0: down at (x, y) on the next frame, up on the frame after.
         public static void Tap(float x, float y) => Input.QueueTap(new Vector2(x, y));
+        /// Finger 0 (and mouse button 0) down at (x, y), or moved there if it is down; held until Release.
+        public static void Touch(float x, float y) => Input.QueueTouch(new Vector2(x, y));
+        /// The held finger goes up.
+        public static void Release() => Input.QueueRelease();
+        /// The physics' part for one impact that it doesn't simulate: OnCollisionEnter, then
+        /// OnCollisionExit, to the behaviours of both objects.
+        public static void Collide(Collider a, Collider b)
+        {
+            var toA = new Collision { collider = b };
+            var toB = new Collision { collider = a };
+            SendToAll(a.gameObject, "OnCollisionEnter", toA);
+            SendToAll(b.gameObject, "OnCollisionEnter", toB);
+            SendToAll(a.gameObject, "OnCollisionExit", toA);
+            SendToAll(b.gameObject, "OnCollisionExit", toB);
+        }
+        /// The other collider enters the trigger: OnTriggerEnter to the behaviours of the trigger's object.
+        public static void EnterTrigger(Collider trigger, Collider other) => SendToAll(trigger.gameObject, "OnTriggerEnter", other);
         /// The key goes down on the next frame and up on the frame after.
         public static void PressKey(KeyCode key) => Input.QueuePress(key);
         /// Sets what Input.GetAxis(name) returns until set again.
@@ -315,6 +332,13 @@ namespace UnityEngine
         {
             object result = Invoke(target, FindMethod(target.GetType(), name, 0), null);
             if (result is IEnumerator routine && target is MonoBehaviour b) StartCoroutine(b, routine);
+        }
+
+        // A physics message: to every behaviour of the object that has it, and none needs to.
+        static void SendToAll(GameObject go, string name, object value)
+        {
+            foreach (Component c in go.m_Components.ToArray())
+                if (c is MonoBehaviour b && !b.m_Destroyed) CallByName(b, name, value);
         }
 
         // Sends a message that takes the value, or none; false when the target has no such method.
