@@ -69,6 +69,11 @@ public static class StartScene
 		{ "SBObjectCache.UISliderPrefab", SBUnityLayers.UserInterface3D },
 		{ "SBBlockController.BlockImpactController", SBUnityLayers.Blocks },   // the collider a ball or shot hits
 	};
+	// Where parts sat in their prefab (local position), where the code measures between them.
+	static readonly Dictionary<string, Vector3> positions = new Dictionary<string, Vector3> {
+		{ "SF3DUISlider.leftBarEnd", new Vector3(-0.5f, 0f, 0f) },   // the ends of the slider's bar, a unit wide as the slider's collider
+		{ "SF3DUISlider.rightBarEnd", new Vector3(0.5f, 0f, 0f) },
+	};
 	// Meshes that the code reads at fixed vertex or triangle indexes: blank, of the art's size.
 	static readonly Dictionary<string, int> meshSizes = new Dictionary<string, int> {
 		{ "SBBrokenSpaceLogoController", 8808 },
@@ -254,6 +259,10 @@ public static class StartScene
 		SBUnityLayers layer;
 		if (layers.TryGetValue(key, out layer)) {
 			gameObject.layer = (int)layer;
+		}
+		Vector3 position;
+		if (positions.TryGetValue(key, out position)) {
+			gameObject.transform.localPosition = position;
 		}
 		if (type == typeof(GameObject)) {
 			return gameObject;

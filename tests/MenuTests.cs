@@ -47,7 +47,7 @@ public class MainMenuTests
 public class MenuTests
 {
 	[Fact]
-	public void EachOptionsScreenOpensAndGoesBackAndAChangedSettingIsKeptAfterARestart()
+	public void EachOptionsScreenOpensAndGoesBackAndChangedSettingsAreKeptAfterARestart()
 	{
 		string data = Directory.CreateTempSubdirectory().FullName;
 		var screens = new Dictionary<string, string> {
@@ -83,6 +83,14 @@ public class MenuTests
 			game.Tap("< Back");
 			game.Frames(120);
 			game.Scene();
+			game.Tap("Music & Audio>");
+			game.Frames(120);
+			game.Scene();
+			Screen.Tap(game, "/UISliderPrefab(Clone) ");   // the sound volume's bar, at its middle
+			game.Frames(120);
+			game.Tap("< Back");
+			game.Frames(120);
+			game.Scene();
 			game.Tap("Graphics Settings>");
 			game.Frames(120);
 			Assert.Contains("High", Screen.Labels(game.Scene()));
@@ -101,8 +109,20 @@ public class MenuTests
 			List<string> labels = Screen.Labels(game.Scene());
 			Assert.Contains("Very High", labels);
 			Assert.DoesNotContain("High", labels);
+			game.Tap("< Back");
+			game.Frames(120);
+			game.Scene();
+			game.Tap("Music & Audio>");
+			game.Frames(120);
+			List<string> scene = game.Scene();
+			Assert.Equal(Position(scene.Last(line => line.Contains("/UISliderPrefab(Clone) "))), Position(scene.Last(line => line.Contains("/UISliderPrefab(Clone)/nubGameObject "))));   // the nub at the middle of its bar
 			Assert.DoesNotContain("Exception", game.Quit());
 		}
+	}
+
+	static string Position(string line)
+	{
+		return Regex.Match(line, @"\(-?[\d.]+, -?[\d.]+, -?[\d.]+\)").Value;
 	}
 
 	// Quick play from the options: the controls are tried in a game area under the menu until Done.
