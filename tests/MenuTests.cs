@@ -80,6 +80,9 @@ public class MenuTests
 			game.Tap("< Back");
 			game.Frames(120);
 			game.Scene();
+			Screen.Tap(game, "SF3DUIMultiSelector - Bottom Wide/");   // an arrow of Touch Input Mode, the row below Button Layout
+			game.Frames(120);
+			Assert.Contains("Lower Right Corner", Screen.Labels(game.Scene()));
 			game.Tap("< Back");
 			game.Frames(120);
 			game.Scene();

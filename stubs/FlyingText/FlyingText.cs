@@ -1,13 +1,15 @@
 // Stand-in for the FlyingText3D asset's FlyingText (3D text built from font glyph meshes). There is
 // no font here: each character gets a plain box mesh as wide as its class of glyph (narrow, normal,
-// wide), one GameObject per non-space character, laid out left to right by each glyph's advance
-// and placed by the anchor.
+// wide) and as tall (cap height, or x-height for the lowercase letters that stay within it and for
+// signs such as < and >), one GameObject per non-space character, laid out left to right by each
+// glyph's advance and placed by the anchor.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class FlyingText : MonoBehaviour
 {
     const float kGlyphHeight = 1.3f;
+    const float kXHeight = 0.9f;
     const float kGlyphDepth = 1f;
     const float kSpaceAdvance = 0.6f;
 
@@ -26,7 +28,7 @@ public class FlyingText : MonoBehaviour
             if (c != ' ')
             {
                 GameObject letter = new GameObject(c.ToString());
-                letter.AddComponent<MeshFilter>().sharedMesh = BoxMesh(advance * 0.85f);
+                letter.AddComponent<MeshFilter>().sharedMesh = BoxMesh(advance * 0.85f, Height(c));
                 letter.AddComponent<MeshRenderer>();
                 letters.Add(letter);
                 lefts.Add(x);
@@ -57,11 +59,16 @@ public class FlyingText : MonoBehaviour
         return 1f;
     }
 
-    // A box from the origin to (width, glyph height, glyph depth).
-    static Mesh BoxMesh(float width)
+    static float Height(char c)
+    {
+        return "acemnorsuvwxz<>=+~".IndexOf(c) >= 0 ? kXHeight : kGlyphHeight;
+    }
+
+    // A box from the origin to (width, height, glyph depth).
+    static Mesh BoxMesh(float width, float height)
     {
         Vector3[] vertices = new Vector3[8];
-        for (int i = 0; i < 8; i++) vertices[i] = new Vector3((i & 1) != 0 ? width : 0f, (i & 2) != 0 ? kGlyphHeight : 0f, (i & 4) != 0 ? kGlyphDepth : 0f);
+        for (int i = 0; i < 8; i++) vertices[i] = new Vector3((i & 1) != 0 ? width : 0f, (i & 2) != 0 ? height : 0f, (i & 4) != 0 ? kGlyphDepth : 0f);
         Mesh mesh = new Mesh();
         mesh.vertices = vertices;
         mesh.triangles = new int[] {
