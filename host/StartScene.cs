@@ -82,6 +82,10 @@ public static class StartScene
 		{ "SBAngleArrowIconController", 24 },   // the check mark shifts vertices up to 23
 		{ "SBBlockController", 132 },   // the block's cube (BlockGameObject), that its CubeMeshModifier shapes
 	};
+	// Clips whose length the code times the music by: silence of this many seconds.
+	static readonly Dictionary<string, int> clipSeconds = new Dictionary<string, int> {
+		{ "SBMusicTrackAsset.trackClips", 60 },
+	};
 	// Values the scene set on the objects referenced so (on the field of the value's type).
 	static readonly Dictionary<string, object> values = new Dictionary<string, object> {
 		{ "SBGameAreaController.boundLeftController", SBBoundColliderType.LeftMain },
@@ -235,6 +239,10 @@ public static class StartScene
 			return asset;
 		}
 		if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) {
+			int seconds;
+			if (clipSeconds.TryGetValue(key, out seconds)) {
+				return AudioClip.Create("Blank AudioClip", seconds * 44100, 2, 44100, false);
+			}
 			var blank = (Object)Activator.CreateInstance(Concrete(type), true);
 			blank.name = "Blank " + type.Name;
 			return blank;

@@ -35,14 +35,16 @@ public class StartTests
 	}
 
 	[Fact]
-	public void GameplayDirectBeginsALevelSetWithThePaddleAndTheFirstLevelsBlocksInTheGameArea()
+	public void GameplayDirectBeginsALevelSetWithThePaddleAndTheFirstLevelsBlocksInTheGameAreaAndItsMusic()
 	{
 		using (var game = new GameSession("GameplayDirect")) {
 			game.Frames(900);
 			var scene = game.Scene();
 			Assert.Contains(scene, line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/PaddleControllerPrefab(Clone) "));
 			Assert.True(scene.Count(line => line.StartsWith("GameAreaPrefab(Clone)/gameObjectsParent/GameObjectCluster(Clone)/BlockPrefab(Clone) ")) > 0);
-			Assert.DoesNotContain("Exception", game.Quit());
+			string log = game.Quit();
+			Assert.DoesNotContain("Exception", log);
+			Assert.DoesNotContain("Attempt to advance playhead", log);   // the music's segments follow one another by their length
 		}
 	}
 
