@@ -214,7 +214,7 @@ public class SBGameAreaLevelSetCompleteController : SFUnityAnimatableMonoBehavio
 
 		if (GameplayContext != null && GameplayContext.GameAreaController != null)
 		{
-			GameplayContext.GameAreaController.EndLevel(true, false, SBGameAreaCompleteAnimationType.None);
+			GameplayContext.GameAreaController.EndLevel(true, true, SBGameAreaCompleteAnimationType.None);
 		}
 	}
 

@@ -219,7 +219,8 @@ public class OutcomeTests
 	}
 
 	// The developer menu's Skip deals the boss a phase's damage: three, and it dies. Its death sequence
-	// gives the ore of its blocks, then the results show, the location is completed, and Main Menu leaves.
+	// gives the ore of its blocks, then the results show, the location is completed, and Main Menu leads to a
+	// menu whose labels open their screens.
 	static void BossLocationComplete()
 	{
 		InOwnProcess.ContinueFrom(L.FinalSystem, SBLocationChallengeType.None, 0, 1f, 0, 0f);
@@ -240,7 +241,9 @@ public class OutcomeTests
 		Assert.True(Screen.Shows("Iridium Ore Collected: " + Save.PlayerAvailableOre()));
 		Screen.Tap("Main Menu");
 		InOwnProcess.Frames(1200);
-		Assert.True(Screen.Shows("New Game"));
+		Screen.Tap("Options");
+		InOwnProcess.Frames(120);
+		Assert.True(Screen.Shows("Music & Audio>"));
 	}
 	#endregion
 
