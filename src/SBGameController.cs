@@ -168,6 +168,7 @@ public sealed class SBGameController : MonoBehaviour, SFPositionInputDelegate, S
 		else if (startupState == SBGameStartupState.GalaxyMapDirect)
 		{
 			StartUpNavigation();
+			MainGameInstance.CameraController.transform.position = MainGameInstance.NavigationController.CameraPositionForCurrentViewController();
 			MainGameInstance.NavigationController.BeginGalaxyMapTransition();
 		}
 

@@ -49,7 +49,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void GalaxyMapDirectOpensTheMapWhereAPointOpensItsLocation()
+	public void GalaxyMapDirectOpensTheMapWhereAPointOpensItsLocationAndBackLeadsToAMainMenuThatAnswers()
 	{
 		using (var game = new GameSession("GalaxyMapDirect")) {
 			game.Frames(600);
@@ -62,6 +62,15 @@ public class StartTests
 			var labels = game.Labels();
 			Assert.Contains("Intro System", labels);
 			Assert.Contains("Warp", labels);
+			game.Tap("< Back");
+			game.Frames(300);
+			game.Scene();
+			game.Tap("< Back");
+			game.Frames(900);
+			game.Scene();
+			game.Tap("Options");
+			game.Frames(120);
+			Assert.Contains("Music & Audio>", game.Labels());
 			Assert.DoesNotContain("Exception", game.Quit());
 		}
 	}
