@@ -151,7 +151,14 @@ public class SBLevelPathStaticTransitionModel : SBLevelPathTransitionModel
 				new SBLevelPathItemModel(0.90f, new Vector3(0f, 7.674874f, 0f), Vector3.zero, 0.64f, 0.84f)
 			};
 		}
-		return new SBLevelPathItemModel[0];
+		// more texts (the credits) follow one another evenly along the path, each ahead of the ship while shown
+		SBLevelPathItemModel[] items = new SBLevelPathItemModel[count];
+		for (int i = 0; i < count; i++) {
+			float start = 0.05f + 0.8f * i / count;
+			float end = 0.05f + 0.8f * (i + 1) / count - 0.01f;
+			items[i] = new SBLevelPathItemModel(end + 0.06f, new Vector3(0f, 7.674874f, 0f), Vector3.zero, start, end);
+		}
+		return items;
 	}
 	#endregion
 

@@ -195,13 +195,14 @@ public class OutcomeTests
 		return boss;
 	}
 
-	// The final system's one level is a boss fight: the boss is built from the level model and plays
-	// its intro; once the ball has cleared the blocks in its way, a hit costs the boss one of its three phases.
+	// The final system's first level is the galaxy boss's first part: the boss is built from the level model
+	// and plays its intro; once the ball has cleared the blocks in its way, a hit costs the boss one of its
+	// three phases.
 	static void BossBuiltAndHit()
 	{
 		InOwnProcess.ContinueFrom(L.FinalSystem, SBLocationChallengeType.None, 0, 1f, 0, 0f);
 		SBBossController boss = UntilTheBossAttacks();
-		Assert.Equal(SBEnemyBossType.SecondBoss, boss.BossModel.BossType);
+		Assert.Equal(SBEnemyBossType.AlphaGalaxyBossPart1, boss.BossModel.BossType);
 		Assert.Equal(0, boss.AttackingPhaseNumber);
 
 		for (int i = 0; i < 200 && boss.AttackingPhaseNumber == 0; i++) {
@@ -218,12 +219,12 @@ public class OutcomeTests
 		InOwnProcess.Run(nameof(BossLocationComplete));
 	}
 
-	// The developer menu's Skip deals the boss a phase's damage: three, and it dies. Its death sequence
-	// gives the ore of its blocks, then the results show, the location is completed, and Main Menu leads to a
-	// menu whose labels open their screens.
+	// The third system's last level is the second boss's fight. The developer menu's Skip deals the boss a
+	// phase's damage: three, and it dies. Its death sequence gives the ore of its blocks, then the results
+	// show, the location is completed, and Main Menu leads to a menu whose labels open their screens.
 	static void BossLocationComplete()
 	{
-		InOwnProcess.ContinueFrom(L.FinalSystem, SBLocationChallengeType.None, 0, 1f, 0, 0f);
+		InOwnProcess.ContinueFrom(L.ThirdSystemCasual, SBLocationChallengeType.None, 14, 1f, 0, 0f);
 		SBBossController boss = UntilTheBossAttacks();
 		for (int hit = 0; hit < 3; hit++) {
 			SBDebugController.SharedInstance.ConsoleDebugStringWasEntered("s");
@@ -235,12 +236,40 @@ public class OutcomeTests
 		Assert.False(boss.IsAlive);
 		InOwnProcess.Frames(1200);
 		Assert.True(Screen.Shows("Location Complete!"));
-		Assert.True(Save.HasGalaxyLocationBeenCompleted(L.FinalSystem));
+		Assert.True(Save.HasGalaxyLocationBeenCompleted(L.ThirdSystemCasual));
 		Assert.False(Save.WasPreviouslyInMiddleOfGame());
 		Assert.True(Save.PlayerAvailableOre() > 0);
 		Assert.True(Screen.Shows("Iridium Ore Collected: " + Save.PlayerAvailableOre()));
 		Screen.Tap("Main Menu");
 		InOwnProcess.Frames(1200);
+		Screen.Tap("Options");
+		InOwnProcess.Frames(120);
+		Assert.True(Screen.Shows("Music & Audio>"));
+	}
+
+	[Fact]
+	public void TheGalaxyBosssEndLeadsThroughTheCreditsToTheMainMenu()
+	{
+		InOwnProcess.Run(nameof(GalaxyBossThenCredits));
+	}
+
+	// The final system's last level is the galaxy boss's last part, played hit after hit to its end: the
+	// results offer Continue, which plays the credits on the way back to the main menu.
+	static void GalaxyBossThenCredits()
+	{
+		InOwnProcess.ContinueFrom(L.FinalSystem, SBLocationChallengeType.None, 2, 1f, 0, 0f);
+		Assert.Equal(SBEnemyBossType.AlphaGalaxyBossPart3, UntilTheBossAttacks().BossModel.BossType);
+		for (int i = 0; i < 1000 && !Screen.Shows("Continue"); i++) {
+			InOwnProcess.Command("hit\nframes 10");
+		}
+		Assert.True(Screen.Shows("Galaxy Complete!"));
+		Assert.True(Save.HasGalaxyLocationBeenCompleted(L.FinalSystem));
+		Screen.Tap("Continue");
+		for (int i = 0; i < 60 && !Screen.Shows("Keep an eye out for\nfuture updates!"); i++) {
+			InOwnProcess.Frames(30);
+		}
+		Assert.True(Screen.Shows("Keep an eye out for\nfuture updates!"));
+		InOwnProcess.Frames(2400);
 		Screen.Tap("Options");
 		InOwnProcess.Frames(120);
 		Assert.True(Screen.Shows("Music & Audio>"));
