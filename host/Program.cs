@@ -78,20 +78,27 @@ public static class Program
 	}
 
 	#region The physics' part
-	/// The first live ball of the level in play: its Start has given it its model and its collider is on.
-	static SBBallController LiveBall(TextWriter output, out SBGameAreaController area)
+	/// The level in play, once its gameplay has begun, or null.
+	static SBGameplayContext LevelInPlay()
 	{
-		area = null;
 		SBGameInstanceController game = SBGameController.SharedInstance != null ? SBGameController.SharedInstance.MainGameInstance : null;
 		SBGameplayContext level = game != null ? game.GameplayController.CurrentContext : null;
-		if (level == null || !level.LevelGameplayHasBegun) {
-			output.WriteLine("No level in play: nothing to hit or miss");
-			return null;
-		}
-		area = level.GameAreaController;
-		SBBallController ball = area.BallControllers.Find(b => b != null && b.IsAlive && b.BallModel != null && b.GetComponent<Collider>().enabled);
+		return level != null && level.LevelGameplayHasBegun ? level : null;
+	}
+
+	/// The first live ball of the level in play (its Start has given it its model and its collider is on), or null.
+	public static SBBallController LiveBall()
+	{
+		SBGameplayContext level = LevelInPlay();
+		return level == null ? null : level.GameAreaController.BallControllers.Find(b => b != null && b.IsAlive && b.BallModel != null && b.GetComponent<Collider>().enabled);
+	}
+
+	/// The live ball to act with, else a line saying what is missing.
+	static SBBallController LiveBallOrSay(TextWriter output)
+	{
+		SBBallController ball = LiveBall();
 		if (ball == null) {
-			output.WriteLine("No live ball in play: nothing to hit or miss");
+			output.WriteLine(LevelInPlay() == null ? "No level in play: nothing to hit or miss" : "No live ball in play: nothing to hit or miss");
 		}
 		return ball;
 	}
@@ -99,11 +106,11 @@ public static class Program
 	/// The ball meets the first block that can be hit and must be destroyed to end the level, else the boss in play.
 	static void Hit(TextWriter output)
 	{
-		SBGameAreaController area;
-		SBBallController ball = LiveBall(output, out area);
+		SBBallController ball = LiveBallOrSay(output);
 		if (ball == null) {
 			return;
 		}
+		SBGameAreaController area = LevelInPlay().GameAreaController;
 		SBBlockController block = area.BlockControllers.FirstOrDefault(b => b != null && b.IsAlive && b.MustBeDestroyedForLevelComplete() && CanBeHit(b.BlockImpactController));
 		SBBossController boss = area.BossControllers.FirstOrDefault(b => b != null && b.IsAlive && CanBeHit(b));
 		if (block != null) {
@@ -124,10 +131,9 @@ public static class Program
 	/// The ball reaches the bottom bound behind the paddle.
 	static void Miss(TextWriter output)
 	{
-		SBGameAreaController area;
-		SBBallController ball = LiveBall(output, out area);
+		SBBallController ball = LiveBallOrSay(output);
 		if (ball != null) {
-			StandInPlayer.EnterTrigger(area.boundBottomController.MidBottomBound.GetComponent<Collider>(), ball.GetComponent<Collider>());
+			StandInPlayer.EnterTrigger(LevelInPlay().GameAreaController.boundBottomController.MidBottomBound.GetComponent<Collider>(), ball.GetComponent<Collider>());
 		}
 	}
 	#endregion

@@ -14,20 +14,13 @@ public class OutcomeTests
 
 	static SBGameplayContext Level { get { return SBGameController.SharedInstance.MainGameInstance.GameplayController.CurrentContext; } }
 
-	// A live ball: its Start has given it its model and its collider is on.
-	static SBBallController LiveBall()
-	{
-		return Level == null || !Level.LevelGameplayHasBegun ? null :
-			Level.GameAreaController.BallControllers.Find(ball => ball != null && ball.IsAlive && ball.BallModel != null && ball.GetComponent<Collider>().enabled);
-	}
-
 	static SBBallController UntilLiveBall()
 	{
-		for (int i = 0; i < 60 && LiveBall() == null; i++) {
+		for (int i = 0; i < 60 && Program.LiveBall() == null; i++) {
 			InOwnProcess.Frames(30);
 		}
-		Assert.True(LiveBall() != null, "No ball came into play");
-		return LiveBall();
+		Assert.True(Program.LiveBall() != null, "No ball came into play");
+		return Program.LiveBall();
 	}
 
 	// The ball reaches the bottom bound behind the paddle.
@@ -45,7 +38,7 @@ public class OutcomeTests
 			Assert.True(misses < 10, "No game over after " + misses + " misses");
 			MissBall();
 			misses++;
-			for (int i = 0; i < 40 && LiveBall() == null && !Screen.Shows(gameOverLabel); i++) {
+			for (int i = 0; i < 40 && Program.LiveBall() == null && !Screen.Shows(gameOverLabel); i++) {
 				InOwnProcess.Frames(30);
 			}
 		}

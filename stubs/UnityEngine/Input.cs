@@ -109,13 +109,7 @@ namespace UnityEngine
 
         internal static void QueueTap(Vector2 p)
         {
-            Queue("pointer", () =>
-            {
-                s_Touches.RemoveAll(t => t.fingerId == 0);
-                s_Touches.Add(new Touch { fingerId = 0, phase = TouchPhase.Began, position = p, rawPosition = p, tapCount = 1, pressure = 1f });
-                Press(KeyCode.Mouse0);
-                mousePosition = p;
-            }, () =>
+            Queue("pointer", () => FingerDown(p), () =>
             {
                 s_Touches.RemoveAll(t => t.fingerId == 0);
                 s_Touches.Add(new Touch { fingerId = 0, phase = TouchPhase.Ended, position = p, rawPosition = p, tapCount = 1 });
@@ -127,32 +121,37 @@ namespace UnityEngine
         // the first frame after the pointer's queued input; it stays held until released.
         internal static void QueueTouch(Vector2 p) => QueueOne("pointer", () =>
         {
-            int held = s_Touches.FindIndex(t => t.fingerId == 0 && t.phase != TouchPhase.Ended);
+            int held = HeldFinger();
             if (held < 0)
             {
-                s_Touches.RemoveAll(t => t.fingerId == 0);
-                s_Touches.Add(new Touch { fingerId = 0, phase = TouchPhase.Began, position = p, rawPosition = p, tapCount = 1, pressure = 1f });
-                Press(KeyCode.Mouse0);
+                FingerDown(p);
+                return;
             }
-            else
-            {
-                Touch t = s_Touches[held];
-                t.deltaPosition = p - t.position;
-                t.phase = TouchPhase.Moved;
-                t.position = t.rawPosition = p;
-                s_Touches[held] = t;
-            }
+            Touch t = s_Touches[held];
+            t.deltaPosition = p - t.position;
+            t.phase = TouchPhase.Moved;
+            t.position = t.rawPosition = p;
+            s_Touches[held] = t;
             mousePosition = p;
         });
         internal static void QueueRelease() => QueueOne("pointer", () =>
         {
-            int held = s_Touches.FindIndex(t => t.fingerId == 0 && t.phase != TouchPhase.Ended);
+            int held = HeldFinger();
             if (held < 0) return;
             Touch t = s_Touches[held];
             t.phase = TouchPhase.Ended;
             s_Touches[held] = t;
             Release(KeyCode.Mouse0);
         });
+        static int HeldFinger() => s_Touches.FindIndex(t => t.fingerId == 0 && t.phase != TouchPhase.Ended);
+        // Finger 0 (and mouse button 0) goes down at p.
+        static void FingerDown(Vector2 p)
+        {
+            s_Touches.RemoveAll(t => t.fingerId == 0);
+            s_Touches.Add(new Touch { fingerId = 0, phase = TouchPhase.Began, position = p, rawPosition = p, tapCount = 1, pressure = 1f });
+            Press(KeyCode.Mouse0);
+            mousePosition = p;
+        }
         static void QueueOne(string channel, Action action)
         {
             int i = s_Queue.FindLastIndex(frame => frame.Exists(e => e.Key == channel)) + 1;
