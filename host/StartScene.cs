@@ -69,6 +69,15 @@ public static class StartScene
 		{ "SBObjectCache.UISliderPrefab", SBUnityLayers.UserInterface3D },
 		{ "SBBlockController.BlockImpactController", SBUnityLayers.Blocks },   // the collider a ball or shot hits
 	};
+	// Prefabs that held a sphere collider of Unity's default size in place of the blank box: the galaxy
+	// map's points, which stand closer together than a unit and whose sphere the map code offsets.
+	static readonly HashSet<string> sphereColliders = new HashSet<string> {
+		"SBGalaxyMapGalaxyImageController.IndicatorCubePrefab",
+		"SBGalaxyMapGalaxyImageController.IndicatorCubePrefabMainMenu",
+		"SBGalaxyMapGalaxyImageController.IndicatorCubePrefabGalaxyEndPoint",
+		"SBGalaxyMapGalaxyImageController.NextGalaxyIndicatorCubePrefab",
+		"SBGalaxyMapGalaxyImageController.ShipIndicatorPrefab",
+	};
 	// Where parts sat in their prefab (local position), where the code measures between them.
 	static readonly Dictionary<string, Vector3> positions = new Dictionary<string, Vector3> {
 		{ "SF3DUISlider.leftBarEnd", new Vector3(-0.5f, 0f, 0f) },   // the ends of the slider's bar, a unit wide as the slider's collider
@@ -297,7 +306,7 @@ public static class StartScene
 	}
 
 	/// The blank parts that the game's objects held: a mesh, its renderer, an audio source, a box
-	/// collider, and what the table adds.
+	/// collider (a sphere where the table says), and what the table adds.
 	static void AddBlankParts(GameObject gameObject, string key, Type type)
 	{
 		var mesh = new Mesh();
@@ -313,7 +322,11 @@ public static class StartScene
 		}
 		gameObject.AddComponent<MeshRenderer>();
 		gameObject.AddComponent<AudioSource>();
-		gameObject.AddComponent<BoxCollider>();
+		if (sphereColliders.Contains(key)) {
+			gameObject.AddComponent<SphereCollider>();
+		} else {
+			gameObject.AddComponent<BoxCollider>();
+		}
 		AddParts(gameObject, key, type);
 	}
 
@@ -355,10 +368,10 @@ public static class StartScene
 				line += " \"" + label.Text + "\"";
 			}
 			var responder = gameObject.GetComponent<SF3DUIInputResponder>();
-			var box = gameObject.GetComponent<BoxCollider>();
+			var collider = gameObject.GetComponent<Collider>();
 			Camera camera = gameObject.layer == (int)SBUnityLayers.UserInterface3DMainCam ? MainCamera : UICamera;
-			if (responder != null && responder.enabled && box != null && box.enabled && camera != null) {
-				Vector3 point = camera.WorldToScreenPoint(gameObject.transform.TransformPoint(box.center));
+			if (responder != null && responder.enabled && collider != null && collider.enabled && camera != null) {
+				Vector3 point = camera.WorldToScreenPoint(collider.bounds.center);
 				line += string.Format(" tap {0:0} {1:0}", point.x, point.y);
 			}
 			output.WriteLine(line);

@@ -20,9 +20,7 @@ public class GalaxyMapJourneyTests
 	static void OpenMapPoint(params string[] labels)
 	{
 		foreach (string point in Screen.Lines().Where(line => line.Contains("IndicatorCubePrefab(Clone)(Clone) ") && line.Contains(" tap ")).ToList()) {
-			string[] xy = point.Substring(point.LastIndexOf(" tap ") + 5).Split(' ');
-			UnityEngine.StandInPlayer.Tap(float.Parse(xy[0]), float.Parse(xy[1]));
-			InOwnProcess.Frames(300);
+			TapListedPoint(point);
 			if (labels.All(Screen.Shows)) {
 				return;
 			}
@@ -30,6 +28,14 @@ public class GalaxyMapJourneyTests
 			InOwnProcess.Frames(300);
 		}
 		Assert.Fail("No map point shows " + string.Join(", ", labels));
+	}
+
+	/// Taps a line of the scene listing at its listed tap point.
+	static void TapListedPoint(string line)
+	{
+		string[] xy = line.Substring(line.LastIndexOf(" tap ") + 5).Split(' ');
+		UnityEngine.StandInPlayer.Tap(float.Parse(xy[0]), float.Parse(xy[1]));
+		InOwnProcess.Frames(300);
 	}
 
 	static void AssertLevelsOfLocationBegan(SBGalaxyLocationType location, SBLocationChallengeType challenge)
@@ -78,8 +84,11 @@ public class GalaxyMapJourneyTests
 	static void ChallengeFromTheMap()
 	{
 		InOwnProcess.Start(SBGameStartupState.NavigationDirect, 0);
-		SBDataSaveController.SharedInstance.MarkGalaxyLocationAsCompleted(SBGalaxyLocationType.IntroSystemV2, SBLocationChallengeType.None);
-		SBDataSaveController.SharedInstance.MarkGalaxyLocationAsCompleted(SBGalaxyLocationType.SecondSystemCasual, SBLocationChallengeType.None);
+		// the medium path to the sixth system: the six cores that open the final system
+		foreach (SBGalaxyLocationType location in new[] { SBGalaxyLocationType.IntroSystemV2, SBGalaxyLocationType.SecondSystemCasual, SBGalaxyLocationType.ThirdSystemCasual,
+			SBGalaxyLocationType.FourthSystemCasual, SBGalaxyLocationType.FifthSystem, SBGalaxyLocationType.SixthSystem }) {
+			SBDataSaveController.SharedInstance.MarkGalaxyLocationAsCompleted(location, SBLocationChallengeType.None);
+		}
 		SBDataSaveController.SharedInstance.MarkPromptTypeAsPresented(SBOneTimePromptType.GalaxyMapIntro);
 		InOwnProcess.Frames(120);
 		Screen.Tap("Galaxy Map");
@@ -88,6 +97,11 @@ public class GalaxyMapJourneyTests
 		Screen.Tap("Continue");
 		InOwnProcess.Frames(300);
 
+		// the final system's point stands closer to the sixth's than a unit, and answers at its own listed point
+		TapListedPoint(Screen.Lines().Single(line => line.Contains("IndicatorCubePrefabGalaxyEndPoint(Clone)(Clone) ")));
+		Assert.True(Screen.Shows("Final System"));
+		Screen.Tap("< Back");
+		InOwnProcess.Frames(300);
 		OpenMapPoint("Intro System", "Double Sphere Challenge");
 		Screen.Tap("Begin");
 		InOwnProcess.Frames(1500);
