@@ -30,12 +30,10 @@ public class GalaxyMapJourneyTests
 		Assert.Fail("No map point shows " + string.Join(", ", labels));
 	}
 
-	/// Taps a line of the scene listing at its listed tap point.
+	/// Taps a line of the scene listing at its listed tap point, as the typed `tap X Y` does.
 	static void TapListedPoint(string line)
 	{
-		string[] xy = line.Substring(line.LastIndexOf(" tap ") + 5).Split(' ');
-		UnityEngine.StandInPlayer.Tap(float.Parse(xy[0]), float.Parse(xy[1]));
-		InOwnProcess.Frames(300);
+		InOwnProcess.Command(line.Substring(line.LastIndexOf(" tap ") + 1) + "\nframes 300");
 	}
 
 	static void AssertLevelsOfLocationBegan(SBGalaxyLocationType location, SBLocationChallengeType challenge)
