@@ -40,7 +40,9 @@ public class MiscAudioTester : MonoBehaviour {
     if (spaceShipGameObject == null) {
       GameObject shipObj = GameObject.Find("SpaceShip");
       // Requires an object named SpaceShip whose parent holds SBPaddleController.
-      spaceShipGameObject = shipObj.transform.parent.GetComponent<SBPaddleController>();
+      if (shipObj != null && shipObj.transform.parent != null) {
+        spaceShipGameObject = shipObj.transform.parent.GetComponent<SBPaddleController>();
+      }
     }
 
     if (meteorGameObject == null && spaceShipGameObject != null) {
