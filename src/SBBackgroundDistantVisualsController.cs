@@ -66,6 +66,10 @@ public class SBBackgroundDistantVisualsController : SFUnityMonoBehaviour
         activeDistantMeteors.Clear();
         meteorsReadyForReuse.Clear();
 
+        if (distantMeteorMainMaterial != null) { UnityEngine.Object.Destroy(distantMeteorMainMaterial); distantMeteorMainMaterial = null; }
+        if (distantMeteorSecondaryMaterial != null) { UnityEngine.Object.Destroy(distantMeteorSecondaryMaterial); distantMeteorSecondaryMaterial = null; }
+        if (distantMeteorThirdaryMaterial != null) { UnityEngine.Object.Destroy(distantMeteorThirdaryMaterial); distantMeteorThirdaryMaterial = null; }
+
         if (transformForNonForcedDistantObjects != null)
         {
             UnityEngine.Object.Destroy(transformForNonForcedDistantObjects.gameObject);
