@@ -969,7 +969,7 @@ public class SBBallController : SBGameplayObjectController
 		if (transform.localPosition.z < bottomBoundsController.BallBarrierDepth())
 		{
 			SFDebug.Log("Ball was behind barrier on ball barrier enabled");
-			transform.localPosition = new Vector3(transform.position.x, 0, bottomBoundsController.BallBarrierDepth());
+			transform.localPosition = new Vector3(transform.localPosition.x, 0, bottomBoundsController.BallBarrierDepth());
 		}
 	}
 	#endregion
