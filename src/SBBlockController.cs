@@ -446,6 +446,12 @@ public class SBBlockController : SBGameplayObjectController, ISBObjectPoolable {
                     Destroy(iridiumOreObjects[i].gameObject);
                 }
             }
+            for (int c = BlockGameObject.transform.childCount - 1; c >= 0; c--) {
+                Transform child = BlockGameObject.transform.GetChild(c);
+                if (child.name == "Iridium Holder") {
+                    Destroy(child.gameObject);
+                }
+            }
             
             iridiumOreObjects = null;
         }
@@ -1255,7 +1261,7 @@ public class SBBlockController : SBGameplayObjectController, ISBObjectPoolable {
         if (hitpoints > 0) {
             Hitpoints = hitpoints;
         } else {
-            KillWithPriorHitpoints(hitpoints);
+            KillWithPriorHitpoints(Hitpoints);
         }
     }
     
@@ -1522,12 +1528,11 @@ public class SBBlockController : SBGameplayObjectController, ISBObjectPoolable {
             SetColorOfIridiumGlows(ColorOfBlock(), 0.75f);
 			
 			
-            SBBlockExplosionController newBlockExplosion = GameplayContext.GameAreaController.CachedBlockExplosionController();
-            
-            newBlockExplosion.SetupFromBlock(this);
-			
-			
             if (GameplayContext != null) {
+                SBBlockExplosionController newBlockExplosion = GameplayContext.GameAreaController.CachedBlockExplosionController();
+            
+                newBlockExplosion.SetupFromBlock(this);
+			
                 GameplayContext.BlockHitpointsDepleted(this);
             }
         }
