@@ -153,6 +153,11 @@ public class SBBlockExplosionController : SFUnityMonoBehaviour, ISBObjectPoolabl
         var blockScale = blockController.BlockScale;
         // Particles for Emitters setup
         SetupWithProperties(blockSizeScalar, explosionColor, blockScale);
+        if (!gameObject.activeInHierarchy)
+        {
+            _numberOfCurrentlyOccuringExplosionsShortDelay--;
+            _numberOfCurrentlyOccuringExplosionsMediumDelay--;
+        }
 
     }
     
