@@ -1130,7 +1130,7 @@ public class SBBossController : SBGameplayObjectController
         int oreToCollect = GameplayContext.levelModel.OreChunks;
         int[] oreForEachRemainingLiveBlocks = new int[sortedRemainingLiveBlocksArr.Length];
         int oreIndex = oreForEachRemainingLiveBlocks.Length - 1;
-        while (oreToCollect > 0)
+        while (oreToCollect > 0 && oreForEachRemainingLiveBlocks.Length > 0)
         {
             oreForEachRemainingLiveBlocks[oreIndex] += 1;
             oreToCollect -= 1;
@@ -1280,6 +1280,11 @@ public class SBBossController : SBGameplayObjectController
                         animateToRotations[i],
                         SFAnimatedValue.EasedPercentageForValueAndType(percentage * 1.3f, SBEaseType.EaseInCubic));
                 }
+            }
+            
+            if (percentage >= 1.0f)
+            {
+                yield break;
             }
             
             yield return null;
@@ -1859,7 +1864,7 @@ public class SBBossController : SBGameplayObjectController
         
         for (int i = 0; i < BossModel.NumberOfAttackingPhases; i++)
         {
-            SetMainBlockClusterIndexToGameObjectActive(newAttackingPhase - 1, i == newAttackingPhase, false);
+            SetMainBlockClusterIndexToGameObjectActive(i, i == newAttackingPhase, false);
             
             allBossFieldPhaseClusters[i].SetActive(i == newAttackingPhase);
         }
