@@ -1218,6 +1218,9 @@ public class SBBossFiringController {
                         paddleCenterSlowdownZone         = (paddleWidth / 2f) + 1.75f;
                     }
 
+                } else {
+                    paddleCenterSensetiveBorder          = (paddleWidth / 2f) + 0.5f;
+                    paddleCenterSlowdownZone             = (paddleWidth / 2f) + 1.25f;
                 } // endif
 
                 //
@@ -1244,7 +1247,7 @@ public class SBBossFiringController {
 
                             float affectingForceScalar  = Mathf.Lerp(0f, 0.6f, paddleMissileProjectedForce * slowDownConvolutionForZ);   // 0 < |0.6|
                             shotLaunchInfo.TimeSlowDownInfluence = affectingForceScalar;
-                            maxAffectingForceScalar     = affectingForceScalar;
+                            maxAffectingForceScalar     = Mathf.Max(maxAffectingForceScalar, affectingForceScalar);
                         } else {
                             shotLaunchInfo.TimeSlowDownInfluence = 0f;
                         }
