@@ -87,12 +87,12 @@ internal class SBBossWeaponLaunchInfo
 
 	public bool TargetPositionIsSet()
 	{
-		return !(this.TargetPosition.x == 0f) && !(this.TargetPosition.y == 0f);
+		return !(this.TargetPosition.x == 0f) || !(this.TargetPosition.y == 0f);
 	}
 
 	public bool TargetVectorIsSet()
 	{
-		return !(this.TargetVector.x == 0f) && !(this.TargetVector.y == 0f);
+		return !(this.TargetVector.x == 0f) || !(this.TargetVector.y == 0f);
 	}
 
 	private T GameplayObjectWithType<T>() where T : SBGameplayObjectController
