@@ -94,6 +94,9 @@ public class SBControlHUDButtonController : SBControlHUDItemController
 	{
 		if (shouldBeVisible && this.indicatorBarFill == null) {
 			this.CreateIndicatorBar();
+		} else if (shouldBeVisible) {
+			this.indicatorBarBackground.gameObject.SetActive(true);
+			this.indicatorBarFill.gameObject.SetActive(true);
 		} else if (!shouldBeVisible && this.indicatorBarBackground != null) {
 			if (this.indicatorBarBackground != null) {
 				this.indicatorBarBackground.gameObject.SetActive(false);
