@@ -50,6 +50,7 @@ public class SBControlHUDController : SFUnityMonoBehaviour
 	
 	public bool showAllOnStart;
 	private SBButtonLayoutType lastSetLayoutType;
+	private Vector3? topInfoBarBaseLocalPosition;
 	private bool mainButtonsAreVisible = false;
 	
 	private Coroutine changeButtonLayoutCoroutine;
@@ -135,7 +136,11 @@ public class SBControlHUDController : SFUnityMonoBehaviour
 		if (aspectRatio == SFAspectRatioType.Ratio4x3)
 		{
 			TouchInputBar.transform.localPosition = new Vector3(0f, -3.84f, 0f);
-			TopInfoBar.transform.localPosition += new Vector3(0f, 0.66f, 0f);
+			if (topInfoBarBaseLocalPosition == null)
+			{
+				topInfoBarBaseLocalPosition = TopInfoBar.transform.localPosition;
+			}
+			TopInfoBar.transform.localPosition = topInfoBarBaseLocalPosition.Value + new Vector3(0f, 0.66f, 0f);
 			
 			PauseButton.transform.localPosition = new Vector3(-3.654549f, -2.331013f * BASELINE_SIGN_VALUE, 0f);
 			
@@ -403,6 +408,7 @@ public class SBControlHUDController : SFUnityMonoBehaviour
 		{
 			tween.PlayBackwards();
 		});
+		tween.OnRewind(() => tween.Kill());
 		
 		yield return WaitForRealSeconds(quickShowDuration + 0.01f);
 		
@@ -590,6 +596,7 @@ public class SBControlHUDController : SFUnityMonoBehaviour
 		{
 			var newWeaponIcon = Instantiate(WeaponIconPrefabs[actualWeaponIndex]);
 			newWeaponIcon.SetMeshRenderersToMaterial(IconMaterial);
+			newWeaponIcon.SetHighlightMeshRenderersToMaterial(HighlightIconMaterial);
 			newIcon = createdWeaponIcons[actualWeaponIndex] = newWeaponIcon;
 		}
 		else

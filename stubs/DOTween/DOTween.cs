@@ -18,7 +18,7 @@ namespace DG.Tweening
     public abstract class Tween : TweenRunner
     {
         internal object id;
-        internal TweenCallback onComplete, onUpdate;
+        internal TweenCallback onComplete, onUpdate, onRewind;
 
         public float timeScale { get => speed; set => speed = value; }
 
@@ -32,6 +32,12 @@ namespace DG.Tweening
         {
             if (onComplete != null)
                 onComplete();
+        }
+
+        protected override void Rewound()
+        {
+            if (onRewind != null)
+                onRewind();
         }
     }
 

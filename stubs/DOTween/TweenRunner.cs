@@ -24,6 +24,8 @@ namespace StandIn.Tweening
         protected abstract void Apply(float f);
         protected virtual void Updated() { }
         protected virtual void Completed() { }
+        // Played backwards to the start.
+        protected virtual void Rewound() { }
 
         internal float TotalDuration => loops < 0 ? float.PositiveInfinity : loopDuration * loops;
         internal bool IsPlaying => !dead && !paused;
@@ -52,7 +54,8 @@ namespace StandIn.Tweening
                     return;
                 }
                 position -= dt;
-                if (position <= 0f)
+                bool rewound = position <= 0f;
+                if (rewound)
                 {
                     position = 0f;
                     paused = true;
@@ -60,6 +63,8 @@ namespace StandIn.Tweening
                 Apply(Fraction());
                 if (!dead)
                     Updated();
+                if (rewound && !dead)
+                    Rewound();
                 return;
             }
             if (!started)
