@@ -51,6 +51,8 @@ public class SBControlHUDTopInfoController : SBControlHUDItemController
 		{
 			if (color != Color.clear)
 				highScoreLabel.TextColor = color;
+			highScoreLabel.gameObject.SetActive(true);
+			HighScoreIcon.SetActive(true);
 			highScoreLabel.SetMainLabelText(highscoreText);
 		}
 	}
