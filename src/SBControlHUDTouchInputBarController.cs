@@ -13,6 +13,8 @@ public class SBControlHUDTouchInputBarController : SBControlHUDItemController
 		base.SetToRGBColoring(rgbColor, glassBgMat);
 		NubGlassQuad.SetGradientColorsToRGB(rgbColor);
 		currentAlpha = 1;
+		GlassQuad.gameObject.SetActive(true);
+		NubGlassQuad.gameObject.SetActive(true);
 	}
 		
 	public void SetTouchBarDetails(bool visible, float percentageValue, float leftBoundPercentage, float rightBoundPercentage, bool boundChangeAnimated)
