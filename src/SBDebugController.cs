@@ -521,10 +521,10 @@ public sealed class SBDebugController : MonoBehaviour, SFKeyboardConsoleDebugStr
             }
             else if (debugString == "g")
             {
+                bool set = false;
+                bool enable = true;
                 foreach (SBBlockController blockController in context.GameAreaController.BlockControllers)
                 {
-                    bool set = false;
-                    bool enable = true;
                     if (blockController != null && blockController.GlowParticles != null)
                     {
                         if (!set)
@@ -546,10 +546,10 @@ public sealed class SBDebugController : MonoBehaviour, SFKeyboardConsoleDebugStr
             }
             else if (debugString == "gx")
             {
+                bool set = false;
+                bool enable = true;
                 foreach (SBBlockController blockController in context.GameAreaController.BlockControllers)
                 {
-                    bool set = false;
-                    bool enable = true;
                     if (blockController != null && blockController.BillboardForGlowParticles != null)
                     {
                         if (!set)
@@ -560,16 +560,19 @@ public sealed class SBDebugController : MonoBehaviour, SFKeyboardConsoleDebugStr
 
                         blockController.SetBillboardGlowParticlesEnabled(enable);
 
-                        blockController.GlowParticles.gameObject.SetActive(false);
+                        if (blockController.GlowParticles != null)
+                        {
+                            blockController.GlowParticles.gameObject.SetActive(false);
+                        }
                     }
                 }
             }
             else if (debugString == "br")
             {
+                bool set = false;
+                bool enable = true;
                 foreach (SBBlockController blockController in context.GameAreaController.BlockControllers)
                 {
-                    bool set = false;
-                    bool enable = true;
                     if (blockController != null)
                     {
                         if (!set)
@@ -861,7 +864,11 @@ public sealed class SBDebugController : MonoBehaviour, SFKeyboardConsoleDebugStr
             }
             else if (debugString == "p off")
             {
-                GameObject.Find("Offscreen Renderings").SetActive(false);
+                GameObject offscreenRenderings = GameObject.Find("Offscreen Renderings");
+                if (offscreenRenderings != null)
+                {
+                    offscreenRenderings.SetActive(false);
+                }
                 SetAllParticleEmittersToStateRecursively(context.GameAreaController.gameObject, false);
                 return false;
             }
@@ -1022,10 +1029,13 @@ public sealed class SBDebugController : MonoBehaviour, SFKeyboardConsoleDebugStr
         {
             GameObject gameObj = GameObject.Find("VertexGridCamera(Clone)");
             SFScreenVertexGridController vertexGridCamController = gameObj != null ? gameObj.GetComponent<SFScreenVertexGridController>() : null;
-            vertexGridCamController.GetComponent<Camera>().depth = 9;
-            vertexGridCamController.SetMainTexAntialias(4);
-            SBGameController.SharedInstance.MainGameInstance.CameraController.SwitchVertexGrid();
-            vertexGridCamController.SetupForCamera(SBGameController.SharedInstance.MainGameInstance.CameraController.UICameraController.GetComponent<Camera>());
+            if (vertexGridCamController != null)
+            {
+                vertexGridCamController.GetComponent<Camera>().depth = 9;
+                vertexGridCamController.SetMainTexAntialias(4);
+                SBGameController.SharedInstance.MainGameInstance.CameraController.SwitchVertexGrid();
+                vertexGridCamController.SetupForCamera(SBGameController.SharedInstance.MainGameInstance.CameraController.UICameraController.GetComponent<Camera>());
+            }
         }
         else if (debugString.Contains("guess 1"))
         {
