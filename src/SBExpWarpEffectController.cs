@@ -45,9 +45,12 @@ public class SBExpWarpEffectController : MonoBehaviour
 	float twirlSizeFactor = 1f;
 	float twirlRadiusFactor = 1f;
 
+	float warpEmissionRate;
+
 	void Start()
 	{
 		WarpFromSkyBox = RenderSettings.skybox;
+		warpEmissionRate = WarpEmitter.emissionRate;
 		SetupSkyboxBlend();
 		ResetWarp();
 	}
@@ -74,6 +77,7 @@ public class SBExpWarpEffectController : MonoBehaviour
 	[ContextMenu("Reset Warp")]
 	void ResetWarp()
 	{
+		StopAllCoroutines();
 		StartCoroutine(BeginWarpEffect2());
 	}
 	
@@ -112,6 +116,7 @@ public class SBExpWarpEffectController : MonoBehaviour
 		// Timeline in seconds with scalar 1: 0.5 view to 168; 0.75 twirl and bloom rise; 1.35
 		// skybox fade (3.5 s); 1.5 emitter plays, view to 175; 3.65 burst; 3.85 ease back; 5.95
 		// finish.
+		RenderSettings.skybox = SkyboxBlendMaterial;
 		UpdateSkyboxBlendTo(0);
 		
 		// Scales every wait and duration; the emitter's playback speed is divided by it.
@@ -131,6 +136,7 @@ public class SBExpWarpEffectController : MonoBehaviour
 		yield return SFTimeController.WaitForSeconds(0.15f * transitionSpeedScalar);
 		
 		WarpEmitter.playbackSpeed /= transitionSpeedScalar;
+		WarpEmitter.SetEmissionRateSF(warpEmissionRate);
 		WarpEmitter.Play();
 		
 		SFTimeController.AddAnimatedValue(new SFAnimatedValueDelegated(switchPointFieldOfView, 175f, 2.35f * transitionSpeedScalar, SBEaseType.EaseOutCubic, UpdateMainCameraFieldOfViewTo));
