@@ -115,10 +115,12 @@ public class SBFieldMeshModifierController : MonoBehaviour
 			gridLineRenderer.enabled = UseHiEndRipples;
 			if(WaveModifier != null)
 			{
+                WaveModifier.waveMeshDelegate -= gridLineRenderer.WaveModifierDidUpdateVertices;
                 if (UseHiEndRipples)
                 {
                     WaveModifier.waveMeshDelegate += gridLineRenderer.WaveModifierDidUpdateVertices;
                 }
+                WaveModifier.waveMeshDelegate -= ReflectionsEffectController.WaveModifierDidUpdateVertices;
                 WaveModifier.waveMeshDelegate += ReflectionsEffectController.WaveModifierDidUpdateVertices;
 			}
 		}
