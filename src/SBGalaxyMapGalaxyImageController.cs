@@ -348,8 +348,8 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 	
 	public void WillWarpToSystem(SBGalaxyMapSystemModel warpToSystemModel)
 	{
-		GetComponent<AudioSource>().pitch = 2.0f;
-		GetComponent<AudioSource>().PlayOneShot(MapPointPingAudio, 
+		GetComponent<AudioSource>().pitch = 1.0f;
+		GetComponent<AudioSource>().PlayOneShot(WarpSelectedAudio, 
 			WarpSelectedAudioVolume);
 	}
 	
@@ -948,7 +948,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 					}
 				} else if (warpStartIsInGalaxy) {
 					fromSpritePosition = GalaxySpriteCoordinateFromRelativePosition(StartFromSystem.RelativePosition);
-					toSpritePosition = new Vector3(150.0f, toSpritePosition.y, toSpritePosition.z);
+					toSpritePosition = new Vector3(150.0f, fromSpritePosition.y, fromSpritePosition.z);
 					
 					angleOffScreen = -180.0f;
 					if (galaxyIsToTheRightOfOtherGalaxy) {
