@@ -186,7 +186,7 @@ public class SBGalaxyMapPointInfo
             IndicatorCube.gameObject.SetActive(active);
         }
         
-        if(isLocked)
+        if(isLocked && IndicatorCube != null)
         {
             IndicatorCube.GetComponent<Renderer>().material = MonoBehaviour.Instantiate(IndicatorCube.GetComponent<Renderer>().material) as Material;
             IndicatorCube.GetComponent<Renderer>().material.color = new Color(116.0f/255.0f, 116.0f/255.0f, 116.0f/255.0f, 1.0f);
@@ -208,7 +208,7 @@ public class SBGalaxyMapPointInfo
                 VectorPaths[i].active = isAvailable;
             }
         }
-        if(isLocked)
+        if(isLocked && IndicatorCube != null)
         {
             IndicatorCube.SetupForLocked();
         }
