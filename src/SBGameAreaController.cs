@@ -689,7 +689,7 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 			int remainingDestroyables = 0;
 			for (int i = 0; i < this.BlockControllers.Count; i++)
 			{
-				if (this.BlockControllers[i] != null && this.BlockControllers[i].IsAlive)
+				if (this.BlockControllers[i] != null && this.BlockControllers[i].IsAlive && this.BlockControllers[i].MustBeDestroyedForLevelComplete())
 				{
 					remainingDestroyables++;
 				}
@@ -1650,7 +1650,7 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
             Debug.LogWarning("There are still ore chunks remaining, very unexpected! Remaining: " + remainingOreToAddToLevel);
         }
 
-        if (this.batchedRendererForBlockGlowBillboards != null)
+        if (this.batchedRendererForOreGlowBillboards != null)
         {
             if (!this.batchedRendererForOreGlowBillboards.hasBeenFinalizedOnce)
             {
