@@ -132,9 +132,11 @@ public class SBGameAreaHealthTutorialControllerV3 : SBGameAreaSpecificTutorialLo
 
 	public override void PlayerMissedBall (SBBallController ballController)
 	{
-		// Blocks the level end at once, before the coroutine's first wait, so a miss that ends the
-		// level cannot slip through.
-		levelEndShouldBePrevented = true;
+		// On the first miss, blocks the level end at once, before the coroutine's first wait, so a
+		// miss that ends the level cannot slip through.
+		if (!haveBegunMainPhase){
+			levelEndShouldBePrevented = true;
+		}
 		PresentTutorial(1);
 	}
 
