@@ -40,7 +40,7 @@ public class SBGameAreaPaddleTutorialControllerV2 : SBGameAreaBallMissPrevention
 			} else if (!SFEngineController.DeviceSupportsGyro()) {
 
 				if (partNumber == 1) {
-					StartCoroutine(ShowTouchInputTutorial(false));
+					StartPhaseSecondaryCoroutine(ShowTouchInputTutorial(false));
 				} else {
 					HideCurrentTutorialText();
 					HideSkipButton();
@@ -58,9 +58,9 @@ public class SBGameAreaPaddleTutorialControllerV2 : SBGameAreaBallMissPrevention
 				}
 				
 				if (showTiltTutorial) {
-					StartCoroutine(ShowTouchInputTutorial(isSecondTutorial));
+					StartPhaseSecondaryCoroutine(ShowTouchInputTutorial(isSecondTutorial));
 				} else {
-					StartCoroutine(ShowTiltInputTutorial(isSecondTutorial));
+					StartPhaseSecondaryCoroutine(ShowTiltInputTutorial(isSecondTutorial));
 				}
 			}
 		}
@@ -81,9 +81,9 @@ public class SBGameAreaPaddleTutorialControllerV2 : SBGameAreaBallMissPrevention
 					bool isSecondTutorial = true;
 					
 					if (showTiltTutorial) {
-						StartCoroutine(ShowTiltInputTutorial(isSecondTutorial));
+						StartPhaseSecondaryCoroutine(ShowTiltInputTutorial(isSecondTutorial));
 					} else {
-						StartCoroutine(ShowTouchInputTutorial(isSecondTutorial));
+						StartPhaseSecondaryCoroutine(ShowTouchInputTutorial(isSecondTutorial));
 					}
 				}
 			}
@@ -263,6 +263,12 @@ public class SBGameAreaPaddleTutorialControllerV2 : SBGameAreaBallMissPrevention
 		return SFEngineController.DeviceIsTablet();
 	}
 
+	void StartPhaseSecondaryCoroutine (IEnumerator coroutine)
+	{
+		AddCurrentTutorialPhaseSecondaryCoroutine(coroutine);
+		StartCoroutine(coroutine);
+	}
+
 	public override void Update ()
 	{
 		UpdateTouchInputPointMovement();
@@ -346,6 +352,7 @@ public class SBGameAreaPaddleTutorialControllerV2 : SBGameAreaBallMissPrevention
 	{
 		if (currentTutorialPhaseNumber != 3) {
 			StopCurrentTutorialPhaseCoroutine();
+			shouldForceShowTouchInputBar = false;
 
 			FadeAwayAllGradientQuads();
 
@@ -357,6 +364,7 @@ public class SBGameAreaPaddleTutorialControllerV2 : SBGameAreaBallMissPrevention
 	{
 		if (currentTutorialPhaseNumber != 3) {
 			StopCurrentTutorialPhaseCoroutine();
+			shouldForceShowTouchInputBar = false;
 			
 			FadeAwayAllGradientQuads();
 			
