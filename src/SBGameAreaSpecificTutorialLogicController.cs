@@ -588,6 +588,7 @@ public abstract partial class SBGameAreaSpecificTutorialLogicController
 			this.EndGameplayObjectTracking();
 			if (this.didPresentBallMissText)
 			{
+				this.didPresentBallMissText = false;
 				if (this.textPriorToBallMissPrevent != null)
 				{
 					this.PresentTutorialText(this.textPriorToBallMissPrevent, 1f, null);
