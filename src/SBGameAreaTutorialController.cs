@@ -512,6 +512,12 @@ public class SBGameAreaTutorialController : SFUnityAnimatableMonoBehavior
 			currentTutorialTextGameObject = sF3DTextGameObject;
 			currentTutorialTextGameObject.gameObject.SetActive(false);
 		}
+		else if (textOutAnimator != null)
+		{
+			anAnimateOutPrecededTheAnimateIn = false;
+			currentTutorialTextGameObject = sF3DTextGameObject;
+			currentTutorialTextGameObject.gameObject.SetActive(false);
+		}
 		else
 		{
 			anAnimateOutPrecededTheAnimateIn = false;
