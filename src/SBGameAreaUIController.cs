@@ -844,6 +844,7 @@ public class SBGameAreaUIController : SFUnityAnimatableMonoBehavior {
         for(var i = 0; i < aSubjects.Length; i++) {
 
             aSubjects[i].gameObject.SetActive(false);
+            metersHiddenByOutro.Add(aSubjects[i]);
         }
     }
 
@@ -858,7 +859,8 @@ public class SBGameAreaUIController : SFUnityAnimatableMonoBehavior {
 
         if(haveEnded) {
 
-            var aSubjects = AllMetersForTransitions();
+            var aSubjects = metersHiddenByOutro.ToArray();
+            metersHiddenByOutro.Clear();
             for(var i = 0; i < aSubjects.Length; i++) {
 
                 aSubjects[i].gameObject.SetActive(true);
@@ -899,6 +901,7 @@ public class SBGameAreaUIController : SFUnityAnimatableMonoBehavior {
     }
 
     private bool haveEnded = false;
+    private List<SBStatMeterBaseController> metersHiddenByOutro = new List<SBStatMeterBaseController>();
     private SBPaddleController paddleController;
     private bool excludeIridiumUIControllerFromEnd;
 
