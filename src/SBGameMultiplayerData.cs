@@ -366,18 +366,22 @@ public class SBMultiplayerController : ISFMultiplayerEventDelegate {
             case SBMultiplayerEventType.PaddleState: {
                     SBMultiplayerEventPaddleState paddleState = new SBMultiplayerEventPaddleState(data);
 
-                    GameplayContext.ReceivedMultiplayerPaddleStateForPeerId(paddleState, peerId);
+                    if (GameplayContext != null) {
+                        GameplayContext.ReceivedMultiplayerPaddleStateForPeerId(paddleState, peerId);
+                    }
             } break;
             case SBMultiplayerEventType.MultiBallState: {
                     SBMultiplayerEventMultiBallState ballState = new SBMultiplayerEventMultiBallState(data);
 
-                GameplayContext.GameAreaController.RecievedMultiplayerMultiBallState(ballState, peerId);
+                if (GameplayContext != null) {
+                    GameplayContext.GameAreaController.RecievedMultiplayerMultiBallState(ballState, peerId);
+                }
                     
             } break;
             case SBMultiplayerEventType.GameAreaState: {
                     SBMultiplayerEventGameAreaState gameAreaState = new SBMultiplayerEventGameAreaState(data);
                     // make sure the level number is correct
-                    if (gameAreaState.LevelNumber == GameplayContext.LevelIndex) {
+                    if (GameplayContext != null && gameAreaState.LevelNumber == GameplayContext.LevelIndex) {
                         GameplayContext.GameAreaController.ReceivedMultiplayerGameAreaState(gameAreaState);
                     }
             } break;
