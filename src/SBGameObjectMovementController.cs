@@ -91,7 +91,7 @@ public abstract class SBGameObjectMovementController : MonoBehaviour {
 			return percentageIn;
 		}
 		float subDivisionSize = (1f / SubDivisionsCount);
-		int subDivisionIndex = ((int)(percentageIn / subDivisionSize)) % SubDivisionsCount;
+		int subDivisionIndex = Mathf.Min((int)(percentageIn / subDivisionSize), SubDivisionsCount - 1);
 		float startPercentageOfSubDivisionIndex = percentageIn - subDivisionIndex * subDivisionSize;
 		float percentageWithinSubDivision = startPercentageOfSubDivisionIndex / subDivisionSize; //start at 0 and end at 1
 		float percentageOfStartOfSubDivision = percentageIn - startPercentageOfSubDivisionIndex;
@@ -153,6 +153,9 @@ public abstract class SBGameObjectMovementController : MonoBehaviour {
     }
 
     protected Vector3 GizmoTransformLocalPoint(Vector3 localPoint) {
+        if (transform.parent == null) {
+            return localPoint;
+        }
         return transform.parent.TransformPoint(localPoint);
     }
 
