@@ -104,8 +104,6 @@ public class SBGameObjectMovementTranslationController : SBGameObjectMovementCon
             StartPosition = SFUnityTransformUtilities.LocalPositionInTransformEqualToLocalPositionInOtherTransform(otherMovementController.transform, otherTranslationController.StartPosition, transform);
             EndPosition = SFUnityTransformUtilities.LocalPositionInTransformEqualToLocalPositionInOtherTransform(otherMovementController.transform, otherTranslationController.EndPosition, transform);
             CenterTranslationOnLocalPosition(keepLocalPos);
-
-            CenterTranslationOnLocalPosition(EndPosition);
         }
         else {
             Debug.LogWarning("wrong dynamic type!!");
