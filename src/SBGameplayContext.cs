@@ -906,7 +906,7 @@ public class SBGameplayContext : SFSystemObject
 			playerInfo.WillStopStatBonus( bonusType );
 			
 			//Get count of forced turn off of cannon if super button (looping over multiple superbonuses, which use one super button)
-			if( bonusType == SBBonusType.SuperCannon )
+			if( bonusType == SBBonusType.SuperCannon && paddleController.IsPlayerPaddle )
 			{
 				if( this.forcedShowCannonButtonCount>0 )
 				{
