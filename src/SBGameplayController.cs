@@ -212,11 +212,11 @@ public class SBGameplayController :  SBGameplayLevelTransitionDelegate
         // wait one more frame to allow all the blocks to render
         if (loadingContext != null) {
 			yield return SFTimeController.WaitForEndOfFrame();
-			
-			if (previouslyCreatedContext != null) {
-				previouslyCreatedContext.GameAreaController.gameObject.SetActive(false);
-			}
         }
+
+		if (previouslyCreatedContext != null) {
+			previouslyCreatedContext.GameAreaController.gameObject.SetActive(false);
+		}
 
 		if (finishCallback != null) {
 			finishCallback();
@@ -751,7 +751,7 @@ public class SBGameplayController :  SBGameplayLevelTransitionDelegate
             if (loadingContext != null) {
                 loadingContext.LoadingMonoBehavior.StartCoroutine(PrecacheAllLevels(loadingContext, CreateAndBeginTransitionToStartingLevel));
             } else {
-                PrecacheAllLevels();		
+                SBGameController.SharedInstance.StartCoroutine(PrecacheAllLevels());
                 CreateAndBeginTransitionToStartingLevel();
             }
         }
