@@ -257,6 +257,9 @@ public class SBGameplayLevelStaticTransitionRouteController : MonoBehaviour {
 	//
 
 	private void OnDrawGizmos() {
+		if (this.transitionModel == null) {
+			return;
+		}
 		for (var i = 0; i < this.transitionModel.SectionModels.Count; i ++) {
 			var sectionModel = this.transitionModel.SectionModels[i];
 			var totalLength = sectionModel.SectionLength();
@@ -266,7 +269,7 @@ public class SBGameplayLevelStaticTransitionRouteController : MonoBehaviour {
 			var pointCount = (int)totalLength + 1;
 			var distanceBetweenPoints = totalLength / pointCount;
 
-			for (var n = 0; n < (pointCount - 1); n ++) {
+			for (var n = 0; n < pointCount; n ++) {
 				var pointA = this.PositionForDistanceIntoModel(sectionModel, distanceBetweenPoints * n);
 				var pointB = this.PositionForDistanceIntoModel(sectionModel, distanceBetweenPoints * (n + 1));
 
