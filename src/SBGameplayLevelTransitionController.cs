@@ -201,7 +201,7 @@ public class SBGameplayLevelTransitionController
 				Vector3 lerpedUp = Vector3.Lerp(info.PreviousUpVector, actualUpVec, this.parameterUpVecSlerp);
 				info.MainPathFollowerGameObject.transform.rotation = Quaternion.LookRotation(info.MainPathFollowerGameObject.transform.forward, lerpedUp);
 				
-				info.PreviousUpVector = actualUpVec;
+				info.PreviousUpVector = lerpedUp;
 			}
 		}
 	}
