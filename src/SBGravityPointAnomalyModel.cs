@@ -53,5 +53,6 @@ public class SBGravityPointAnomalyModel : SBGameplayObjectModel
 	public override void ScalePositionAndSizeBy(float scalar)
 	{
 		ScalePositionAndDynamicsBy(scalar);
+		GravitationalRadius *= scalar;
 	}
 }
