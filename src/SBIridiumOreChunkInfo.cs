@@ -499,6 +499,7 @@ public class SBGameAreaIridiumOreController : SBStatMeterBaseController {
 			}
 		}
 		
+		oreInfos.Clear();
 		totalOreCollected = 0;
 		totalOreDestroyed = 0;
 	}
