@@ -40,6 +40,7 @@ public class SBLevelBuilderBlockInfo : SBLevelBuilderGameplayObjectInfo
 			{
 				SFDebug.LogWarning("No BlockController found");
 				enabled = false;
+				return;
 			}
 			else 
 			{
