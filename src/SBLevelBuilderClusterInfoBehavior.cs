@@ -48,7 +48,7 @@ public class SBLevelBuilderClusterInfoBehavior : SBLevelBuilderGameplayObjectInf
 		if(count > 0)
 		{
 			Vector3 localOffset = totalLocalPosition / (float)count;
-			transform.localPosition += localOffset;
+			transform.position = transform.TransformPoint(localOffset);
 			
 			foreach(Transform child in transform)
 			{
