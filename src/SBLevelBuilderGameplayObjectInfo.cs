@@ -135,7 +135,14 @@ public class SBLevelBuilderGameplayObjectInfo : MonoBehaviour
 		if(currentDynamic != null)
 		{
 			Vector3 offsetFromDynamicToSave = currentDynamic.CurrentOffset();
-			Destroy(currentDynamic);
+			if(Application.isPlaying)
+			{
+				Destroy(currentDynamic);
+			}
+			else
+			{
+				DestroyImmediate(currentDynamic);
+			}
 			transform.localPosition -= offsetFromDynamicToSave;
 		}
 		else

@@ -43,6 +43,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t) { if (obj != null) StandInPlayer.QueueDestroy(obj, t); }
+        public static void DestroyImmediate(Object obj) { if (obj != null) StandInPlayer.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object target) { }
 
         public static Object Instantiate(Object original) => Cloner.Clone(original, null, false, null, null);

@@ -248,7 +248,7 @@ namespace UnityEngine
             }
         }
 
-        static void DestroyNow(Object obj)
+        internal static void DestroyNow(Object obj)
         {
             if (obj.m_Destroyed) return;
             if (obj is GameObject go) DestroyGameObject(go);
