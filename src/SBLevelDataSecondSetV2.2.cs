@@ -84,8 +84,8 @@ public partial class SBLevelDataSecondSetV2
 						new SBGameplayObjectRotationModel(10.0f, 0.0f, 0.0f, false, SBLoopType.Repeat, SBEaseType.Linear, 0, SBEaseType.Linear, 0.0f, new Vector3(0.0f, 1.0f, 0.0f), new Vector3(0.0f, 0.0f, 0.0f), 0.0f, 360.0f)
 					}, new List<SBGameplayObjectModel>
 					{
-						new SBBlockModel(new Vector3(-8.742278E-09f, 0.0f, 0.1666667f), Quaternion.Euler(new Vector3(0.0f, 0.0f, 0.0f)), new Vector3(1.0f, 1.0f, 1.0f), 1.75f, SBBonusType.None, 0, SBBlockType.Normal, null),
-						new SBBlockModel(new Vector3(-0.2f, 0.0f, -1.457046E-08f), Quaternion.Euler(new Vector3(0.0f, 0.0f, 0.0f)), new Vector3(1.0f, 1.0f, 1.0f), 1.0f, SBBonusType.None, 0, SBBlockType.Normal, null),
+						new SBBlockModel(new Vector3(-8.742278E-09f, 0.0f, 0.1666667f), Quaternion.Euler(new Vector3(0.0f, 0.0f, 0.0f)), new Vector3(1.0f, 1.0f, 1.0f), 1.0f, SBBonusType.None, 0, SBBlockType.Normal, null),
+						new SBBlockModel(new Vector3(-0.2f, 0.0f, -1.457046E-08f), Quaternion.Euler(new Vector3(0.0f, 0.0f, 0.0f)), new Vector3(1.0f, 1.0f, 1.0f), 1.75f, SBBonusType.None, 0, SBBlockType.Normal, null),
 						new SBBlockModel(new Vector3(2.384976E-09f, 0.0f, -0.1666667f), Quaternion.Euler(new Vector3(0.0f, 0.0f, 0.0f)), new Vector3(1.0f, 1.0f, 1.0f), 1.0f, SBBonusType.None, 0, SBBlockType.Normal, null),
 						new SBBlockModel(new Vector3(0.2f, 0.0f, 2.914092E-08f), Quaternion.Euler(new Vector3(0.0f, 0.0f, 0.0f)), new Vector3(1.0f, 1.0f, 1.0f), 1.75f, SBBonusType.None, 0, SBBlockType.Normal, null)
 					}, SBEnemyBossType.None, SBBossSubClusterType.None, SBLevelBuilderClusterStructureType.None)
