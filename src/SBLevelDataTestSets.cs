@@ -999,9 +999,9 @@ public class SBLevelDataTestSets  {
 				// Columns run from x -0.375 to 0.375 in steps of 0.15, and rows from z -0.3 to
 				// 0.18 in steps of 0.12.
 				SBBlockModel block = new SBBlockModel(-0.375f + 0.15f*jj, 0f, -0.3f + ii*0.12f);
-				// 2 - blocksNum/5 never rises above 2 and the clamp floor is 2, so every block
-				// gets 2 hit points; block 10, for example, computes 0 and is raised to 2.
-				block.Hitpoints = Mathf.Clamp(2f - 1f*blocksNum/5f, 2f, 5f);
+				// 2 + blocksNum/5 grows with each block and is clamped between 2 and 5; block 10,
+				// for example, gets 4 hit points.
+				block.Hitpoints = Mathf.Clamp(2f + 1f*blocksNum/5f, 2f, 5f);
 				// A one-block grid gets 0.1 hit points instead, as used for level 1 in
 				// GenericLevelProgressionModel.
 				if(numBlocksToCreate == 1) block.Hitpoints = 0.1f;
