@@ -128,7 +128,7 @@ public class SBLevelPathTransitionInfo {
 		}
 
 		//if it's the same gameobject as the pad, can't destroy since other code may still use it final position
-		if (this.MainPathFollowerGameObject != this.PaddleController) {
+		if (this.PaddleController == null || this.MainPathFollowerGameObject != this.PaddleController.gameObject) {
 			Object.Destroy(this.MainPathFollowerGameObject);
 		}
 		Object.Destroy(this.TailfinReferenceLocalGameObject);
