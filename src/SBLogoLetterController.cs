@@ -109,7 +109,7 @@ class SBLogoLetterController : MonoBehaviour
         {
             if (meshVertexes[i].z > 0f)
             {
-                meshVertexes[i] = meshVertexes[i] * scalar;
+                meshVertexes[i] = new Vector3(meshVertexes[i].x * scalar, meshVertexes[i].y * scalar, meshVertexes[i].z);
             }
         }
 
