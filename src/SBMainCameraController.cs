@@ -69,7 +69,8 @@ public class SBMainCameraController : SFUnityAnimatableMonoBehavior {
 
 		if (Vellelix.iOS.ReplayKit.replayKitAvailableOnDevice &&
 			Vellelix.iOS.ReplayKit.broadcastingIsAvailableOnDevice) {
-			if (Vellelix.iOS.ReplayKit.broadcastingIsActive &&
+			if (vertexGridController != null &&
+				Vellelix.iOS.ReplayKit.broadcastingIsActive &&
 				!Vellelix.iOS.ReplayKit.broadcastingIsPaused) {
 				UICameraController.ShowLiveBroadcastingIndicator(
 					vertexGridController.renderGrid.transform,
@@ -134,7 +135,7 @@ public class SBMainCameraController : SFUnityAnimatableMonoBehavior {
 			this.vertexGridController.renderGrid.transform.localScale = Vector3.one * 121.9f;
 		}
 
-		if (this.vertexGridController.isUsingOverlayShader) {
+		if (this.vertexGridController.isUsingOverlayShader && overlayRenderCamera == null) {
 			overlayRenderCamera = new GameObject("Overlay Render Camera").AddComponent<Camera>();
 			overlayRenderCamera.transform.AddChildGameObjectToParentAtZero(transform);
 
