@@ -135,10 +135,10 @@ public class SBIntroController : SFUnityAnimatableMonoBehavior
 		if(newMeteor.FlareEffect != null)	newMeteor.FlareEffect.enabled = false;
 		yield return SFTimeController.WaitForSeconds(beginTimeOffset);
 		SFUnityTransformUtilities.AddChildGameObjectToParentAtZero(newMeteor.gameObject, gameObject);
-		newMeteor.emissionScalar = 3.0f;
 		newMeteor.TrailEmitter.maxParticles *= 3;
 		SBLevelPathNearbyMeteorVisualModel meteorDetailsModel = new SBLevelPathNearbyMeteorVisualModel(new Vector3(0.0f, 0.0f, 265.5f), 4.350192f, new Vector3(-16.9f, -11.8f, 0.0f).normalized * 80.0f, 4.0f, 3.350192f, 5.350192f);
 		newMeteor.SetSizeScale(2f, 1f);
+		newMeteor.emissionScalar *= 3.0f;
 		newMeteor.SetupForLocationTiming(meteorDetailsModel.targetPosition, meteorDetailsModel.targetTime, meteorDetailsModel.velocityVector);
 		yield return SFTimeController.WaitForSeconds(1.0f);
 		if(newMeteor.FlareEffect != null)	newMeteor.FlareEffect.enabled = true;

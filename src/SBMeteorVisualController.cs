@@ -76,7 +76,7 @@ public class SBMeteorVisualController : SBVisualEffectObjectController {
 		
 		
 		//Set the Emitter Attributes
-		float emissionScalar = 1;
+		emissionScalar = 1;
 		float sizeScalar = 1;
 		int maxParticleScalar = 1;
 
