@@ -95,7 +95,7 @@ public class SBMiscVisualPathExps : MonoBehaviour
 		float sectionLength = sectionModel.SectionLength();
 		int numSegments = (int)sectionLength+1;
 		float segLength = sectionLength/((float)numSegments);
-		for (int ind = 0; ind < numSegments-1; ind++) {
+		for (int ind = 0; ind < numSegments; ind++) {
 			Vector3 pos = PositionForDistanceIntoModel(sectionModel, ind*segLength);
 			Vector3 newPos = PositionForDistanceIntoModel(sectionModel, (ind+1)*segLength);
 			if (ind == 0) { Gizmos.DrawSphere(pos, 0.25f); }
@@ -111,7 +111,7 @@ public class SBMiscVisualPathExps : MonoBehaviour
 		float sectionLength = sectionModel.SectionLength();
 		int numSegments = (int)sectionLength+1;
 		float segLength = sectionLength/((float)numSegments);
-		for (int ind = 0; ind < numSegments-1; ind++) {
+		for (int ind = 0; ind < numSegments; ind++) {
 			Vector3 pos = PositionForDistanceIntoModel(sectionModel, ind*segLength);
 			Vector3 newPos = PositionForDistanceIntoModel(sectionModel, (ind+1)*segLength);
 			Gizmos.DrawLine(pos, newPos);
