@@ -101,7 +101,7 @@ internal class SBUnityAssetIntroAndLoopMusicInstance : SBUnityAssetMusicInstance
                 audioSources[0].Play();
 
                 // delay the next
-                audioSources[1].PlayScheduled(AudioSettings.dspTime + (introClip.length - lastPlayheadTime));
+                audioSources[1].PlayScheduled(AudioSettings.dspTime + ((introClip.length - lastPlayheadTime) / audioSources[1].pitch));
             }
             else if (lastLoopPlayState == LoopPlayState.InLoop)
             {
@@ -365,7 +365,7 @@ internal class SBUnityAssetIntroAnd2LoopsMusicInstance : SBUnityAssetMusicInstan
             {
                 Debug.LogWarning ("Trying to play from prior pause state, but last track clip values are invalid! Stopping and playing instead.");
                 StopTrack();
-                SetupForNextTrackState();
+                SetupForNextTrackStateStartingAtTime(0.0f);
             }
         }
 
