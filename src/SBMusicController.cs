@@ -228,7 +228,10 @@ public class SBMusicController : SFUnityAnimatableMonoBehavior
 	{
 		BeginPlayingTrack(SBMusicAssetType.TitleTrack, true);
 		
-		currentMusicInstance.PauseTrack();
+		if( currentMusicInstance != null )
+		{
+			currentMusicInstance.PauseTrack();
+		}
 	}
 	
 
@@ -690,12 +693,14 @@ public class SBMusicController : SFUnityAnimatableMonoBehavior
 	{
 		RemoveAnyDelayMusicInvocations();
 		
-		StartCoroutine( co_BeginPlayingTrackFromBeginningAfterDelay(musicAssetType, delay, fadeInDuration) );
+		pendingEventToStart = StartCoroutine( co_BeginPlayingTrackFromBeginningAfterDelay(musicAssetType, delay, fadeInDuration) );
 	}
 	
 	IEnumerator co_BeginPlayingTrackFromBeginningAfterDelay(SBMusicAssetType musicAssetType, float delay, float fadeInDuration)
 	{
 		yield return WaitForRealSeconds(delay);
+		
+		pendingEventToStart = null;
 		
 		BeginPlayingTrack(musicAssetType,true);
 		
