@@ -169,7 +169,7 @@ public class SBNavigationCreditsViewController : SBNavigationOptionsBaseViewCont
 		
 		if (anyPositonsBegan)
 		{
-			if (enableAutoScroll)
+			if (enableAutoScroll || coroutineForEnableAutoScroll != null)
 			{
 				 if (coroutineForEnableAutoScroll != null)
 					StopCoroutine(coroutineForEnableAutoScroll);
