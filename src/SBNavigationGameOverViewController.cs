@@ -125,7 +125,7 @@ public class SBNavigationGameOverViewController : SBNavigationGameplayInterruptB
 							0.400f, 1.1f, 0.5f, SBUITextType.Normal);
 							
 				GameObject aGroupObj = subLabel.GroupAndScaleLettersInRange(0, 4, 0.9f);
-				int endOfAGroupIndex = gameOverInfo.levelNumber + 1 >= 10 ? 6 : 5;
+				int endOfAGroupIndex = gameOverInfo.levelNumber >= 10 ? 6 : 5;
 				subLabel.GroupAndScaleLettersInRange(5, endOfAGroupIndex, 1.2f);
 				GameObject lavelGroupObj = subLabel.GroupAndScaleLettersInRange(endOfAGroupIndex + 1, subLabel.LetterGameObjects.Count - 1, 0.7f);
 				
