@@ -521,8 +521,8 @@ public class SBNavigationMainMenuController : SBNavigationViewController
 			worldAnimateToPos = brokenSpaceLogo.sphere.transform.position;
 		}
 
-		animateOutDuration *= 1.25f;
-		aniamteOutDetonateDelay *= 1.25f;
+		float outroDuration = animateOutDuration * 1.25f;
+		float outroDetonateDelay = aniamteOutDetonateDelay * 1.25f;
 
 
 		float farthestDistSqr = 0f;
@@ -550,7 +550,7 @@ public class SBNavigationMainMenuController : SBNavigationViewController
 
 				// Make all the letters fly to the centre of the ball
 				Vector3 randomRot = new Vector3(SFMath.RandomNegToPos(180f), SFMath.RandomNegToPos(180f), SFMath.RandomNegToPos(180f));
-				HOTween.To(letter.transform, animateOutDuration, new TweenParms().Prop("position", worldAnimateToPos).Prop("localScale", Vector3.one * 0.07f).Prop("rotation", Quaternion.Euler(randomRot)).Ease(aniamteOutEaseType).Delay(animateOutDelayPercentage * (1f - dist/farthestDist)));
+				HOTween.To(letter.transform, outroDuration, new TweenParms().Prop("position", worldAnimateToPos).Prop("localScale", Vector3.one * 0.07f).Prop("rotation", Quaternion.Euler(randomRot)).Ease(aniamteOutEaseType).Delay(animateOutDelayPercentage * (1f - dist/farthestDist)));
 			}
 		}
 		
@@ -560,10 +560,10 @@ public class SBNavigationMainMenuController : SBNavigationViewController
 			brokenSpaceLogo.audioSource.PlayOneShot(brokenSpaceLogo.initialPopAudioClip, 0.65f);
 		}
 
-		yield return SFTimeController.WaitForSeconds(aniamteOutDetonateDelay * 0.2f);
+		yield return SFTimeController.WaitForSeconds(outroDetonateDelay * 0.2f);
 
 		// Break it into pieces, damnit!
-		brokenSpaceLogo.BeginPeicesBreakAnimation(aniamteOutDetonateDelay * 0.7f);
+		brokenSpaceLogo.BeginPeicesBreakAnimation(outroDetonateDelay * 0.7f);
 		brokenSpaceLogo.shockwaveIn.Play();
 
 
@@ -575,7 +575,7 @@ public class SBNavigationMainMenuController : SBNavigationViewController
 			brokenSpaceLogo.audioSource.pitch = 1.5f;
 			brokenSpaceLogo.audioSource.PlayOneShot(brokenSpaceLogo.finalPopInAudio, brokenSpaceLogo.finalPopVolume);
 		}
-		yield return SFTimeController.WaitForSeconds(aniamteOutDetonateDelay - popDelay);
+		yield return SFTimeController.WaitForSeconds(outroDetonateDelay - popDelay);
 
 		
 		foreach(SF3DTextGameObject textLabel in AddedSubLabels)
