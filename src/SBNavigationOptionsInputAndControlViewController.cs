@@ -124,7 +124,7 @@ public class SBNavigationOptionsInputAndControlViewController : SBNavigationOpti
 					}
 					else if (viewState == SFNavigationViewControllerState.PopOut)
 					{
-						Destroy(upperRightResetButton, 1);
+						Destroy(upperRightResetButton.gameObject, 1);
 						NavController.SetNavBarRightItem(null);
 						upperRightResetButton = null;
 					}
@@ -151,6 +151,7 @@ public class SBNavigationOptionsInputAndControlViewController : SBNavigationOpti
 	{
 		float animationDuration = (animated ? .5f : 0f);
 		SetTouchOptionsToVisible(!toVisible, forceAllEnabled : true);
+		touchOptionsAreVisible = toVisible;
 
 		if (toVisible)
 		{
