@@ -34,7 +34,7 @@ public class SBNavigationPreReleaseNoteController : SBNavigationViewController
 	{
 		base.ViewNavigationStateWillChange(viewState, animated);
 
-		if (viewState == SFNavigationViewControllerState.PopOut)
+		if (viewState == SFNavigationViewControllerState.PopOut && textLabel != null)
 		{
 			Destroy(textLabel.gameObject);
 		}
