@@ -422,7 +422,10 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
                 .UpdateType(UpdateType.TimeScaleIndependentUpdate));
         }
         yield return SFTimeController.WaitForSeconds(descriptionFlipDuration);
-        UnityEngine.Object.Destroy(descriptionLabel.gameObject);
+        if (descriptionLabel != null)
+        {
+            UnityEngine.Object.Destroy(descriptionLabel.gameObject);
+        }
         SetupNameAndDescription(activeUpgrade.Name, activeUpgrade.Description);
         if (nameLabel != null)
         {
