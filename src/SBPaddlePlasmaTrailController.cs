@@ -166,6 +166,7 @@ public class SBPaddlePlasmaTrailController : MonoBehaviour
 	{
 		Log("StopPlasmaBurn");
 		
+		plasmaBurnAnimationVals = null;
 		UpdatePlasmaBurnToPercentage(0f);
 	}
 	
@@ -178,6 +179,7 @@ public class SBPaddlePlasmaTrailController : MonoBehaviour
 	{
 		Log("StopAllEmitters");
 		
+		plasmaBurnAnimationVals = null;
 		UpdatePlasmaBurnToPercentage(0f);
 		IdleEmitter.SetEmissionEnabledSF(false);
 	}
