@@ -206,6 +206,7 @@ public class SBPaddlePlasmaTrailController : MonoBehaviour
 	public void ChangeToMultiplayerVisuals()
 	{
 		PlasmaTrailEmittersSet.SetAllEmittersToAlpha(0.25f);
+		fireStartColor.a = glowStartColor.a = sparkStartColor.a = 0.25f;
 	}
 	
 	public void SetIdleUpToPecentage( float percentage )

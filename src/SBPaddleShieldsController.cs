@@ -152,5 +152,6 @@ public class SBPaddleShieldsController : MonoBehaviour
 		shieldColor.a = 0.25f;
 		LeftSheildEmitter.startColor = shieldColor;
 		RightSheildEmitter.startColor = shieldColor;
+		shieldStartColor = shieldColor;
 	}
 }
