@@ -139,7 +139,7 @@ public class SBPlayerInfoController : SFSystemObject {
 
     public bool NextBallMissWillDepleteHealth()
     {
-        return (HealthPercentageLeft() < (DamagePerBallMiss / PlayerModel.FullHealth));
+        return (HealthPercentageLeft() <= (DamagePerBallMiss / PlayerModel.FullHealth));
     }
 
     public void PlayerMissedBall()
@@ -318,7 +318,7 @@ public class SBPlayerInfoController : SFSystemObject {
         activeRapidFireWeaponLauncherInfo.DidFire(rapidFireCapacityShouldBeInfinite);
 
         if (IsCurrentRapidFireWeaponChargedByBlockHits()) {
-            if (SBDebugController.SharedInstance.debugInfiniteWeaponEnergy == false) {
+            if (SBDebugController.SharedInstance.debugInfiniteWeaponEnergy == false && !rapidFireCapacityShouldBeInfinite) {
                 rapidFireWeaponBlockUnitEnergy -= activeRapidFireWeaponLauncherInfo.SingleShotCost();
             }
         }
