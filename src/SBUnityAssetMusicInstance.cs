@@ -38,9 +38,9 @@ abstract class SBUnityAssetMusicInstance : SBMusicTrackInstance{
 
 
     public override float Volume {
-        // Returns the first source's scaled volume, not the value that was set: with baseVolume
-        // 0.5, setting 0.8 reads back 0.4.
-        get { return audioSources[0].volume; }
+        // Returns the first source's volume with baseVolume divided back out, so setting 0.8
+        // reads back 0.8.
+        get { return baseVolume != 0f ? audioSources[0].volume / baseVolume : audioSources[0].volume; }
         set {
             for(int i=0;i<audioSources.Length;i++){
                 audioSources[i].volume = value*baseVolume;
