@@ -1,5 +1,6 @@
 using UnityEngine; 
 using System.Collections.Generic;
+using System.Globalization;
 
 public class SBBlockModel : SBGameplayObjectModel
 {
@@ -78,7 +79,7 @@ public class SBBlockModel : SBGameplayObjectModel
 			SFDebug.StringForVector3(RelativePosition) + ", " + 
 			SFDebug.StringForQuaternion(Rotation) + ", " + 
 			SFDebug.StringForVector3(Scale) + ", " +
-			Hitpoints + "f, " +
+			Hitpoints.ToString(CultureInfo.InvariantCulture) + "f, " +
 			"SBBonusType." + BonusType + ", " +
 			BlockSubType + ", " +
 			"SBBlockType." + BlockType + ", " +

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using BeautifyEffect;
 using Holoville.HOTween;
 using UnityEngine;
+using System.Globalization;
 
 public sealed class SBDebugController : MonoBehaviour, SFKeyboardConsoleDebugStringDelegate
 {
@@ -1252,7 +1253,7 @@ public sealed class SBDebugController : MonoBehaviour, SFKeyboardConsoleDebugStr
         string toPrint = "levelPathBezierScalar = SFMath.Vector3ValuesMultipliedByVector3(levelPathBezierScalar, " + SFDebug.StringForVector3(levelPathGeneralScalar) + ");\n";
         toPrint += "visualEffectPositionScalar = SFMath.Vector3ValuesMultipliedByVector3(visualEffectPositionScalar, " + SFDebug.StringForVector3(levelPathEffectsPositionScalar) + ");\n";
         toPrint += "visualVelocityMultiplier = SFMath.Vector3ValuesMultipliedByVector3(visualVelocityMultiplier, " + SFDebug.StringForVector3(levelPathEffectsVelocityScalar) + ");\n";
-        toPrint += "visualSpeedMultiplier *= " + levelPathVisualEffectSpeedScalar + "f;";
+        toPrint += "visualSpeedMultiplier *= " + levelPathVisualEffectSpeedScalar.ToString(CultureInfo.InvariantCulture) + "f;";
 
         Debug.Log(toPrint);
     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class SBDistantMeteorVisualController : SBDistantBackgroundObjectController {
 
@@ -83,6 +84,6 @@ public class SBDistantMeteorVisualController : SBDistantBackgroundObjectControll
     }
 
     public static string StringForNewValueAttributesOfParticleSystem(ParticleSystem particleSys) {
-        return "new SFParticleSystemStartAttributes(" + particleSys.startLifetime + "f, " + particleSys.startSize + "f, " + particleSys.startSpeed + "f, " + SFUnityExtensionsClass.GetEmissionRateSF(particleSys) + "f)";
+        return "new SFParticleSystemStartAttributes(" + particleSys.startLifetime.ToString(CultureInfo.InvariantCulture) + "f, " + particleSys.startSize.ToString(CultureInfo.InvariantCulture) + "f, " + particleSys.startSpeed.ToString(CultureInfo.InvariantCulture) + "f, " + SFUnityExtensionsClass.GetEmissionRateSF(particleSys).ToString(CultureInfo.InvariantCulture) + "f)";
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine; 
 using System.Collections.Generic;
+using System.Globalization;
 
 public abstract class SBGameplayObjectDynamicModel : SBModelObject
 {
@@ -60,9 +61,9 @@ public abstract class SBGameplayObjectDynamicModel : SBModelObject
 	// the arguments every dynamic model's constructor begins with
 	protected string TimingDataRepresentationString()
 	{
-		return Period + "f, " +
-			PeriodPercentageStart + "f, " +
-			RepeatDelay + "f, " +
+		return Period.ToString(CultureInfo.InvariantCulture) + "f, " +
+			PeriodPercentageStart.ToString(CultureInfo.InvariantCulture) + "f, " +
+			RepeatDelay.ToString(CultureInfo.InvariantCulture) + "f, " +
 			SFDebug.StringForBool(RepeatDelayEveryIteration) + ", " +
 			"SBLoopType." + LoopType + ", " +
 			"SBEaseType." + EaseType + ", " +

@@ -1,5 +1,6 @@
 using UnityEngine; 
 using System.Collections.Generic;
+using System.Globalization;
 
 public class SBGameplayObjectEllipticalModel : SBGameplayObjectDynamicModel
 {
@@ -46,8 +47,8 @@ public class SBGameplayObjectEllipticalModel : SBGameplayObjectDynamicModel
 	{
 		return "new SBGameplayObjectEllipticalModel(" +
 			TimingDataRepresentationString() + ", " +
-			RelativeWidthRadius + "f, " +
-			RelativeDepthRadius + "f, " +
+			RelativeWidthRadius.ToString(CultureInfo.InvariantCulture) + "f, " +
+			RelativeDepthRadius.ToString(CultureInfo.InvariantCulture) + "f, " +
 			SFDebug.StringForVector3(RelativeCenterPosition) + ")";
 	}
 	

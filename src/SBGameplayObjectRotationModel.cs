@@ -1,5 +1,6 @@
 using UnityEngine; 
 using System.Collections.Generic;
+using System.Globalization;
 
 public class SBGameplayObjectRotationModel : SBGameplayObjectDynamicModel
 {
@@ -79,8 +80,8 @@ public class SBGameplayObjectRotationModel : SBGameplayObjectDynamicModel
 			TimingDataRepresentationString() + ", " +
 			SFDebug.StringForVector3(RotationAxis) + ", " +
 			SFDebug.StringForVector3(StartLocalRotation) + ", " +
-			SweepAngleStart + "f, " +
-			SweepAngleEnd + "f)";
+			SweepAngleStart.ToString(CultureInfo.InvariantCulture) + "f, " +
+			SweepAngleEnd.ToString(CultureInfo.InvariantCulture) + "f)";
 	}
 	
 	public override void ScalePositionAndSizeBy(float scalar)

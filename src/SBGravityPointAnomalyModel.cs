@@ -1,5 +1,6 @@
 using UnityEngine; 
 using System.Collections.Generic;
+using System.Globalization;
 
 public class SBGravityPointAnomalyModel : SBGameplayObjectModel
 {
@@ -41,8 +42,8 @@ public class SBGravityPointAnomalyModel : SBGameplayObjectModel
 			SFDebug.StringForVector3(RelativePosition) + ", " + 
 				SFDebug.StringForQuaternion(Rotation) + ", " + 
 				SBGameplayObjectDynamicModel.DataRepresentationStringForList(Dynamics) + ", " +
-				GravitationalRadius + "f, " +
-				StrengthMultiplier + "f)";
+				GravitationalRadius.ToString(CultureInfo.InvariantCulture) + "f, " +
+				StrengthMultiplier.ToString(CultureInfo.InvariantCulture) + "f)";
 	}
 	
 	public SBGravityPointAnomalyModel Clone()

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 
 public class SBLevelModel : SBModelObject
@@ -348,11 +349,11 @@ public class SBLevelModel : SBModelObject
     public string DataRepresentationString()
     {
         return "new SBLevelModel(" +
-               Width + "f, " +
-               Depth + "f, " +
+               Width.ToString(CultureInfo.InvariantCulture) + "f, " +
+               Depth.ToString(CultureInfo.InvariantCulture) + "f, " +
                SFDebug.StringForVector3(CameraOffsets) + ", " +
                StartingNumberOfBalls + ", " +
-               StartingBallSpeed + "f, " +
+               StartingBallSpeed.ToString(CultureInfo.InvariantCulture) + "f, " +
                SBGameplayObjectModel.DataRepresentationStringForList(GameplayObjects) + ", " +
                SBGameplayObjectClusterModel.DataRepresentationStringForList(Clusters) + ")";
     }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 // The route between two levels as sections laid end to end, each starting where the one before it
 // ends (as SBGameplayLevelStaticTransitionRouteController places them), with the texts and visual
@@ -193,8 +194,8 @@ public class SBLevelPathStaticTransitionModel : SBLevelPathTransitionModel
 		code += "\n";
 		for (int i = 0; i < TextItemBaseModels.Count; i++) {
 			SBLevelPathItemModel item = TextItemBaseModels[i];
-			code += "levelPathModel.TextItemBaseModels.Add(new SBLevelPathItemModel(startPerc:" + item.PercentageAlongPath + "f, posOffset:" + SFDebug.StringForVector3(item.PositionTranslation)
-				+ ", euler:" + SFDebug.StringForVector3(item.RotationEulers) + ", startVisiblePerc:" + item.AnimateInRoutePercentage + "f, endVisiblePerc:" + item.AnimateOutRoutePercentage + "f));\n";
+			code += "levelPathModel.TextItemBaseModels.Add(new SBLevelPathItemModel(startPerc:" + item.PercentageAlongPath.ToString(CultureInfo.InvariantCulture) + "f, posOffset:" + SFDebug.StringForVector3(item.PositionTranslation)
+				+ ", euler:" + SFDebug.StringForVector3(item.RotationEulers) + ", startVisiblePerc:" + item.AnimateInRoutePercentage.ToString(CultureInfo.InvariantCulture) + "f, endVisiblePerc:" + item.AnimateOutRoutePercentage.ToString(CultureInfo.InvariantCulture) + "f));\n";
 		}
 
 		string[] textValues = AddedMainTextValues();

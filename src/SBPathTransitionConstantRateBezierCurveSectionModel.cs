@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 // A cubic Bezier curve travelled at a constant rate: distances are measured along the curve. The
 // section looks along the curve, its up turning from Vector3.up to endUpVector on the way.
@@ -39,7 +40,7 @@ public class SBPathTransitionConstantRateBezierCurveSectionModel : SBPathTransit
 	public override string CodeForSectionModel()
 	{
 		return "new SBPathTransitionConstantRateBezierCurveSectionModel(\n\tnew ConstantRateBezierCurve(" + SFDebug.StringForVector3(bezierCurve.p0) + ", " + SFDebug.StringForVector3(bezierCurve.p1) + ", "
-			+ SFDebug.StringForVector3(bezierCurve.p2) + ", " + SFDebug.StringForVector3(bezierCurve.p3) + ", desiredSegmentLength:" + bezierCurve.DesiredSegmentLength + "f), " + SFDebug.StringForVector3(endUpVector) + "\n)";
+			+ SFDebug.StringForVector3(bezierCurve.p2) + ", " + SFDebug.StringForVector3(bezierCurve.p3) + ", desiredSegmentLength:" + bezierCurve.DesiredSegmentLength.ToString(CultureInfo.InvariantCulture) + "f), " + SFDebug.StringForVector3(endUpVector) + "\n)";
 	}
 	#endregion
 }

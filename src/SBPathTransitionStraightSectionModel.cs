@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 // A straight run along +z, rolling about it by twistAngle degrees on the way.
 public class SBPathTransitionStraightSectionModel : SBPathTransitionSectionModel
@@ -35,7 +36,7 @@ public class SBPathTransitionStraightSectionModel : SBPathTransitionSectionModel
 	#region Code
 	public override string CodeForSectionModel()
 	{
-		return "new SBPathTransitionStraightSectionModel(distance:" + distance + "f, constAccelToZero: " + twistAngle + "f, easeType:SBEaseType." + twistEaseType + ")";
+		return "new SBPathTransitionStraightSectionModel(distance:" + distance.ToString(CultureInfo.InvariantCulture) + "f, constAccelToZero: " + twistAngle.ToString(CultureInfo.InvariantCulture) + "f, easeType:SBEaseType." + twistEaseType + ")";
 	}
 	#endregion
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 [AddComponentMenu("SuperBall3D/SBVisualLevelPath")]
 public class SBVisualLevelPath : MonoBehaviour {
@@ -49,7 +50,10 @@ public class SBVisualLevelPath : MonoBehaviour {
 	}
 
 	void OnDisable () {
-		paths.Remove(pathName.ToLower());
+		SBVisualLevelPath registered;
+		if(paths.TryGetValue(pathName.ToLower(), out registered) && registered == this){
+			paths.Remove(pathName.ToLower());
+		}
 	}
 
 	void OnDrawGizmosSelected () {
@@ -168,18 +172,18 @@ public class SBVisualLevelPath : MonoBehaviour {
 		int ind;
 		for (ind = 0; ind < model.Path.Length; ind++)
 		{
-			code += "new Vector3(" + model.Path[ind].x + "f, " + model.Path[ind].y + "f, " + model.Path[ind].z + "f)";
+			code += "new Vector3(" + model.Path[ind].x.ToString(CultureInfo.InvariantCulture) + "f, " + model.Path[ind].y.ToString(CultureInfo.InvariantCulture) + "f, " + model.Path[ind].z.ToString(CultureInfo.InvariantCulture) + "f)";
 			if (ind != model.Path.Length-1) { code += ", "; }
 		}
 		code += " };\n";
 		code += "levelPath.UpVectors = new Vector3[] { ";
 		for (ind = 0; ind < model.UpVectors.Length; ind++)
 		{
-			code += "new Vector3(" + model.UpVectors[ind].x + "f, " + model.UpVectors[ind].y + "f, " + model.UpVectors[ind].z + "f)";
+			code += "new Vector3(" + model.UpVectors[ind].x.ToString(CultureInfo.InvariantCulture) + "f, " + model.UpVectors[ind].y.ToString(CultureInfo.InvariantCulture) + "f, " + model.UpVectors[ind].z.ToString(CultureInfo.InvariantCulture) + "f)";
 			if (ind != model.UpVectors.Length-1) { code += ", "; }
 		}
 		code += " };\n";
-		code += "levelPath.Duration = " + model.Duration + "f;\n";
+		code += "levelPath.Duration = " + model.Duration.ToString(CultureInfo.InvariantCulture) + "f;\n";
 
 		return code;
 	}

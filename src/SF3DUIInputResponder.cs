@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Holoville.HOTween;
+using System.Globalization;
 
 // This class is an abstract class that has default methods for running a certain method when it receives input.
 // It should be attached to a gameObject that has a collider on it.
@@ -94,7 +95,7 @@ public class SF3DUIInputResponder : SFUnityMonoBehaviour {
 
     public string StringForUIRelativePosition() {
         Vector3 pos = this.UIRelativePosition();
-        return "new Vector3(" + pos.x + "f, " + pos.y + "f, " + pos.z + "f)";
+        return "new Vector3(" + pos.x.ToString(CultureInfo.InvariantCulture) + "f, " + pos.y.ToString(CultureInfo.InvariantCulture) + "f, " + pos.z.ToString(CultureInfo.InvariantCulture) + "f)";
     }
     #endregion
 

@@ -9,6 +9,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 public sealed class SFDebug
 {
@@ -228,18 +229,18 @@ public sealed class SFDebug
 		if (allSame) {
 			return "Vector3.one";	
 		} else {
-			return "new Vector3(" + vec.x + "f, " + vec.y + "f, " + vec.z + "f)";	
+			return "new Vector3(" + vec.x.ToString(CultureInfo.InvariantCulture) + "f, " + vec.y.ToString(CultureInfo.InvariantCulture) + "f, " + vec.z.ToString(CultureInfo.InvariantCulture) + "f)";	
 		}
 	}
 	
 	public static string StringForQuaternion(Quaternion quaternion)
 	{
-		return "new Quaternion(" + quaternion.x + "f, " + quaternion.y + "f, " + quaternion.z + "f, " + quaternion.w + "f)";
+		return "new Quaternion(" + quaternion.x.ToString(CultureInfo.InvariantCulture) + "f, " + quaternion.y.ToString(CultureInfo.InvariantCulture) + "f, " + quaternion.z.ToString(CultureInfo.InvariantCulture) + "f, " + quaternion.w.ToString(CultureInfo.InvariantCulture) + "f)";
 	}
 		
 	public static string StringForRectSides(SFRectSides rectSides)
 	{
-		return "new SFRectSides(" + rectSides.left + "f, " + rectSides.right + "f, " + rectSides.top + "f, " + rectSides.bottom + "f)";
+		return "new SFRectSides(" + rectSides.left.ToString(CultureInfo.InvariantCulture) + "f, " + rectSides.right.ToString(CultureInfo.InvariantCulture) + "f, " + rectSides.top.ToString(CultureInfo.InvariantCulture) + "f, " + rectSides.bottom.ToString(CultureInfo.InvariantCulture) + "f)";
 	}
 	
 	/// <summary>

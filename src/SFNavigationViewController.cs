@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 public abstract class SFNavigationViewController : SFInputSelectableItemsController
 {
@@ -300,7 +301,7 @@ public abstract class SFNavigationViewController : SFInputSelectableItemsControl
 			fullLog += "\""+iterLabel.Text.Replace("\n", "\\n")+"\", "+iterLabel.StringForUIRelativePosition()+", ";
 			
 			float unitScalar = (iterLabel.transform.localScale.x+iterLabel.transform.localScale.y+iterLabel.transform.localScale.z)/3f;
-			fullLog += "SBTextAlignment."+iterLabel.TextAlignment+", "+(iterLabel.TextScale*unitScalar)+"f, "+iterLabel.TextCharacterSpacing+"f);\n\n";
+			fullLog += "SBTextAlignment."+iterLabel.TextAlignment+", "+(iterLabel.TextScale*unitScalar).ToString(CultureInfo.InvariantCulture)+"f, "+iterLabel.TextCharacterSpacing.ToString(CultureInfo.InvariantCulture)+"f);\n\n";
 		}
 		Debug.Log(fullLog);
 	}

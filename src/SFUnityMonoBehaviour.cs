@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using System.Globalization;
 
 public class SFUnityMonoBehaviour : MonoBehaviour
 {
@@ -22,17 +23,17 @@ public class SFUnityMonoBehaviour : MonoBehaviour
 	
 	private string StringForLocalPosition()
 	{
-		return ( "new Vector3(" + transform.localPosition.x + "f, " + transform.localPosition.y + "f, " + transform.localPosition.z + "f)" );
+		return ( "new Vector3(" + transform.localPosition.x.ToString(CultureInfo.InvariantCulture) + "f, " + transform.localPosition.y.ToString(CultureInfo.InvariantCulture) + "f, " + transform.localPosition.z.ToString(CultureInfo.InvariantCulture) + "f)" );
 	}
 	
 	private string StringForLocalQuaternionEulerRotation()
 	{
-		return ( "Quaternion.Euler(" + transform.localEulerAngles.x + "f, " + transform.localEulerAngles.y + "f, " + transform.localEulerAngles.z + "f)" );
+		return ( "Quaternion.Euler(" + transform.localEulerAngles.x.ToString(CultureInfo.InvariantCulture) + "f, " + transform.localEulerAngles.y.ToString(CultureInfo.InvariantCulture) + "f, " + transform.localEulerAngles.z.ToString(CultureInfo.InvariantCulture) + "f)" );
 	}
 	
 	private string StringForLocalScale()
 	{
-		return ( "new Vector3(" + transform.localScale.x + "f, " + transform.localScale.y + "f, " + transform.localScale.z + "f)" );
+		return ( "new Vector3(" + transform.localScale.x.ToString(CultureInfo.InvariantCulture) + "f, " + transform.localScale.y.ToString(CultureInfo.InvariantCulture) + "f, " + transform.localScale.z.ToString(CultureInfo.InvariantCulture) + "f)" );
 	}
 	
 	#region helpers
