@@ -59,7 +59,7 @@ public class SBVisualLevelSetPathsBehaviour : MonoBehaviour {
     }
 
     // Update level transition:
-    if (Input.GetKeyDown(KeyCode.S)) {
+    if (hasBegun && Input.GetKeyDown(KeyCode.S)) {
       // Needs gameplay to have begun, because it reads the current gameplay context; the S key
       // refills the shared transition from the current path sections and moves the game area back
       // to the origin.
