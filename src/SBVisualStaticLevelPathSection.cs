@@ -48,7 +48,7 @@ public abstract class SBVisualStaticLevelPathSection: MonoBehaviour
 		float sectionLength = sectionModel.SectionLength();
 		int numSegments = (int)sectionLength+1;
 		float segLength = sectionLength/((float)numSegments);
-		for (int ind = 0; ind < numSegments-1; ind++) {
+		for (int ind = 0; ind < numSegments; ind++) {
 			Vector3 pos = PositionForDistanceIntoModel(sectionModel, ind*segLength);
 			Vector3 newPos = PositionForDistanceIntoModel(sectionModel, (ind+1)*segLength);
 			if (ind == 0) { Gizmos.DrawSphere(pos, 0.25f); }
