@@ -231,7 +231,7 @@ public class SBWarpSkyboxTransitionController : SFUnityAnimatableMonoBehavior {
 			numLoadUnits = warpTransitionDelegate.WarpTransitionNumberOfLoadUnits(this);
 		}
 		
-		bool transitioningToNoSkybox = WarpToSkyBoxInfo.FullResSkyboxRequiresProcessing;
+		bool transitioningToNoSkybox = WarpToSkyBoxInfo != null && WarpToSkyBoxInfo.FullResSkyboxRequiresProcessing;
 		
 		
 		if (transitioningToNoSkybox) {
@@ -275,7 +275,7 @@ public class SBWarpSkyboxTransitionController : SFUnityAnimatableMonoBehavior {
 
 			
 			SFTimeController.SharedInstance.BeginProfilerTiming();
-			WarpToSkyBoxInfo.PerformHueSatAdjustmentOnFullResSkyboxIfNeeded();
+			if (WarpToSkyBoxInfo != null) WarpToSkyBoxInfo.PerformHueSatAdjustmentOnFullResSkyboxIfNeeded();
 			loadingContext.DidLoadAnotherUnit();
 			SFTimeController.SharedInstance.EndProfilerTiming("Skybox Processing");
 			
