@@ -375,6 +375,11 @@ public sealed class SF3DTextController
     private void SetupLetterGameObjectIntoCache(SF3DTextLetterGameObject newLetterGameObj, char letterCharacter)
     {
         newLetterGameObj.transform.parent = SBObjectCache.SharedInstance.PooledHoldingTransform();
+        if (letterCharacter < kCharRangeStart || letterCharacter > kCharRangeEnd)
+        {
+            GameObject.Destroy(newLetterGameObj.gameObject);
+            return;
+        }
         _cachedListsOfLetterGameObjects[letterCharacter - kCharRangeStart].Add(newLetterGameObj);
     }
 
@@ -404,7 +409,7 @@ public sealed class SF3DTextController
         }
 
         char[] sortedChars = new char[kCharRangeLength];
-        for (int i = 0; i < kCharRangeLength -1; i++)
+        for (int i = 0; i < kCharRangeLength; i++)
         {
             sortedChars[i] = (char)(i + kCharRangeStart);
         }
@@ -479,7 +484,7 @@ public sealed class SF3DTextController
 			CacheKerningDictionaries();
 		
 		int arrayIndex = (firstLetter - kCharRangeStart) * kCharRangeLength + (secondLetter - kCharRangeStart);
-		if(arrayIndex < 0 || arrayIndex > nonSpacedKerningValues.Length){
+		if(arrayIndex < 0 || arrayIndex >= nonSpacedKerningValues.Length){
 			Debug.LogWarning("arrayIndex out of bounds: " + arrayIndex + " for firstLetter: '" + firstLetter + "' secondLetter: '" + secondLetter + "' spaceInBetween: " + withSpaceInBetween);
 			return Vector3.zero;
 		}
