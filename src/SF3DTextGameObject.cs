@@ -388,7 +388,6 @@ public class SF3DTextGameObject : SF3DUIInputResponder
     public void SetMaterialColorForCharacterAtIndex(int index, Color colorIn)
     {
         Material newMat = LetterGameObjects[index].GetComponent<Renderer>().material;
-        newMat = Instantiate(newMat) as Material;
        
         newMat.color = colorIn;
                 
@@ -593,7 +592,7 @@ public class SF3DTextGameObject : SF3DUIInputResponder
         }
         else if (animationType == SF3DTextAnimationType.TiltLettersLeftToRight || animationType == SF3DTextAnimationType.TiltLettersRightToLeft)
         {
-            float perDelay = 0.12f * duration;
+            float perDelay = Mathf.Min(0.12f * duration, duration / Text.Length);
             duration = duration - ((Text.Length - 1) * perDelay);
 
             bool ascendingOrder = (animationType == SF3DTextAnimationType.TiltLettersLeftToRight);
@@ -680,10 +679,13 @@ public class SF3DTextGameObject : SF3DUIInputResponder
 
     void TextAnimationWillFinishAfterDelay (float delay)
     {
-        ActiveAnimatedAnimationType = SF3DTextAnimationType.None;
         if (gameObject.activeInHierarchy)
         {
             StartCoroutine(_TextAnimationWillFinishAfterDelay (delay));
+        }
+        else
+        {
+            ActiveAnimatedAnimationType = SF3DTextAnimationType.None;
         }
     }
 
@@ -698,6 +700,7 @@ public class SF3DTextGameObject : SF3DUIInputResponder
             yield return SFTimeController.WaitForSeconds (delay, true);
         }
         
+        ActiveAnimatedAnimationType = SF3DTextAnimationType.None;
         TextAnimationFinished(null);
     }
 
