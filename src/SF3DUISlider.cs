@@ -83,10 +83,13 @@ public class SF3DUISlider : SF3DUIInputHighlightableResponder {
                 touchPadReferenceStartingValue = CurrentValue();
             }
             else {
-                SetSliderValue(touchPadReferenceStartingValue + Mathf.Pow(SFInputController.SharedInstance.TouchPadController().TouchPadCurrentSwipeVector().x/4f, 3f), false, true);
+                SetSliderValue(touchPadReferenceStartingValue + Mathf.Pow(SFInputController.SharedInstance.TouchPadController().TouchPadCurrentSwipeVector().x/4f, 3f), false, true, true);
             }
         }
         else {
+            if (touchPadReferenceStartingValue >= 0.0f && didFinishChangingCallbackMethod != null) {
+                didFinishChangingCallbackMethod(CurrentValue(), this);
+            }
             touchPadReferenceStartingValue = -1.0f;
         }
     }
