@@ -42,13 +42,13 @@ public class SFAnimatedValueDelegated : SFAnimatedValue {
 	}
 
 	override protected void UpdateToValue( float newValue ) {
-		if( this.didUpdateToValueDelegateMethod != null && this.didUpdateToValueDelegateMethod.Target != null ) {
+		if( this.didUpdateToValueDelegateMethod != null && ( this.didUpdateToValueDelegateMethod.Target != null || this.didUpdateToValueDelegateMethod.Method.IsStatic ) ) {
 	        this.didUpdateToValueDelegateMethod(newValue);
 	    }
 	}
 
 	override protected void ValueUpdateCompleted() {
-		if ( this.didUpdateToEndValueDelegateMethod != null && this.didUpdateToEndValueDelegateMethod.Target != null ) {
+		if ( this.didUpdateToEndValueDelegateMethod != null && ( this.didUpdateToEndValueDelegateMethod.Target != null || this.didUpdateToEndValueDelegateMethod.Method.IsStatic ) ) {
 	        this.didUpdateToEndValueDelegateMethod();
 	    }
 	}
