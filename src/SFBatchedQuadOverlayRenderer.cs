@@ -49,19 +49,21 @@ public class SFBatchedQuadOverlayRenderer : MonoBehaviour
         // SetQuadIndexToColor gives it a colour.
         BatchedQuadRenderInfo infoToAdd = new BatchedQuadRenderInfo(quadRenderer, scale, rotation, pulseFadeDuration);
             
-        // The list is scanned from index 0, and the first slot that is empty or already holds this
-        // renderer is overwritten, so the particle count need not grow. After
+        // The list is scanned from index 0; a slot already holding this renderer is overwritten,
+        // otherwise the first empty slot is, so the particle count need not grow. After
         // PrepareForNewBatchOfQuads every slot is empty, so re-added quads land in slots 0, 1, 2
         // in call order.
         if(hasBeenFinalizedOnce)
         {
             // We where able to find space for it in my replacing a corpse
+            int firstEmptyIndex = -1;
             for(int i = 0; i < quadRendererInfosToBatch.Count; i++)
             {
                 if (quadRendererInfosToBatch[i].quadRenderer == null)
                 {
-                    quadRendererInfosToBatch[i] = infoToAdd;
-                    return i;
+                    if(firstEmptyIndex < 0)
+                        firstEmptyIndex = i;
+                    continue;
                 }
 
                 if(quadRendererInfosToBatch[i].quadRenderer == quadRenderer) // events for the same quad renderer.
@@ -69,6 +71,11 @@ public class SFBatchedQuadOverlayRenderer : MonoBehaviour
                     quadRendererInfosToBatch[i] = infoToAdd;
                     return i;
                 }
+            }
+            if(firstEmptyIndex >= 0)
+            {
+                quadRendererInfosToBatch[firstEmptyIndex] = infoToAdd;
+                return firstEmptyIndex;
             }
         }
 
@@ -78,7 +85,7 @@ public class SFBatchedQuadOverlayRenderer : MonoBehaviour
         {
             // unable to attach, if we are finalized then we cant add it
             Debug.LogError("AddRenderQuadToBatch called after finalization when no room was available, current size: " + CurrentNumberOfBatchedQuads());
-            return 0;
+            return CurrentNumberOfBatchedQuads();
         }
 
         // Otherwise add it to the list
