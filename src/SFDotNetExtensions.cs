@@ -40,10 +40,11 @@ public static class SFDotNetExtensions
 		}
 		
 		string finalStr = string.Empty;
-		foreach( string thisStr in finalComponents )
+		for( int c = 0; c < finalComponents.Count; c++ )
 		{
+			string thisStr = finalComponents[ c ];
 			finalStr += thisStr.Substring( 0, thisStr.Length - 1 );
-			if( !thisStr.Equals( finalComponents[ finalComponents.Count - 1 ] ) )
+			if( c != finalComponents.Count - 1 )
 			{
 				finalStr += "\n";
 			}
@@ -111,12 +112,12 @@ public static class SFDotNetExtensions
 				str2 = string.Empty;
 			}
 			
-			str2 += component;
-			
-			if( !component.Equals( stringComponents[ stringComponents.Length - 1 ]) )
+			if( str2.Length > 0 )
 			{
-				finalComponents.Add( str2 );
+				str2 += seperator;
 			}
+			
+			str2 += component;
 		}
 	
 		if( str2.Length > 0 )
@@ -125,10 +126,11 @@ public static class SFDotNetExtensions
 		}
 		
 		string finalStr = string.Empty;
-		foreach( string thisStr in finalComponents )
+		for( int c = 0; c < finalComponents.Count; c++ )
 		{
+			string thisStr = finalComponents[ c ];
 			finalStr += thisStr;
-			if( !thisStr.Equals( finalComponents[ finalComponents.Count - 1 ] ) )
+			if( c != finalComponents.Count - 1 )
 			{
 				finalStr += divider;
 			}
