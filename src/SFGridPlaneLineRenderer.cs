@@ -91,7 +91,7 @@ public class SFGridPlaneLineRenderer : MonoBehaviour {
 
 			if (i != LinePoints.Length - 1) {
 				bool isNewLine = false;
-				if (Vector3.Distance(LinePoints[i], LinePoints[i+1]) > 5) {
+				if (Vector3.Distance(vertices[verticeIndex], vertices[this.meshTriangles[i+1]]) > 5) {
 					isNewLine = true;
 				}
 
