@@ -115,7 +115,7 @@ public sealed class SFInputController {
 			Touch touchIn = Input.GetTouch(i);
 			if (touchIn.fingerId < 0 || touchIn.fingerId >= touchInputIdsHaveBegun.Length) {
 				SFDebug.Assert(false, "touch.fingerId out of range");
-				return;
+				continue;
 			} else {
 				if (touchIn.phase == TouchPhase.Began) {
 					if (touchInputIdsHaveBegun[touchIn.fingerId]) {
