@@ -28,7 +28,7 @@ public static class SFMath {
 	
 	public static int RandomPositiveInt()
 	{
-		return (int) ( UnityEngine.Random.value * Int32.MaxValue );
+		return UnityEngine.Random.Range( 0, Int32.MaxValue );
 	}
 	
 	public static float Random0to1()
@@ -139,7 +139,7 @@ public static class SFMath {
 	
 	public static Vector2 PseudoRandomOnUnitCircle( uint seedVal = 0, uint countVal = 0, uint countVal2 = 0 )
 	{
-		Vector2 val = new Vector2( PseudoRandom0to1( seedVal, countVal ), PseudoRandom0to1( seedVal, countVal2 ) );
+		Vector2 val = new Vector2( PseudoRandomWithinRange( -1, 1, seedVal, countVal ), PseudoRandomWithinRange( -1, 1, seedVal, countVal2 ) );
 		return val.normalized;
 	}
 	
@@ -182,7 +182,7 @@ public static class SFMath {
 		
 		for( int i = 0; i < numItems; i++ )
 		{			
-            int j = (int)(i + ( PseudoRandom0to1( (uint)seed, (uint)(i+1) ) * ( numItems - i ) ) );
+            int j = Mathf.Min( (int)(i + ( PseudoRandom0to1( (uint)seed, (uint)(i+1) ) * ( numItems - i ) ) ), numItems - 1 );
             T tempSwapItem = array[ j ];
             array[ j ] = array[ i ];
             array[ i ] = tempSwapItem;
@@ -195,7 +195,7 @@ public static class SFMath {
 		
 		for( int i = 0; i < numItems; i++ )
 		{			
-            int j = (int)(i + ( PseudoRandom0to1( (uint)seed, (uint)(i+1) ) * ( numItems - i ) ) );
+            int j = Mathf.Min( (int)(i + ( PseudoRandom0to1( (uint)seed, (uint)(i+1) ) * ( numItems - i ) ) ), numItems - 1 );
             T tempSwapItem = list[ j ];
             list[ j ] = list[ i ];
             list[ i ] = tempSwapItem;
@@ -269,12 +269,12 @@ public static class SFMath {
 	
 	public static float Pow( this float val, int exp ) // I can't believe I have to do this // this is awful
 	{
-		float retVal = val;
-		for( int i = 0; i < exp - 1; i++ ) // one already there
+		float retVal = 1.0f;
+		for( int i = 0; i < Mathf.Abs( exp ); i++ )
 		{
 			retVal *= val;
 		}
-		return retVal;
+		return exp < 0 ? 1.0f / retVal : retVal;
 	}
 
 	public static float ValueWithMaxChange( float currentValue, float targetValue, float maxChange )
@@ -313,7 +313,7 @@ public static class SFMath {
 	
 	public static bool ValueIsEqualToValueWithinPercentage( float valueA, float valueB, float withinPercentageValueA ) // this is bad, whatever
 	{
-		float rangeVal = valueA * withinPercentageValueA;
+		float rangeVal = Mathf.Abs( valueA * withinPercentageValueA );
 		return valueA < ( valueB + rangeVal ) && valueA > ( valueB - rangeVal );
 	}
 	
@@ -433,7 +433,7 @@ public static class SFMath {
 
 	public static float SineOscilation0to1Value( float timeval, float period )
 	{
-		return ( Mathf.Sin( ( timeval + Mathf.PI / ( 2 * period ) ) * Mathf.PI / period ) + 0.5f );
+		return ( Mathf.Sin( ( timeval + Mathf.PI / ( 2 * period ) ) * Mathf.PI / period ) * 0.5f + 0.5f );
 	}
 
 	// a pulse every time unit: rising over its first half, falling over its second, each accelerated as asked
@@ -513,10 +513,10 @@ public static class SFMath {
 		if( clockwiseNegative )
 		{
 			Vector2 axisEquivalent = new Vector2( 1, 0 ); // this is an equivalent to get a vector like this
-			float rot1 = Vector2.Angle( vec1, axisEquivalent );
-			float rot2 = Vector2.Angle( vec2, axisEquivalent );
+			float rot1 = Vector2.SignedAngle( axisEquivalent, vec1 );
+			float rot2 = Vector2.SignedAngle( axisEquivalent, vec2 );
 		
-			return ( rot1 - rot2 );
+			return Mathf.DeltaAngle( rot2, rot1 );
 		}
 		else
 		{
