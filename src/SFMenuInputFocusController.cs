@@ -21,6 +21,7 @@ public class SFMenuInputFocusController : MonoBehaviour {
 		if(inputResponders.Count > 0){
 			SetFocusToInputResponder(inputResponders[0]);
 		}else{
+			currentFocusedInputResponder = null;
 			Debug.LogWarning("InputResponders count is 0", gameObject);
 		}
 	}
