@@ -154,7 +154,7 @@ public class SFMeshCubeModifier : MonoBehaviour
         var startingRandomUvs   = new Vector2[4];
         if(randomizeUvs)
         {
-            for(var i = 0; i < 3; i++)
+            for(var i = 0; i < startingRandomUvs.Length; i++)
             {
                 startingRandomUvs[i] = new Vector2(Random.value, Random.value);
             }
