@@ -19,6 +19,7 @@ public class SFMeshSplitter : MonoBehaviour
 		{
 			Destroy( go );
 		}
+		this.testCreatedGameObjects.Clear();
 
 		Mesh myMesh = this.GetComponent<MeshFilter>().mesh;
 
@@ -82,7 +83,7 @@ public class SFMeshSplitter : MonoBehaviour
 	{
 		if ( Input.GetKeyDown( KeyCode.R ) )
 		{
-			this.Start();
+			this.DoMeshFindingAndSplitting();
 		}
 	}
 
