@@ -52,6 +52,7 @@ public class SFMeshVisualizer : MonoBehaviour {
 	void PrintTriInfo()
 	{
 		int whichTri = this.vertexIndexHighlight * 3;
+		if ( this.cubeMeshTriangles == null || whichTri < 0 ) { Debug.LogWarning("Can't"); return; }
 		
 		if ( whichTri + 2 < this.cubeMeshTriangles.Length )
 		{
@@ -75,6 +76,7 @@ public class SFMeshVisualizer : MonoBehaviour {
 	void ForceOverrideCurrentTriangle()
 	{
 		int whichTri = this.vertexIndexHighlight * 3;
+		if ( this.cubeMeshTriangles == null || whichTri < 0 ) { Debug.LogWarning("Can't"); return; }
 		
 		
 		if ( whichTri + 2 < this.cubeMeshTriangles.Length )
