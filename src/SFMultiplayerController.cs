@@ -81,6 +81,9 @@ public class SFMultiplayerController : ISFMultiplayerConnectionDelegate
 		else
 			SFDebug.Assert(false, "unsupported connection type");
 
+		if(currentConnection == null)
+			return;
+
 		// For debugging cool latency issues
 		currentConnection.Delegate = this;
 		SFMultiplayerConnectionManipulatorAdapterController decorator = new SFMultiplayerConnectionManipulatorAdapterController(currentConnection);
