@@ -106,7 +106,10 @@ public class SFMultiplayerController : ISFMultiplayerConnectionDelegate
 	private void _EndConnection()
 	{
 		if(currentConnection != null)
+		{
+			currentConnection.EndConnection();
 			currentConnection.Delegate = null;
+		}
 		currentConnection = null;
 		eventHandler = null;
 		playerHandler = null;

@@ -78,23 +78,32 @@ public class SFMultiplayerSimulatedInternalConnectionController : SFMultiplayerC
 
     public override void ConnectToHostWithStringId(string peerId)
     {
-        PeerConnectionForPeerId(peerId).Delegate.ConnectionEstablishedWithPeer(peerId);
+        PeerConnectionForPeerId(peerId).Delegate.ConnectionEstablishedWithPeer(PeerIdString);
         Delegate.ConnectionEstablishedWithPeer(peerId);
     }
 
     public override void BeginConnectionAsServer()
     {
         Mode = SFMultiplayerModeType.Server;
+        if (!_otherInternalConnections.Contains(this))
+        {
+            _otherInternalConnections.Add(this);
+        }
     }
     
     public override void BeginConnectionAsClient()
     {
         Mode = SFMultiplayerModeType.Client;
+        if (!_otherInternalConnections.Contains(this))
+        {
+            _otherInternalConnections.Add(this);
+        }
         SFMultiplayerSimulatedInternalConnectionController otherPeer = PeerConnectionForServer();
         Delegate.DidFindAvailableHost(otherPeer.PeerIdString);
     }
 
     public override void EndConnection()
     {
+        _otherInternalConnections.Remove(this);
     }
 }
