@@ -55,6 +55,7 @@ public class SFNavigationBarController : MonoBehaviour {
     public void SetTitleStringAnimated(string navBarTitleString, Color titleMainColor, bool animateLeft, float animationDuration) {
         if (navBarTitleLabel == null) {
             Debug.LogWarning("navBarTitleLabel null in SFNavigationBarController.SetTitleStringAnimated");
+            SetTitleString(navBarTitleString, titleMainColor);
             return; // Animating in the very first title it seems... no need to animate out here.
         }
 
@@ -106,14 +107,16 @@ public class SFNavigationBarController : MonoBehaviour {
     }
 
     private void TitleAnimateOutFinished(SF3DTextGameObject textObject) {
-        if (outGoingNavBarTitleLabel != null) {
-            Object.Destroy(outGoingNavBarTitleLabel.gameObject);
+        if (outGoingNavBarTitleLabel == textObject) {
             outGoingNavBarTitleLabel = null;
         }
 
-        if (outGoingNavBarTitleBackgroundLabel != null) {
-            Object.Destroy(outGoingNavBarTitleBackgroundLabel.gameObject);
+        if (outGoingNavBarTitleBackgroundLabel == textObject) {
             outGoingNavBarTitleBackgroundLabel = null;
+        }
+
+        if (textObject != null) {
+            Object.Destroy(textObject.gameObject);
         }
     }
 
