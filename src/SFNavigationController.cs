@@ -17,6 +17,7 @@ public class SFNavigationController : MonoBehaviour
 	
 	private SFNavigationViewController pendingNextViewController;
 	private SFNavigationPushAnimationType pendingNextAnimationType;
+	private bool pendingNextDestroyPopped = true;
 	
 	private Camera mainCamera;
 	private Camera uiCamera;
@@ -152,6 +153,7 @@ public class SFNavigationController : MonoBehaviour
 			{
 				pendingNextViewController = isCurrentlyAnimatingPop ? navigationStack[navigationStack.Count-2] : navigationStack[navigationStack.Count-1];
 				pendingNextAnimationType = animationType;
+				pendingNextDestroyPopped = destroyPoppedViewController;
 				return;
 			}
 		}
@@ -272,7 +274,7 @@ public class SFNavigationController : MonoBehaviour
 			//Check for push or pop
 			if (navigationStack.Count > 0 && pendingVC == navigationStack[navigationStack.Count-1])//It's a pop
 			{
-				PopViewController(pendingNextAnimationType);
+				PopViewController(pendingNextAnimationType, pendingNextDestroyPopped);
 			}
 			else//It's a push
 			{
@@ -281,8 +283,24 @@ public class SFNavigationController : MonoBehaviour
 		}
 	}
 	
+	private void EndAnyRunningTransition()
+	{
+		if (isCurrentlyAnimatingPush || isCurrentlyAnimatingPop)
+		{
+			HOTween.Kill(uiCamera.transform);
+			if (AnimateUICameraOnly == false)
+			{
+				HOTween.Kill(mainCamera.transform);
+			}
+			isCurrentlyAnimatingPush = false;
+			isCurrentlyAnimatingPop = false;
+			pendingNextViewController = null;
+		}
+	}
+	
 	public void PopAllAndDestroyImmediately()
 	{
+		EndAnyRunningTransition();
 		foreach (SFNavigationViewController vcIter in navigationStack)
 		{
 			if (vcIter != null)
@@ -296,6 +314,7 @@ public class SFNavigationController : MonoBehaviour
 	
 	public void PopAllAndDestroyAfterDelay(float delay=1f)
 	{
+		EndAnyRunningTransition();
 		foreach (SFNavigationViewController vcIter in navigationStack)
 		{
 			if (vcIter != null)

@@ -46,6 +46,19 @@ namespace Holoville.HOTween
         {
             return new Tweener(p_target, p_duration, p_parms);
         }
+
+        // Kills every tween of the target; returns how many.
+        public static int Kill(object p_target)
+        {
+            int count = 0;
+            foreach (TweenRunner r in TweenEngine.live)
+                if (r is Tweener t && !t.dead && t.tweenTarget == p_target)
+                {
+                    t.Kill();
+                    count++;
+                }
+            return count;
+        }
     }
 
     // A builder; HOTween.To copies what it holds, so later changes reach only later tweens.
@@ -121,7 +134,7 @@ namespace Holoville.HOTween
             internal object end, start;
         }
 
-        readonly object tweenTarget;
+        internal readonly object tweenTarget;
         readonly List<PropTween> propTweens = new List<PropTween>();
         readonly TweenDelegate.TweenCallback onComplete;
         readonly TweenDelegate.TweenCallbackWParms onCompleteWParms, onUpdateWParms;
