@@ -51,7 +51,7 @@ public abstract class SFNavigationViewController : SFInputSelectableItemsControl
 	
 	protected T ContextObjectOfType<T>(bool errorIfNullOrWrongType = true)
 	{
-		if (ContextObject != null && ContextObject.GetType() == typeof(T))
+		if (ContextObject != null && ContextObject is T)
 		{
 			return (T)ContextObject;
 		}
