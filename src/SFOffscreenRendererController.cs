@@ -102,6 +102,22 @@ public class SFOffscreenRendererController : MonoBehaviour
 			TestCodeUpdate();
 	}
 	
+	void OnDestroy()
+	{
+		if(renderCam != null)
+			renderCam.targetTexture = null;
+		
+		for(int i = 0; i < renderTextures.Count; i++)
+		{
+			if(renderTextures[i] != null)
+			{
+				renderTextures[i].Release();
+				Destroy(renderTextures[i]);
+			}
+		}
+		renderTextures.Clear();
+	}
+	
 	
 	//########################################################################
 	// END FROM MonoBehaviour
