@@ -95,6 +95,10 @@ public class SFParticleLegacyEmitterSet : MonoBehaviour
 					SetStartSizesToPercentage(1.0f - lerpVal);
 			}
 			else {
+				if(animationType == SFParticleEmitterSetAnimationType.EmissionReduction)
+					SetEmissionRatesToPercentage(0.0f);
+				else if(animationType == SFParticleEmitterSetAnimationType.SizeReduction)
+					SetStartSizesToPercentage(0.0f);
 				animationType = SFParticleEmitterSetAnimationType.None;
 				animationDuration = 0;
 				animationTimeAlive = 0;
