@@ -15,6 +15,7 @@ public class SFPeerPlayerInfo
 	private const int kLatencyValuesToAvg = 20;
 	private float[] latencyValues = new float[kLatencyValuesToAvg];
 	private int currentLatencyIndex = 0;
+	private int latencySampleCount = 0;
 
 
 
@@ -30,6 +31,8 @@ public class SFPeerPlayerInfo
 
 		//increment the counter and perhaps loop back
 		currentLatencyIndex = (currentLatencyIndex + 1) % kLatencyValuesToAvg;
+		if( latencySampleCount < kLatencyValuesToAvg )
+			latencySampleCount++;
 
 	}
 
@@ -41,8 +44,9 @@ public class SFPeerPlayerInfo
 			sum += latencyValues[index];
 		}
 
-		// Always divides by 20, so slots not yet written count as zero: five samples of 100 give
-		// 500 / 20 = 25.
-		return sum / latencyValues.Length;
+		// Divides by the number of samples written so far (at most 20); unwritten slots hold zero.
+		if( latencySampleCount == 0 )
+			return 0;
+		return sum / latencySampleCount;
 	}
 }
