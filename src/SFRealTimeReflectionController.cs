@@ -87,7 +87,7 @@ public class SFRealTimeReflectionController : MonoBehaviour {
 
 
 	void OnDisable() {
-		Destroy(cam);
+		if (cam) Destroy(cam.gameObject);
 		Destroy(rtex);
 		cam = null;
 		rtex = null;
