@@ -75,10 +75,12 @@ public class SFScreenVertexGridController : MonoBehaviour {
 
 	public void SetToVibranceShader() {
 		renderGrid.material.shader = vibranceBeautifyVertexGridShader;
+		isUsingOverlayShader = false;
 	}
 
 	public void SetToBasicShader() {
 		renderGrid.material.shader = basicVertexGridShader;
+		isUsingOverlayShader = false;
 	}
 
 	public void SetMainTexAntialias(int antialiasing) {
@@ -103,6 +105,9 @@ public class SFScreenVertexGridController : MonoBehaviour {
 
 		// Set the renderTexture
 		capturedCamera = cameraToCapture;
+		if (mainRenderTex != null) {
+			Destroy(mainRenderTex);
+		}
 		mainRenderTex = new RenderTexture(Screen.width, Screen.height, 16);
 		if (antiAliasingValue > 0) {
 			mainRenderTex.antiAliasing = antiAliasingValue;
@@ -128,6 +133,10 @@ public class SFScreenVertexGridController : MonoBehaviour {
 			float screenAspectRatio = (float)Screen.width / (float)Screen.height;						
 			int distortionTexUnitHeight = 9;
 			int distortionTexUnitWidth = (int)(distortionTexUnitHeight * screenAspectRatio);
+			if (distortionRenderTex != null) {
+				Destroy(distortionRenderTex);
+				haveSetBeautifyDistortionTex = false;
+			}
 			distortionRenderTex = new RenderTexture(distortionTexUnitWidth * resolutionScalar * 2, distortionTexUnitHeight * resolutionScalar * 2, 16);
 			distortionEffectsCamera.targetTexture = distortionRenderTex;
 			renderGrid.material.SetTexture("_DistortionTex", distortionRenderTex);
