@@ -212,7 +212,7 @@ public class SFScrollView : MonoBehaviour {
 	
 	void scrollTouchMovedAt (Vector2 p)
 	{	
-		if (touchDown){
+		if (touchDown && !touchInputDisabled){
 			lastTouchPoint = p;
 	
 			previousPoint = contentViewPosition;
@@ -272,7 +272,7 @@ public class SFScrollView : MonoBehaviour {
 	}
 
 	public float CurrentInputTouchDragDistancePercentage(){
-		float distance = Mathf.Abs(initialTouchPoint.x - lastTouchPoint.x)/(TouchInputPercentageBounds.width*Screen.width);
+		float distance = Mathf.Abs(initialTouchPoint.x - lastTouchPoint.x)/(TouchInputPercentageBounds.width*kBaseWidthUnits);
 		return distance;
 	}
 
