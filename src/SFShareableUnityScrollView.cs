@@ -42,6 +42,6 @@ public class SFShareableUnityScrollView : MonoBehaviour {
 	}
 
 	public void ConstrainWidth(){
-		unityScrollView.GetComponent<RectTransform>().SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, unityScrollViewCanvas.GetComponent<RectTransform>().rect.width * 0.9f, unityScrollViewCanvas.GetComponent<RectTransform>().rect.width);
+		unityScrollView.GetComponent<RectTransform>().SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 0f, unityScrollViewCanvas.GetComponent<RectTransform>().rect.width * 0.9f);
 	}
 }
