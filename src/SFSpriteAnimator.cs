@@ -33,7 +33,7 @@ public class SFSpriteAnimator : MonoBehaviour
 		int y = frameNum / atlasColumns;
 		int x = frameNum % atlasColumns;
 	
-		y = atlasRows - y;
+		y = atlasRows - 1 - y;
 	
 		spriteMaterial.SetTextureOffset("_MainTex", new Vector2(x * offsetX, y * offsetY));
 	}
