@@ -12,6 +12,10 @@ public class SFTimeBasedQuaterionSmoother : SFTimeBasedArrayValuesSmoother
 		Vector3 axis = Vector3.zero;
 		float angle = 0;
 		rotationIn.ToAngleAxis( out angle, out axis );
+		if( angle > 180f )
+		{
+			angle -= 360f;
+		}
 		
 		for( int i = 0; i < 4; i++ )
 		{
