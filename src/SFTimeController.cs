@@ -319,7 +319,7 @@ public sealed class SFTimeController // singleton
 
         UpdateTimeScalarInfos();
 
-        float actualDeltaTime = Time.deltaTime * gameplayTimeScalar;
+        float actualDeltaTime = Time.deltaTime;
 
         gameplayTime += actualDeltaTime;
 
@@ -374,6 +374,9 @@ public sealed class SFTimeController // singleton
                 if(previousTimeDeltas[i] > maxTime) {
                     nextMaxTime = maxTime;
                     maxTime = previousTimeDeltas[i];
+                }
+                else if(previousTimeDeltas[i] > nextMaxTime) {
+                    nextMaxTime = previousTimeDeltas[i];
                 }
 
                 if(previousTimeDeltas[i] < minTime)
@@ -437,7 +440,8 @@ public sealed class SFTimeController // singleton
     private void UpdateTimerEvents()
     {
         if(timerEvents.Count > 0) {
-            foreach(SFTimerEvent timerEvent in timerEvents.ToArray()) {
+            SFTimerEvent[] currentEvents = timerEvents.ToArray();
+            foreach(SFTimerEvent timerEvent in currentEvents) {
                 timerEvent.TimeLeft -= SFTime.deltaTime(timerEvent.TimeType);
 
                 if(timerEvent.TimeLeft <= 0 && timerEvent.CallBackObject != null) {
@@ -446,7 +450,7 @@ public sealed class SFTimeController // singleton
             }
             
             timerEvents.RemoveAll( delegate(SFTimerEvent timeEvent) {
-                return timeEvent.TimeLeft <= 0;
+                return timeEvent.TimeLeft <= 0 && Array.IndexOf(currentEvents, timeEvent) >= 0;
             });
         }
         
