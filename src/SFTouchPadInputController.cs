@@ -96,8 +96,10 @@ public class SFTouchPadInputController
                         if (otherItemsInThisView != null && otherItemsInThisView.Count > 0)
                         {   
                             //  found a controller with itemsList
+                            int countBeforeReactivate = listOfPriorSelectableItemsControllers.Count;
                             NavigationViewControllerDidUpdateOrChangeButtons( listOfPriorSelectableItemsControllers[ctrl] );
-                            if (ctrl < listOfPriorSelectableItemsControllers.Count) {
+                            if (listOfPriorSelectableItemsControllers.Count < countBeforeReactivate) { ctrl -= 5; }
+                            if (ctrl >= 0 && ctrl < listOfPriorSelectableItemsControllers.Count) {
                                 listOfPriorSelectableItemsControllers[ctrl] = null;
                             }    
                             
@@ -212,7 +214,7 @@ public class SFTouchPadInputController
                     }
                 }
 
-                selectedInputResponder = activeInputResponders[0];
+                if (selectedInputResponder == null) { selectedInputResponder = activeInputResponders[0]; }
             }
         } else {
             selectedInputResponder = null;
