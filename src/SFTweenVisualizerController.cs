@@ -47,7 +47,6 @@ public class SFTweenVisualizerController : MonoBehaviour
 	};
 	
 	iTween.EaseType[] iTweenInOutEaseTypes = new iTween.EaseType[] {
-		iTween.EaseType.easeInOutSine,
 		iTween.EaseType.easeInOutQuad,
 		iTween.EaseType.easeInOutCubic,
 		iTween.EaseType.easeInOutQuart,
