@@ -117,7 +117,7 @@ public class SFWaveRippleGrid
 		public bool CoordinateXYisWithinBounds (int x, int y)
 		{
 				int totalEdgeSize = this.bufferEdgeSize * 2;
-				return x > 0 && x < this.bufferWidth - totalEdgeSize && y > 0 && y < this.bufferHeight - totalEdgeSize;
+				return x >= 0 && x < this.bufferWidth - totalEdgeSize && y >= 0 && y < this.bufferHeight - totalEdgeSize;
 		}
 
 		public void CreatePointDepth (float xPos, float yPos, float depth, bool additive, bool safetyCheck)
