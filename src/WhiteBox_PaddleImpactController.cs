@@ -19,7 +19,9 @@ public class SBPaddleImpactController : SBGameplayObjectController {
 	public float capsuleZOffset = 0.2f;
 
 	void Awake () {
-		rearMainBaseHeight = RearMainCollider.height;
+		if (RearMainCollider != null) {
+			rearMainBaseHeight = RearMainCollider.height;
+		}
 		StoreColliderBaseHeights();
 		SetupSubColliders();
 	}
@@ -99,6 +101,7 @@ public class SBPaddleImpactController : SBGameplayObjectController {
 				sc.transform.Translate(0, 0,capsuleZOffset, Space.Self);
 				j++;
 			}
+			StoreColliderBaseHeights();
 
 
 		}
