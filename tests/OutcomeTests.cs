@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 using L = SBGalaxyLocationType;
@@ -79,6 +81,22 @@ public class OutcomeTests
 		Assert.False(Screen.Shows("You were Destroyed"));
 		Assert.Equal(1, Level.LevelIndex);
 		Assert.Equal(3, MissUntilGameOver("Go Premium"));
+	}
+
+	[Fact]
+	public void AMissSlowsGameplayTimeByItsScalarOnce()
+	{
+		InOwnProcess.Run(nameof(MissSlowsGameplayTime));
+	}
+
+	// The miss slows time for a moment: gameplay time then passes at the slowed rate, not at its square.
+	static void MissSlowsGameplayTime()
+	{
+		InOwnProcess.Start(SBGameStartupState.GameplayDirect, 600);
+		MissBall();
+		InOwnProcess.Frames(10);
+		Assert.True(Time.timeScale < 0.5f, "The miss did not slow time");
+		Assert.Equal(Time.deltaTime, SFTime.gameplayDeltaTime, 5);
 	}
 
 	[Fact]
@@ -204,6 +222,17 @@ public class OutcomeTests
 		Assert.Equal(2f / 3f, boss.PercentageHealthRemaining(), 3);
 		Assert.Equal(1, boss.AttackingPhaseNumber);
 		Assert.True(boss.IsAlive);
+
+		// At the last phase its blocks alone show; the phase before stays down.
+		for (int i = 0; i < 300 && boss.AttackingPhaseNumber < 2; i++) {
+			InOwnProcess.Command("hit\nframes 10");
+		}
+		for (int i = 0; i < 100 && boss.isSwitchingBetweenPhases; i++) {
+			InOwnProcess.Frames(30);
+		}
+		var clusters = (List<GameObject>)typeof(SBBossController).GetField("allBossPhaseMainClusters", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(boss);
+		Assert.False(clusters[1].activeSelf);
+		Assert.True(clusters[2].activeSelf);
 	}
 
 	[Fact]
