@@ -19,7 +19,7 @@ public class MiscQuickMeshEditHelperStuff : MonoBehaviour
 	void Start()
 	{
 		mesh = GetComponent<MeshFilter>().mesh;
-		meshVerts = (Vector3[]) mesh.vertices;
+		meshVerts = mesh.vertices;
 		SaveObjectName = "LineChargeIcon";
 		
 		MoveAllToPoint();

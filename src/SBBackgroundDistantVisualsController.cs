@@ -182,9 +182,9 @@ public class SBBackgroundDistantVisualsController : SFUnityMonoBehaviour
                 }
                 
                 if (distantMeteorMainMaterial == null || distantMeteorSecondaryMaterial == null || distantMeteorThirdaryMaterial == null) {
-                    distantMeteorMainMaterial = Instantiate((Material)(newDistantMeteor.GetComponent<Renderer>().sharedMaterial));
-                    distantMeteorSecondaryMaterial = Instantiate((Material)(newDistantMeteor.GlowTrail.GetComponent<Renderer>().sharedMaterial));
-                    distantMeteorThirdaryMaterial = Instantiate((Material)(newDistantMeteor.Head.GetComponent<Renderer>().sharedMaterial));
+                    distantMeteorMainMaterial = Instantiate(newDistantMeteor.GetComponent<Renderer>().sharedMaterial);
+                    distantMeteorSecondaryMaterial = Instantiate(newDistantMeteor.GlowTrail.GetComponent<Renderer>().sharedMaterial);
+                    distantMeteorThirdaryMaterial = Instantiate(newDistantMeteor.Head.GetComponent<Renderer>().sharedMaterial);
                     
                     SFUnityMaterialUtilities.SetTintColorOfMaterial(Color.white, distantMeteorMainMaterial);
                     SFUnityMaterialUtilities.SetTintColorOfMaterial(Color.white, distantMeteorSecondaryMaterial);

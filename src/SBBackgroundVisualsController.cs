@@ -64,7 +64,7 @@ public partial class SBBackgroundVisualsController : SFUnityMonoBehaviour
 				proFlareCamRig = Instantiate<GameObject>(ProflareCamPrefab);
 			}
 
-			activeDistantVisualsController = (SBBackgroundDistantVisualsController)Instantiate<SBBackgroundDistantVisualsController>(skyboxVisualData.distantVisualsPrefab);
+			activeDistantVisualsController = Instantiate<SBBackgroundDistantVisualsController>(skyboxVisualData.distantVisualsPrefab);
 			activeDistantVisualsController.mainCamera = cameraRef;
 			activeDistantVisualsController.IsForMainMenu = forMainMenu;
 			activeDistantVisualsController.SetupWithSkyboxVisualData(skyboxVisualData);

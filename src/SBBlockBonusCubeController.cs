@@ -42,12 +42,12 @@ public class SBBlockBonusCubeController : SBBlockCollectableItemController {
 			float rotationNum = SFTime.gameplayTime * 0.67f;
 			float emitterPercentage = 0f;
 			if ((int)rotationNum % 6 <= 1) {	// Make the "magic" flash occasionally
-				emitterPercentage = (float)Mathf.PingPong(rotationNum, 1f);
+				emitterPercentage = Mathf.PingPong(rotationNum, 1f);
 			}
 
 			SetEmissionToPercentage(emitterPercentage);
 		} else if (BonusCubeState == SBBonusCubeState.FadingAway) {
-			float scaleFactor = (float)transform.localScale.x;
+			float scaleFactor = transform.localScale.x;
 			scaleFactor -= 4f * SFTime.gameplayDeltaTime;
 			if (scaleFactor <= 0f) {
 				DestroyImmediately();

@@ -53,7 +53,7 @@ public class SBBlockBoomTester : SBBlockExplosionController {
       int startIdx = 0;
       foreach (Transform emitterTransform in sourceEmittersTransform) {
         // Each clone takes the block's world position and rotation.
-        Transform newEmitter = (Transform) GameObject.Instantiate(emitterTransform, currentBlock.transform.position, currentBlock.transform.rotation);
+        Transform newEmitter = GameObject.Instantiate(emitterTransform, currentBlock.transform.position, currentBlock.transform.rotation);
         gameObjectsCreated.Add(newEmitter.gameObject);
 
         // Which field a clone fills depends on child order: ghosting, explosion, mesh, then

@@ -495,7 +495,7 @@ public class SBBossFiringController {
         //
         //  Create BonusVisualEffectController for emitter
         //
-        SBBonusVisualEffectController evilEmitterController = Object.Instantiate(bossController.BallLaunchTrailEffectPrefab) as SBBonusVisualEffectController;
+        SBBonusVisualEffectController evilEmitterController = Object.Instantiate(bossController.BallLaunchTrailEffectPrefab);
 
         //
         //  Add to gameplay ball and color particles
@@ -507,7 +507,7 @@ public class SBBossFiringController {
         //  Color ball to boss hue
         //
         if (this.ballColoredMaterial == null) {
-            this.ballColoredMaterial = Object.Instantiate(evilBallController.BallMesh.GetComponent<Renderer>().material) as Material;
+            this.ballColoredMaterial = Object.Instantiate(evilBallController.BallMesh.GetComponent<Renderer>().material);
             SFUnityMaterialUtilities.SetReflectionColorOfMaterial(Color.Lerp(BossModel.BossMeshColor, Color.white, 0.55f), this.ballColoredMaterial);
         } // endif
         evilBallController.BallMesh.GetComponent<Renderer>().material = this.ballColoredMaterial;

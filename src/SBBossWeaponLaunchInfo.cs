@@ -99,13 +99,13 @@ internal class SBBossWeaponLaunchInfo
 	{
 		if (this.GameplayObject != null && this.GameplayObject.GetType() == typeof(T))
 		{
-			return (T)((object)this.GameplayObject);
+			return (T)this.GameplayObject;
 		}
 		if (this.GameplayObject != null)
 		{
 			Debug.LogWarning("this.GameplayObject Not a " + typeof(T));
 		}
-		return (T)((object)null);
+		return null;
 	}
 
 	public SBBossWeaponLaunchType LaunchType;

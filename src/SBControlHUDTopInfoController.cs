@@ -160,7 +160,7 @@ public class SBControlHUDTopInfoController : SBControlHUDItemController
 			glowParticles.gameObject.AddChildGameObjectToParentAtZero( newOreChunk.gameObject );
 			if (multiplierBonusOreChunksSharedGlowMaterial == null)
 			{
-				multiplierBonusOreChunksSharedGlowMaterial = GameObject.Instantiate(glowParticles.GetComponent<Renderer>().material) as Material;
+				multiplierBonusOreChunksSharedGlowMaterial = GameObject.Instantiate(glowParticles.GetComponent<Renderer>().material);
 			}
 			glowParticles.GetComponent<Renderer>().sharedMaterial = multiplierBonusOreChunksSharedGlowMaterial;
 

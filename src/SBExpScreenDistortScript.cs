@@ -22,7 +22,7 @@ public class SBExpScreenDistortScript : MonoBehaviour
 		// reuses it.
 		if (screenGrid == null)
 		{
-			screenGrid = Instantiate(screenGridControllerPrefab) as SFScreenVertexGridController;
+			screenGrid = Instantiate(screenGridControllerPrefab);
 		}
 		
 		screenGrid.SetupForCamera(GetComponent<Camera>());

@@ -198,8 +198,8 @@ internal class SBFieldEdgeEffectController
 			: EdgeReflectionEffectPrefab;
 		
 		// Create emitter & reflection
-        ParticleSystem emitter = (ParticleSystem)GameObject.Instantiate(emitterPrefab);
-        ParticleSystem reflection = (ParticleSystem)GameObject.Instantiate(refectionPrefab);
+        ParticleSystem emitter = GameObject.Instantiate(emitterPrefab);
+        ParticleSystem reflection = GameObject.Instantiate(refectionPrefab);
 		emitter.Play();
 		reflection.Play();
 		emitter.playOnAwake = !respondToExternalForces;
@@ -360,7 +360,7 @@ internal class SBFieldEdgeEffectController
 
 		public SBFieldItemReflectionController CreateIndicatorReflectionInEdgeEffectController(SBFieldReflectionEffectsController reflectionController)
 		{
-			var refl = (SBFieldMissileReflectionController)GameObject.Instantiate(reflectionController.MissileReflectionEffectPrefab);
+			var refl = GameObject.Instantiate(reflectionController.MissileReflectionEffectPrefab);
 			refl.transform.parent = reflectionController.transform;
 			refl.transform.localRotation = Quaternion.identity;
 			refl.transform.localPosition = Vector3.zero;

@@ -181,7 +181,7 @@ public class SBGalaxyLocationChallengeModel : SBModelObject
 						Debug.LogError ("No time specified for leveNum: " + levelNum);
 						unroundedTimeLimit = this.timeLimitsByLevel [this.timeLimitsByLevel.Length - 1];
 				}
-				return (float)((int)unroundedTimeLimit) + 0.71f;
+				return (int)unroundedTimeLimit + 0.71f;
 		}
 
 		public static Color TitleColorForChallengeType (SBLocationChallengeType challengeType)

@@ -323,7 +323,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 	
 	private void UpdateMainAnimateAll(float percentage)
     {
-		GalaxyLight.intensity = ((float)galaxyLightStartIntensity) * percentage;
+		GalaxyLight.intensity = galaxyLightStartIntensity * percentage;
 		
 		SetMapPointViewAnimation(percentage);
 	}
@@ -371,10 +371,10 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 	
 	private void SetupIndicatorCube()
 	{
-		IndicatorCubePrefab = (GameObject)GameObject.Instantiate(IndicatorCubePrefab);
-		IndicatorCubePrefabMainMenu = (GameObject)GameObject.Instantiate(IndicatorCubePrefabMainMenu);
-		IndicatorCubePrefabGalaxyEndPoint = (GameObject)GameObject.Instantiate(IndicatorCubePrefabGalaxyEndPoint);
-		NextGalaxyIndicatorCubePrefab = (GameObject)GameObject.Instantiate(NextGalaxyIndicatorCubePrefab);
+		IndicatorCubePrefab = GameObject.Instantiate(IndicatorCubePrefab);
+		IndicatorCubePrefabMainMenu = GameObject.Instantiate(IndicatorCubePrefabMainMenu);
+		IndicatorCubePrefabGalaxyEndPoint = GameObject.Instantiate(IndicatorCubePrefabGalaxyEndPoint);
+		NextGalaxyIndicatorCubePrefab = GameObject.Instantiate(NextGalaxyIndicatorCubePrefab);
 		
 		Vector3[] indicatorPrefabMeshVertices = IndicatorCubePrefab.GetComponent<MeshFilter>().mesh.vertices;
 		
@@ -475,9 +475,9 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 	
 	private void SetupMapFromUniverseModel(SBGalaxyMapModel galaxyModel)
 	{
-		PointMaterial = Object.Instantiate(LineMaterial) as Material;
-		PathMaterial = Object.Instantiate(LineMaterial) as Material;
-		PathFadedOutMaterial = Object.Instantiate(LineFadedOutMaterial) as Material;
+		PointMaterial = Object.Instantiate(LineMaterial);
+		PathMaterial = Object.Instantiate(LineMaterial);
+		PathFadedOutMaterial = Object.Instantiate(LineFadedOutMaterial);
 		
 		if (ShouldSetupPathEndCapType(kGalaxyMapPathEndCap, addIfNotPresent: true)) {
 			VectorLine.SetEndCap(kGalaxyMapPathEndCap, EndCap.Mirror, PathMaterial, LineEndCapTexture);
@@ -630,13 +630,13 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 		
 		mapPointInfo.SpritePosition = GalaxySpriteCoordinateFromRelativePosition(galaxySystem.RelativePosition);
 
-		mapPointInfo.MapPointQuad = (GameObject)GameObject.Instantiate(MapPointQuad);
+		mapPointInfo.MapPointQuad = GameObject.Instantiate(MapPointQuad);
 		mapPointInfo.MapPointQuad.transform.parent = this.transform;
 		mapPointInfo.MapPointQuad.transform.localRotation = 
 			Quaternion.Euler(new Vector3(-90.0f, 0.0f, 0.0f));
 		mapPointInfo.MapPointQuad.transform.localPosition = mapPointInfo.SpritePosition;
 
-		mapPointInfo.MapPointFocusQuad = (GameObject)GameObject.Instantiate(MapPointFocusQuad);
+		mapPointInfo.MapPointFocusQuad = GameObject.Instantiate(MapPointFocusQuad);
 		mapPointInfo.MapPointFocusQuad.transform.parent = this.transform;
 		
 		mapPointInfo.MapPointFocusQuad.CopyPositionRotationToTargetFromSource(
@@ -666,7 +666,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 			// Add flash indicator emitters
 			if (!SBDataSaveController.SharedInstance.PlayerHasCompletedSystem(galaxySystem.SystemLocationType)) {
 				
-				ParticleSystem mapPointFlashEmitter = (ParticleSystem)Object.Instantiate(MapPointFlashEmitter);
+				ParticleSystem mapPointFlashEmitter = Object.Instantiate(MapPointFlashEmitter);
 				
 				mapPointFlashEmitter.
 					gameObject.AddChildGameObjectToParentAtZero(mapPointInfo.IndicatorCube.gameObject);
@@ -678,7 +678,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 			} else 
 			if (SBDataSaveController.SharedInstance.AnyChallengesAreAvailableAndUncompletedForSystem(galaxySystem)) {
 				
-				ParticleSystem mapPointFlashEmitter = (ParticleSystem)Object.Instantiate(MapPointFlashEmitter);
+				ParticleSystem mapPointFlashEmitter = Object.Instantiate(MapPointFlashEmitter);
 				
 				mapPointFlashEmitter.
 					gameObject.AddChildGameObjectToParentAtZero(mapPointInfo.IndicatorCube.gameObject);
@@ -718,8 +718,8 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 		} 
 		
 		GameObject indicatorSphere = isCurrentLocation ? 
-			(GameObject)GameObject.Instantiate(ShipIndicatorPrefab) : 
-			(GameObject)GameObject.Instantiate(indicatorPrefab);
+			GameObject.Instantiate(ShipIndicatorPrefab) : 
+			GameObject.Instantiate(indicatorPrefab);
 		
 		indicatorSphere.transform.parent = this.transform;
 		
@@ -743,7 +743,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 	private void AddNextGalaxyIndicators(SBGalaxyMapModel thisGalaxyModel)
 	{
 		foreach (SBGalaxyMapModel nextGalaxy in thisGalaxyModel.NeighborGalaxies) {
-			GameObject indicator = (GameObject)GameObject.Instantiate(NextGalaxyIndicatorCubePrefab);
+			GameObject indicator = GameObject.Instantiate(NextGalaxyIndicatorCubePrefab);
 			indicator.name = "Next Galaxy Indicator";
 			
 			SBGalaxyMapGalaxyPointInputResponder inputResponder = 
@@ -995,7 +995,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 		points[0] = p1;
 		points[1] = p2;
 		
-		Material newMaterial = Object.Instantiate(PathMaterial) as Material;
+		Material newMaterial = Object.Instantiate(PathMaterial);
 		SFUnityMaterialUtilities.SetTintColorOfMaterial(new Color(0.34901962f, 0.7490196f, 1.0f, 0.0f), newMaterial);
 		
 		if (ShouldSetupPathEndCapType(kGalaxyMapWarpPathEndCap, addIfNotPresent: true)) {
@@ -1155,7 +1155,7 @@ public class SBGalaxyMapGalaxyImageController : SFInputSelectableItemsController
 	public void SetWarpPathFade(float fade)
 	{
 		SetWarpPathToAlpha(fade);
-		warpPath.lineWidth = ((float)fade) * pathLineWidth * 1.5f;
+		warpPath.lineWidth = fade * pathLineWidth * 1.5f;
 	}
 	
 	public void SetWarpPathToAlpha(float alpha)

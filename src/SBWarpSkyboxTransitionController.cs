@@ -390,7 +390,7 @@ public class SBWarpSkyboxTransitionController : SFUnityAnimatableMonoBehavior {
 		float spikeRotationDegreeIncrement = 360.0f / unitsToLoad;
 		int numUnitsLoadedSoFar = loadingContext.UnitsLoadedSoFar;
 		
-		GameObject spikeInstance = (GameObject)Instantiate(WarpLoadingIndicatorSpikeTemplate);
+		GameObject spikeInstance = Instantiate(WarpLoadingIndicatorSpikeTemplate);
 		spikeInstance.transform.parent = this.transform;
 		spikeInstance.transform.localPosition = loadIndicatorStartPos;
 		spikeInstance.transform.localRotation = Quaternion.Euler(0f, 0f, -numUnitsLoadedSoFar * spikeRotationDegreeIncrement);

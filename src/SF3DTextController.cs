@@ -104,7 +104,7 @@ public sealed class SF3DTextController
         FlyingText.anchor = textAnchor;
         Material material = SBObjectCache.SharedInstance.UIMaterialForTextType(textType, alwaysRenderOnTop);
         if (copyMaterial)
-            material = MonoBehaviour.Instantiate(material) as Material;
+            material = MonoBehaviour.Instantiate(material);
 
         SF3DTextLetterGameObject[] textLetterGameObjects;
         if(useNewApproach == false)

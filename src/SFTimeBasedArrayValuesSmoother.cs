@@ -33,7 +33,7 @@ public class SFTimeBasedArrayValuesSmoother {
 
     public void UpdateWithNewTimeStamp( float timeStamp) {
 		for ( int i = valueItems.Count - 1; i >= 0; i-- ) {
-			SFTimeBasedValueSmootherItem item = (SFTimeBasedValueSmootherItem)valueItems[i];
+			SFTimeBasedValueSmootherItem item = valueItems[i];
 			if ( timeStamp - item.TimeStamp > this.TimeDuration ) {
 				this.pooledValueItems.Add(item);
 				this.valueItems.RemoveAt(i);
@@ -43,7 +43,7 @@ public class SFTimeBasedArrayValuesSmoother {
 
 	protected void AddNewValuesWithTimeStamp( float timeStamp, params float[] values ) {
 		if ( this.pooledValueItems.Count > 0 ) {
-			SFTimeBasedValueSmootherItem newItem = (SFTimeBasedValueSmootherItem)this.pooledValueItems[this.pooledValueItems.Count - 1];
+			SFTimeBasedValueSmootherItem newItem = this.pooledValueItems[this.pooledValueItems.Count - 1];
 			newItem.SetTimeStampAndValues(timeStamp, values);
 			this.valueItems.Add(newItem);
 			this.pooledValueItems.Remove(newItem);
@@ -72,7 +72,7 @@ public class SFTimeBasedArrayValuesSmoother {
             this.previousSumValues = sumValues;
             
 			for ( int i = 0; i < this.valueItems.Count; i++ ) {
-				SFTimeBasedValueSmootherItem item = (SFTimeBasedValueSmootherItem)this.valueItems[i];
+				SFTimeBasedValueSmootherItem item = this.valueItems[i];
                 AddValuesFromSourceToTarget(item.Values, sumValues);
 			}
             return DivideArrayValuesBy(sumValues, this.valueItems.Count);

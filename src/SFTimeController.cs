@@ -537,7 +537,7 @@ public sealed class SFTimeController // singleton
             SFTimeScalarInfo[] scalarInfoArray = timeScalarInfos.ToArray();
 
             List<SFTimeScalarInfo> timeScalarInfoList =
-                new List<SFTimeScalarInfo>((IEnumerable<SFTimeScalarInfo>)scalarInfoArray);
+                new List<SFTimeScalarInfo>(scalarInfoArray);
 
             for(int i=0; i<timeScalarInfoList.Count; ++i) {
                 SFTimeScalarInfo timeScalarInfo = timeScalarInfoList[i];

@@ -102,7 +102,7 @@ public class SFTweenVisualizerController : MonoBehaviour
 		for (int i = 0; i < easeTypesArray.Length; i++) {
 			iTween.EaseType theEaseType = easeTypesArray[i];
 			
-			GameObject newCube = GameObject.Instantiate(MovingObjectPrefab) as GameObject;
+			GameObject newCube = GameObject.Instantiate(MovingObjectPrefab);
 			
 			SFTweenedVisualObject tweenedScript = newCube.AddComponent<SFTweenedVisualObject>();
 			tweenedScript.iTweenEaseType = theEaseType;

@@ -68,7 +68,7 @@ public class SBPaddleImpactController : SBGameplayObjectController {
 
 				CapsuleCollider prototypeCapsule = SubColliders[0];
 				for (int i = 0; i < numCapsules - SubColliders.Length; i++) {
-					GameObject capsule = Instantiate(prototypeCapsule.gameObject) as GameObject;
+					GameObject capsule = Instantiate(prototypeCapsule.gameObject);
 					CapsuleCollider instantiatedCollider = capsule.GetComponent<CapsuleCollider>();
 
 					capsule.transform.parent = transform;
