@@ -28,9 +28,9 @@ public class MiscExpRotatingCubemapTest : MonoBehaviour
         // cumulative: speed 10 at 3 seconds gives 30 degrees about this axis.
         refGameObj.transform.Rotate(new Vector3(xAngle, angle, zAngle), Time.time * speed);
         Quaternion rotation = refGameObj.transform.rotation;
-        Matrix4x4 matrix4x;
-        matrix4x = new Matrix4x4();
-        matrix4x.SetTRS(Vector3.zero, rotation, Vector3.one);
-        GetComponent<Renderer>().material.SetMatrix("_Rotation", matrix4x);
+        Matrix4x4 rotationMatrix;
+        rotationMatrix = new Matrix4x4();
+        rotationMatrix.SetTRS(Vector3.zero, rotation, Vector3.one);
+        GetComponent<Renderer>().material.SetMatrix("_Rotation", rotationMatrix);
     }
 }

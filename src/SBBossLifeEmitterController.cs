@@ -103,8 +103,8 @@ public class SBBossLifeEmitterController : SFParticleSystemSet
 		}
 		if (healthPercentage > 0f && healthPercentage < 1f)
 		{
-			float num = 0.25f + healthPercentage * healthPercentage * 0.75f;
-			if (SFTime.gameplayTime - this.currentOrbLastBurstTime > num)
+			float burstInterval = 0.25f + healthPercentage * healthPercentage * 0.75f;
+			if (SFTime.gameplayTime - this.currentOrbLastBurstTime > burstInterval)
 			{
 				orb.Emit(15);
 				orb.Play();
@@ -138,12 +138,12 @@ public class SBBossLifeEmitterController : SFParticleSystemSet
 		}
 		if (this.BlockEmitterSystems != null)
 		{
-			foreach (ParticleSystem particleSystem2 in this.BlockEmitterSystems)
+			foreach (ParticleSystem blockEmitterSystem in this.BlockEmitterSystems)
 			{
-				if (particleSystem2 != null)
+				if (blockEmitterSystem != null)
 				{
-					particleSystem2.playbackSpeed = 1f + this.AngerValuePercentage * 4f;
-					particleSystem2.startColor = Color.Lerp(this.PrimaryColor, this.AngerColor, this.AngerValuePercentage);
+					blockEmitterSystem.playbackSpeed = 1f + this.AngerValuePercentage * 4f;
+					blockEmitterSystem.startColor = Color.Lerp(this.PrimaryColor, this.AngerColor, this.AngerValuePercentage);
 				}
 			}
 		}
@@ -152,27 +152,27 @@ public class SBBossLifeEmitterController : SFParticleSystemSet
 
 	private void UpdateAngerShake()
 	{
-		float num = Mathf.PingPong(SFTime.gameplayTime * this.ShakeSpeed * this.AngerValuePercentage, 1f);
-		float d = SFAnimatedValue.EasedPercentageForValueAndType(num, SBEaseType.EaseInOutCubic) * this.ShakeAmplitude * this.AngerValuePercentage * this.AngerAmplitudeScalar;
-		Vector3 localPosition = new Vector3(d, 0f, 0f);
+		float shakePercentage = Mathf.PingPong(SFTime.gameplayTime * this.ShakeSpeed * this.AngerValuePercentage, 1f);
+		float shakeOffsetX = SFAnimatedValue.EasedPercentageForValueAndType(shakePercentage, SBEaseType.EaseInOutCubic) * this.ShakeAmplitude * this.AngerValuePercentage * this.AngerAmplitudeScalar;
+		Vector3 localPosition = new Vector3(shakeOffsetX, 0f, 0f);
 		base.transform.localPosition = localPosition;
 	}
 
 	private void CreateShellWithOrbs(int shellNum, int numOrbs)
 	{
-		ParticleSystem[] array = new ParticleSystem[numOrbs];
-		this.OrbEmitterArray[shellNum] = array;
-		GameObject gameObject = new GameObject("Orb Shell " + shellNum);
-		gameObject.transform.parent = this.OrbField.transform;
-		gameObject.transform.localPosition = Vector3.zero;
+		ParticleSystem[] shellOrbs = new ParticleSystem[numOrbs];
+		this.OrbEmitterArray[shellNum] = shellOrbs;
+		GameObject orbShell = new GameObject("Orb Shell " + shellNum);
+		orbShell.transform.parent = this.OrbField.transform;
+		orbShell.transform.localPosition = Vector3.zero;
 		for (int i = 0; i < numOrbs; i++)
 		{
-			GameObject gameObject2 = new GameObject("Orb layer " + i);
-			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = Vector3.zero;
+			GameObject orbLayer = new GameObject("Orb layer " + i);
+			orbLayer.transform.parent = orbShell.transform;
+			orbLayer.transform.localPosition = Vector3.zero;
 			this.OrbEmitterArray[shellNum][i] = UnityEngine.Object.Instantiate<ParticleSystem>(this.BaseOrbEmitter);
-			this.OrbEmitterArray[shellNum][i].transform.parent = gameObject2.transform;
-			gameObject2.transform.localRotation = Quaternion.Euler(0f, 0f, 360f / (float)numOrbs * (float)i);
+			this.OrbEmitterArray[shellNum][i].transform.parent = orbLayer.transform;
+			orbLayer.transform.localRotation = Quaternion.Euler(0f, 0f, 360f / numOrbs * i);
 		}
 	}
 
@@ -182,23 +182,23 @@ public class SBBossLifeEmitterController : SFParticleSystemSet
 		{
 			return;
 		}
-		float num = SFTime.gameplayTime * this.orbitalSpeed;
+		float orbitalTime = SFTime.gameplayTime * this.orbitalSpeed;
 		for (int i = 0; i < this.OrbEmitterArray.Length; i++)
 		{
-			ParticleSystem[] array = this.OrbEmitterArray[i];
-			float percentage = (float)i * (1f / (float)this.OrbEmitterArray.Length);
-			for (int j = 0; j < array.Length; j++)
+			ParticleSystem[] shellOrbs = this.OrbEmitterArray[i];
+			float percentage = i * (1f / this.OrbEmitterArray.Length);
+			for (int j = 0; j < shellOrbs.Length; j++)
 			{
-				this.UpdateOrbPosition(array[j], num + percentage, this.OrbRadii * (1f + (float)i * this.orbitalScalarPerShell));
+				this.UpdateOrbPosition(shellOrbs[j], orbitalTime + percentage, this.OrbRadii * (1f + i * this.orbitalScalarPerShell));
 			}
 		}
 	}
 
 	private void UpdateOrbPosition(ParticleSystem orb, float percentage, Vector3 orbitalRadii)
 	{
-		float num = Mathf.Sin(percentage * 3.1415927f);
-		float num2 = Mathf.Cos(percentage * 3.1415927f);
-		orb.transform.localPosition = new Vector3(num * orbitalRadii.x, num * orbitalRadii.y, num2 * orbitalRadii.z);
+		float sinValue = Mathf.Sin(percentage * Mathf.PI);
+		float cosValue = Mathf.Cos(percentage * Mathf.PI);
+		orb.transform.localPosition = new Vector3(sinValue * orbitalRadii.x, sinValue * orbitalRadii.y, cosValue * orbitalRadii.z);
 	}
 
 	public Vector3 OrbRadii = new Vector3(0.45f, 0.55f, 0.7f);

@@ -83,65 +83,65 @@ public class SBBossMeshVisualController : SFUnityAnimatableMonoBehavior
 					colors[i] = Color.white;
 				}
 			}
-			Color color = new Color(0f, 0f, 0f, 0f);
-			colors[0] = color;
-			colors[3] = color;
-			colors[7] = color;
+			Color transparent = new Color(0f, 0f, 0f, 0f);
+			colors[0] = transparent;
+			colors[3] = transparent;
+			colors[7] = transparent;
 			mesh.colors = colors;
-			List<GameObject> list = new List<GameObject>();
-			GameObject gameObject = this.firstTetrahedron.transform.parent.gameObject;
-			List<GameObject> list2 = new List<GameObject>();
-			list2.Add(gameObject);
-			this.tetrahedronInfos.Add(new SBBossMeshTetraTentacleInfo(gameObject.GetComponentInChildren<MeshFilter>()));
+			List<GameObject> tempSetHolders = new List<GameObject>();
+			GameObject tetraHolder = this.firstTetrahedron.transform.parent.gameObject;
+			List<GameObject> tetsToMirror = new List<GameObject>();
+			tetsToMirror.Add(tetraHolder);
+			this.tetrahedronInfos.Add(new SBBossMeshTetraTentacleInfo(tetraHolder.GetComponentInChildren<MeshFilter>()));
 			for (int j = 1; j < 4; j++)
 			{
-				GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(gameObject);
-				gameObject2.transform.parent = gameObject.transform.parent;
-				SFUnityTransformUtilities.CopyFullTransformToTargetFromSource(gameObject2, gameObject, Space.Self);
-				gameObject2.transform.Rotate(0f, 0f, (float)(j * 90));
-				list2.Add(gameObject2);
-				this.tetrahedronInfos.Add(new SBBossMeshTetraTentacleInfo(gameObject2.GetComponentInChildren<MeshFilter>()));
+				GameObject newTetHolder = UnityEngine.Object.Instantiate<GameObject>(tetraHolder);
+				newTetHolder.transform.parent = tetraHolder.transform.parent;
+				SFUnityTransformUtilities.CopyFullTransformToTargetFromSource(newTetHolder, tetraHolder, Space.Self);
+				newTetHolder.transform.Rotate(0f, 0f, j * 90);
+				tetsToMirror.Add(newTetHolder);
+				this.tetrahedronInfos.Add(new SBBossMeshTetraTentacleInfo(newTetHolder.GetComponentInChildren<MeshFilter>()));
 			}
-			int num = (!this.bossModel.IsAGalaxyBoss) ? 1 : 3;
-			for (int k = 0; k < num; k++)
+			int numberOfMirroredSets = (!this.bossModel.IsAGalaxyBoss) ? 1 : 3;
+			for (int k = 0; k < numberOfMirroredSets; k++)
 			{
-				GameObject gameObject3 = new GameObject("Temp Second tet set");
-				gameObject3.transform.parent = base.transform;
-				SFUnityTransformUtilities.LocalizeTransformToZero(gameObject3);
-				list.Add(gameObject3);
-				List<GameObject> list3 = new List<GameObject>();
-				foreach (GameObject gameObject4 in list2)
+				GameObject mirroredSetHolder = new GameObject("Temp Second tet set");
+				mirroredSetHolder.transform.parent = base.transform;
+				SFUnityTransformUtilities.LocalizeTransformToZero(mirroredSetHolder);
+				tempSetHolders.Add(mirroredSetHolder);
+				List<GameObject> mirroredTets = new List<GameObject>();
+				foreach (GameObject tetToMirror in tetsToMirror)
 				{
-					GameObject gameObject5 = UnityEngine.Object.Instantiate<GameObject>(gameObject);
-					gameObject5.transform.parent = gameObject3.transform;
-					SFUnityTransformUtilities.CopyFullTransformToTargetFromSource(gameObject5, gameObject4, Space.Self);
-					list3.Add(gameObject5);
-					this.tetrahedronInfos.Add(new SBBossMeshTetraTentacleInfo(gameObject5.GetComponentInChildren<MeshFilter>()));
+					GameObject clone = UnityEngine.Object.Instantiate<GameObject>(tetraHolder);
+					clone.transform.parent = mirroredSetHolder.transform;
+					SFUnityTransformUtilities.CopyFullTransformToTargetFromSource(clone, tetToMirror, Space.Self);
+					mirroredTets.Add(clone);
+					this.tetrahedronInfos.Add(new SBBossMeshTetraTentacleInfo(clone.GetComponentInChildren<MeshFilter>()));
 				}
 				if (k == 0)
 				{
-					gameObject3.transform.Rotate(0f, 180f, 0f);
+					mirroredSetHolder.transform.Rotate(0f, 180f, 0f);
 				}
 				else if (k == 1)
 				{
-					gameObject3.transform.Rotate(0f, 135f, 0f);
+					mirroredSetHolder.transform.Rotate(0f, 135f, 0f);
 				}
 				else if (k == 2)
 				{
-					gameObject3.transform.Rotate(0f, -135f, 0f);
+					mirroredSetHolder.transform.Rotate(0f, -135f, 0f);
 				}
-				foreach (GameObject gameObject6 in list3)
+				foreach (GameObject mirroredTet in mirroredTets)
 				{
-					gameObject6.transform.parent = gameObject.transform.parent;
+					mirroredTet.transform.parent = tetraHolder.transform.parent;
 				}
 			}
 			foreach (SBBossMeshTetraTentacleInfo sbbossMeshTetraTentacleInfo in this.tetrahedronInfos)
 			{
 				sbbossMeshTetraTentacleInfo.tetrahedronMeshFilter.GetComponent<Renderer>().material = this.sharedGlowMaterial;
 			}
-			for (int l = 0; l < list.Count; l++)
+			for (int l = 0; l < tempSetHolders.Count; l++)
 			{
-				UnityEngine.Object.Destroy(list[l]);
+				UnityEngine.Object.Destroy(tempSetHolders[l]);
 			}
 		}
 	}
@@ -186,12 +186,12 @@ public class SBBossMeshVisualController : SFUnityAnimatableMonoBehavior
 		{
 			return;
 		}
-		float num = SFTime.gameplayTime - this.lastFlashTimestamp;
-		if (num <= this.lastFlashDuration || this.previousFlashPercentageVal > 0f)
+		float timeSinceFlash = SFTime.gameplayTime - this.lastFlashTimestamp;
+		if (timeSinceFlash <= this.lastFlashDuration || this.previousFlashPercentageVal > 0f)
 		{
-			float num2 = 1f - num / this.lastFlashDuration;
-			this.SetFlashPercentage(num2);
-			this.previousFlashPercentageVal = num2;
+			float flashPercentage = 1f - timeSinceFlash / this.lastFlashDuration;
+			this.SetFlashPercentage(flashPercentage);
+			this.previousFlashPercentageVal = flashPercentage;
 		}
 	}
 
@@ -241,29 +241,28 @@ public class SBBossMeshVisualController : SFUnityAnimatableMonoBehavior
 		this.glowShellCube.ApplyEdgeExtension(percentage, false);
 		this.metallicUnderCube.ApplyEdgeExtension(-percentage, false);
 		base.transform.localScale = new Vector3(0.25f * this.fullSizeScale.x, 0.25f * this.fullSizeScale.y, 0.35f * this.fullSizeScale.z) + new Vector3(0.75f * this.fullSizeScale.x, 0.75f * this.fullSizeScale.y, 0.65f * this.fullSizeScale.z) * percentage;
-		float num = SFMath.PercentageClampedForEndSectionOfPercentage(percentage, 0.3333f);
+		float tetraScalePercentage = SFMath.PercentageClampedForEndSectionOfPercentage(percentage, 0.3333f);
 		foreach (SBBossMeshTetraTentacleInfo sbbossMeshTetraTentacleInfo in this.tetrahedronInfos)
 		{
-			sbbossMeshTetraTentacleInfo.tetrahedronMeshFilter.transform.localScale = this.baseTetraScale * num;
+			sbbossMeshTetraTentacleInfo.tetrahedronMeshFilter.transform.localScale = this.baseTetraScale * tetraScalePercentage;
 		}
-		this.tentraIdleBaseValueOffset = (1f - num) * -0.1f;
+		this.tentraIdleBaseValueOffset = (1f - tetraScalePercentage) * -0.1f;
 		this.tetraIdleSpeedScalar = SFMath.PercentageClampedForEndSectionOfPercentage(percentage, 0.75f);
 	}
 
 	private void UpdateIdleAnimation(float timeScalar)
 	{
 		this.previousIdleTimeValue += SFTime.gameplayDeltaTime * timeScalar * 8f;
-		float num = this.previousIdleTimeValue;
-		float num2 = 0.28f;
-		int num3 = 0;
+		float tentaclePhaseStep = 0.28f;
+		int tentacleIndex = 0;
 		foreach (SBBossMeshTetraTentacleInfo sbbossMeshTetraTentacleInfo in this.tetrahedronInfos)
 		{
-			sbbossMeshTetraTentacleInfo.SetExtension(this.tentraIdleBaseValueOffset + this.tetraIdleBaseValue + this.tetraIdleAmplitudeScalar + Mathf.Sin(num + (float)(num3 + 1) * num2) * this.tetraIdleAmplitudeScalar);
-			num3++;
+			sbbossMeshTetraTentacleInfo.SetExtension(this.tentraIdleBaseValueOffset + this.tetraIdleBaseValue + this.tetraIdleAmplitudeScalar + Mathf.Sin(this.previousIdleTimeValue + (tentacleIndex + 1) * tentaclePhaseStep) * this.tetraIdleAmplitudeScalar);
+			tentacleIndex++;
 		}
-		float num4 = this.materialOffsetSpeed * num * 0.01f;
-		num4 -= (float)((int)num4);
-		this.metallicUnderCube.GetComponent<Renderer>().material.SetTextureOffset("_BumpMap", new Vector2(num4, num4));
+		float bumpMapOffset = this.materialOffsetSpeed * this.previousIdleTimeValue * 0.01f;
+		bumpMapOffset -= (int)bumpMapOffset;
+		this.metallicUnderCube.GetComponent<Renderer>().material.SetTextureOffset("_BumpMap", new Vector2(bumpMapOffset, bumpMapOffset));
 	}
 
 	public void SetAngerPercentage(float percentage)
@@ -296,7 +295,7 @@ public class SBBossMeshVisualController : SFUnityAnimatableMonoBehavior
 			{
 				this.tetrahedronInfos[i].tetrahedronMeshFilter.gameObject.layer = 0;
 			}
-			this.glowShellCube.gameObject.layer = 19;
+			this.glowShellCube.gameObject.layer = (int)SBUnityLayers.GeneralReflectable;
 			this.metallicUnderCube.gameObject.layer = 0;
 			this.EyeRenderer.gameObject.layer = 0;
 			if (this.subEyeRenderer != null)
@@ -308,17 +307,17 @@ public class SBBossMeshVisualController : SFUnityAnimatableMonoBehavior
 
 	public void SetAllMeshesToLayer(SBUnityLayers layer)
 	{
-		int layer2 = (int)layer;
+		int layerNumber = (int)layer;
 		for (int i = 0; i < this.tetrahedronInfos.Count; i++)
 		{
-			this.tetrahedronInfos[i].tetrahedronMeshFilter.gameObject.layer = layer2;
+			this.tetrahedronInfos[i].tetrahedronMeshFilter.gameObject.layer = layerNumber;
 		}
-		this.glowShellCube.gameObject.layer = layer2;
-		this.metallicUnderCube.gameObject.layer = layer2;
-		this.EyeRenderer.gameObject.layer = layer2;
+		this.glowShellCube.gameObject.layer = layerNumber;
+		this.metallicUnderCube.gameObject.layer = layerNumber;
+		this.EyeRenderer.gameObject.layer = layerNumber;
 		if (this.subEyeRenderer != null)
 		{
-			this.subEyeRenderer.gameObject.layer = layer2;
+			this.subEyeRenderer.gameObject.layer = layerNumber;
 		}
 	}
 

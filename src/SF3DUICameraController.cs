@@ -65,16 +65,16 @@ public class SF3DUICameraController : MonoBehaviour
 
 	private void Start()
 	{
-		SFAspectRatioType sFAspectRatioType = SFEngineController.AspectRatioTypeForCurrentScreen();
-		if (sFAspectRatioType == SFAspectRatioType.Ratio4x3)
+		SFAspectRatioType aspectRatioType = SFEngineController.AspectRatioTypeForCurrentScreen();
+		if (aspectRatioType == SFAspectRatioType.Ratio4x3)
 		{
 			GradientBackground.transform.localScale = new Vector3(225f, 175f, 1f);
 		}
-		else if (sFAspectRatioType == SFAspectRatioType.Ratio3x2)
+		else if (aspectRatioType == SFAspectRatioType.Ratio3x2)
 		{
 			GradientBackground.transform.localScale = new Vector3(225f, 150f, 1f);
 		}
-		else if (sFAspectRatioType == SFAspectRatioType.Ratio16x9 && SFEngineController.AspectRatioPercentageFrom16x9TowardsiPhoneX() > 0.01f)
+		else if (aspectRatioType == SFAspectRatioType.Ratio16x9 && SFEngineController.AspectRatioPercentageFrom16x9TowardsiPhoneX() > 0.01f)
 		{
 			GradientBackground.transform.localScale = new Vector3(Mathf.LerpUnclamped(225f, 275f, SFEngineController.AspectRatioPercentageFrom16x9TowardsiPhoneX()), 150f, 1f);
 		}
@@ -172,7 +172,7 @@ public class SF3DUICameraController : MonoBehaviour
 				GradientBackground.transform.localPosition = new Vector3(GradientBackground.transform.localPosition.x, GradientBackground.transform.localPosition.y, 100f);
 			}
 		}
-		float num = 0.5f;
+		float alphaScalar = 0.5f;
 		if (gradientType == SFBackgroundGradientType.Clear)
 		{
 			endGradientColors = new Color[4]
@@ -187,10 +187,10 @@ public class SF3DUICameraController : MonoBehaviour
 		{
 			endGradientColors = new Color[4]
 			{
-				new Color(0f, 0f, 0f, 0.18f * num),
-				new Color(0f, 0f, 0f, 0.5f * num),
-				new Color(0f, 0f, 0f, 0.18f * num),
-				new Color(0f, 0f, 0f, 1f * num)
+				new Color(0f, 0f, 0f, 0.18f * alphaScalar),
+				new Color(0f, 0f, 0f, 0.5f * alphaScalar),
+				new Color(0f, 0f, 0f, 0.18f * alphaScalar),
+				new Color(0f, 0f, 0f, 1f * alphaScalar)
 			};
 		}
 		else if (gradientType == SFBackgroundGradientType.GalaxyMapPointView)
@@ -198,8 +198,8 @@ public class SF3DUICameraController : MonoBehaviour
 			endGradientColors = new Color[4]
 			{
 				new Color(0f, 0f, 0f, 0f),
-				new Color(0f, 0f, 0f, 0.9f * num),
-				new Color(0f, 0f, 0f, 0.9f * num),
+				new Color(0f, 0f, 0f, 0.9f * alphaScalar),
+				new Color(0f, 0f, 0f, 0.9f * alphaScalar),
 				new Color(0f, 0f, 0f, 0f)
 			};
 		}
@@ -207,23 +207,23 @@ public class SF3DUICameraController : MonoBehaviour
 		{
 			endGradientColors = new Color[4]
 			{
-				new Color(0f, 0f, 0f, 0.17f * num),
-				new Color(0f, 0f, 0f, 0.64f * num),
-				new Color(0f, 0f, 0f, 0.17f * num),
-				new Color(0f, 0f, 0f, 0.64f * num)
+				new Color(0f, 0f, 0f, 0.17f * alphaScalar),
+				new Color(0f, 0f, 0f, 0.64f * alphaScalar),
+				new Color(0f, 0f, 0f, 0.17f * alphaScalar),
+				new Color(0f, 0f, 0f, 0.64f * alphaScalar)
 			};
 		}
 		else if (gradientType == SFBackgroundGradientType.FlatDark67Percent)
 		{
-			endGradientColors = ColorArrayFlatBlackWithAlpha(0.67f * num);
+			endGradientColors = ColorArrayFlatBlackWithAlpha(0.67f * alphaScalar);
 		}
 		else if (gradientType == SFBackgroundGradientType.FlatDarkHalf)
 		{
-			endGradientColors = ColorArrayFlatBlackWithAlpha(0.5f * num);
+			endGradientColors = ColorArrayFlatBlackWithAlpha(0.5f * alphaScalar);
 		}
 		else if (gradientType == SFBackgroundGradientType.FlatDarkQuater)
 		{
-			endGradientColors = ColorArrayFlatBlackWithAlpha(0.24f * num);
+			endGradientColors = ColorArrayFlatBlackWithAlpha(0.24f * alphaScalar);
 		}
 		else if (gradientType == SFBackgroundGradientType.LevelSetCompletePrompt)
 		{
@@ -303,11 +303,11 @@ public class SF3DUICameraController : MonoBehaviour
 	{
 		if (camUISkipButton == null)
 		{
-			float num = ReplayKitManager.SharedInstance.IsShowingLiveIndicatorButton() ? (-0.075f) : 0f;
+			float skipButtonYOffset = ReplayKitManager.SharedInstance.IsShowingLiveIndicatorButton() ? (-0.075f) : 0f;
 			camUISkipButton = SF3DTextController.SharedInstance.New3DTextWithString("Skip", SBUITextType.Tappable, SBTextAlignment.Center, 0.4f);
 			camUISkipButton.AddSelectableAreaWithCallback(TappedSkipButton, 2f);
 			camUISkipButton.transform.transform.parent = base.transform;
-			camUISkipButton.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(0.43f, 0.43f + num));
+			camUISkipButton.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(0.43f, 0.43f + skipButtonYOffset));
 			camUISkipButton.transform.localRotation = Quaternion.identity;
 			camUISkipButton.transform.Translate(0f, 0f, 10f);
 			if (SFEngineController.DeviceIsAppleTV())
@@ -358,23 +358,23 @@ public class SF3DUICameraController : MonoBehaviour
 
 	public void ShowLiveBroadcastingIndicator(Transform parentTransform, bool microphoneActive, bool webCamActive)
 	{
-		Vector3 vector = new Vector3(0.09f, 0.09f, 0.09f);
-		float num = 3.194f;
-		float num2 = 2.809f;
+		Vector3 iconScale = new Vector3(0.09f, 0.09f, 0.09f);
+		float microphoneIconX = 3.194f;
+		float camIconX = 2.809f;
 		if (liveIndicatorText == null)
 		{
-			float num3 = SFEngineController.DeviceIsTablet() ? 0.913f : 0f;
+			float tabletYOffset = SFEngineController.DeviceIsTablet() ? 0.913f : 0f;
 			liveIndicatorHighlightRenderers = new List<MeshRenderer>();
 			Color color = new Color(0.8308824f, 0.5437392f, 0.5437392f, 1f);
-			Transform transform = new GameObject("Live Indicator Holder").transform;
-			transform.AddChildGameObjectToParentAtZero(base.transform);
+			Transform holderTransform = new GameObject("Live Indicator Holder").transform;
+			holderTransform.AddChildGameObjectToParentAtZero(base.transform);
 			liveIndicatorText = SF3DTextController.SharedInstance.New3DTextWithString("LIVE ( )", SBUITextType.Normal, SBTextAlignment.Center, 0.2625f, 1.1f, 17, 0.375f, false);
 			liveIndicatorText.LetterGameObjects[4].transform.localScale = new Vector3(0.7f, 0.7f, 0.375f);
 			liveIndicatorText.LetterGameObjects[4].ResetInitialPositionRotation();
 			liveIndicatorText.LetterGameObjects[5].transform.localScale = new Vector3(0.7f, 0.7f, 0.375f);
 			liveIndicatorText.LetterGameObjects[5].ResetInitialPositionRotation();
-			liveIndicatorText.transform.AddChildGameObjectToParentAtZero(transform);
-			liveIndicatorText.transform.localPosition = new Vector3(4.197f, 2.537f + num3, 5f);
+			liveIndicatorText.transform.AddChildGameObjectToParentAtZero(holderTransform);
+			liveIndicatorText.transform.localPosition = new Vector3(4.197f, 2.537f + tabletYOffset, 5f);
 			liveIndicatorText.transform.localScale = Vector3.one * 0.7923501f;
 			liveIndicatorText.SetMaterialMainColor(color);
 			liveIndicatorText.SetSelectedHighlightPercentage(1f);
@@ -390,49 +390,48 @@ public class SF3DUICameraController : MonoBehaviour
 			}
 			for (int j = 0; j < 3; j++)
 			{
-				SBWeaponIconController sBWeaponIconController = null;
-				float num4 = 0f;
-				Vector3 vector2 = vector;
+				SBWeaponIconController iconController = null;
+				float iconX = 0f;
 				if (j == 0)
 				{
-					sBWeaponIconController = (liveRecordingIcon = SBObjectCache.SharedInstance.NewLiveRecordingIcon());
-					num4 = 4.697f;
+					iconController = (liveRecordingIcon = SBObjectCache.SharedInstance.NewLiveRecordingIcon());
+					iconX = 4.697f;
 				}
 				else if (j == 1)
 				{
-					sBWeaponIconController = (microphoneIcon = SBObjectCache.SharedInstance.NewMicrophoneIcon());
-					num4 = num;
+					iconController = (microphoneIcon = SBObjectCache.SharedInstance.NewMicrophoneIcon());
+					iconX = microphoneIconX;
 				}
 				else if (j == 2)
 				{
-					sBWeaponIconController = (camIcon = SBObjectCache.SharedInstance.NewVideoCameraIcon());
-					num4 = num2;
+					iconController = (camIcon = SBObjectCache.SharedInstance.NewVideoCameraIcon());
+					iconX = camIconX;
 					color = Color.Lerp(color, Color.red, 0.5f);
 				}
-				sBWeaponIconController.transform.AddChildGameObjectToParentAtZero(transform);
-				sBWeaponIconController.transform.localPosition = new Vector3(num4, 2.564f + num3, 5f);
-				sBWeaponIconController.transform.localScale = vector2;
-				MeshRenderer[] highlightMeshRenderers = sBWeaponIconController.highlightMeshRenderers;
+				iconController.transform.AddChildGameObjectToParentAtZero(holderTransform);
+				iconController.transform.localPosition = new Vector3(iconX, 2.564f + tabletYOffset, 5f);
+				iconController.transform.localScale = iconScale;
+				MeshRenderer[] highlightMeshRenderers = iconController.highlightMeshRenderers;
 				foreach (MeshRenderer meshRenderer in highlightMeshRenderers)
 				{
 					SFUnityMaterialUtilities.SetReflectionColorOfMaterial(Color.red, meshRenderer.material);
 				}
-				highlightMeshRenderers = sBWeaponIconController.meshRenderers;
+				highlightMeshRenderers = iconController.meshRenderers;
 				foreach (MeshRenderer meshRenderer2 in highlightMeshRenderers)
 				{
 					meshRenderer2.material.color = color;
 				}
-				sBWeaponIconController.transform.localRotation = Quaternion.identity;
+				iconController.transform.localRotation = Quaternion.identity;
 				if (j == 0)
 				{
-					liveIndicatorHighlightRenderers.Insert(liveIndicatorHighlightRenderers.Count - 1, sBWeaponIconController.highlightMeshRenderers[0]);
+					liveIndicatorHighlightRenderers.Insert(liveIndicatorHighlightRenderers.Count - 1, iconController.highlightMeshRenderers[0]);
 				}
 				else
 				{
-					liveIndicatorHighlightRenderers.Insert(0, sBWeaponIconController.highlightMeshRenderers[0]);
+					liveIndicatorHighlightRenderers.Insert(0, iconController.highlightMeshRenderers[0]);
 				}
 			}
-			transform.parent = parentTransform;
+			holderTransform.parent = parentTransform;
 			microphoneIcon.transform.localScale = Vector3.zero;
 			microphoneIcon.gameObject.SetActive(false);
 			camIcon.transform.localScale = Vector3.zero;
@@ -445,19 +444,19 @@ public class SF3DUICameraController : MonoBehaviour
 			liveIndicatorText.Animate(SF3DTextAnimationType.ScaleRandomRotateIn, 0.75f);
 			liveRecordingIcon.transform.localScale = Vector3.zero;
 			liveRecordingIcon.gameObject.SetActive(true);
-			liveRecordingIcon.transform.DOScale(vector, 0.75f).SetUpdate(UpdateType.Normal, isIndependentUpdate: true);
+			liveRecordingIcon.transform.DOScale(iconScale, 0.75f).SetUpdate(UpdateType.Normal, isIndependentUpdate: true);
 			liveIndicatorIsActive = true;
 		}
-		float num5 = (microphoneActive ? 5f : (-5f)) * SFTime.menuDeltaTime * vector.x;
-		float num6 = Mathf.Clamp(microphoneIcon.transform.localScale.x + num5, 0f, vector.x);
-		microphoneIcon.transform.localScale = Vector3.one * num6;
-		microphoneIcon.gameObject.SetActive(num6 > 0f);
-		float num7 = (webCamActive ? 5f : (-5f)) * SFTime.menuDeltaTime * vector.x;
-		float num8 = Mathf.Clamp(camIcon.transform.localScale.x + num7, 0f, vector.x);
-		camIcon.transform.localScale = Vector3.one * num8;
-		camIcon.gameObject.SetActive(num8 > 0f);
-		float x = microphoneActive ? num2 : num;
-		camIcon.transform.localPosition = new Vector3(Mathf.Lerp(camIcon.transform.localPosition.x, x, SFTimeController.FrameRateIndependentLerpValue(0.2f, SFTimeType.Menu)), camIcon.transform.localPosition.y, camIcon.transform.localPosition.z);
+		float microphoneScaleStep = (microphoneActive ? 5f : (-5f)) * SFTime.menuDeltaTime * iconScale.x;
+		float microphoneScale = Mathf.Clamp(microphoneIcon.transform.localScale.x + microphoneScaleStep, 0f, iconScale.x);
+		microphoneIcon.transform.localScale = Vector3.one * microphoneScale;
+		microphoneIcon.gameObject.SetActive(microphoneScale > 0f);
+		float camScaleStep = (webCamActive ? 5f : (-5f)) * SFTime.menuDeltaTime * iconScale.x;
+		float camScale = Mathf.Clamp(camIcon.transform.localScale.x + camScaleStep, 0f, iconScale.x);
+		camIcon.transform.localScale = Vector3.one * camScale;
+		camIcon.gameObject.SetActive(camScale > 0f);
+		float camIconTargetX = microphoneActive ? camIconX : microphoneIconX;
+		camIcon.transform.localPosition = new Vector3(Mathf.Lerp(camIcon.transform.localPosition.x, camIconTargetX, SFTimeController.FrameRateIndependentLerpValue(0.2f, SFTimeType.Menu)), camIcon.transform.localPosition.y, camIcon.transform.localPosition.z);
 	}
 
 	public void HideLiveBroadcastingIndicator()
@@ -492,9 +491,9 @@ public class SF3DUICameraController : MonoBehaviour
 			{
 				if (liveIndicatorHighlightRenderers[i] != null)
 				{
-					float num = Mathf.Clamp01(Mathf.PingPong(SFTime.menuTime * 1.75f - (float)i * 0.2f, 1.5f) - 0.5f);
-					SFUnityMaterialUtilities.SetReflectionColorOfMaterial(new Color(1f, 0f, 0f, num), liveIndicatorHighlightRenderers[i].material);
-					liveIndicatorHighlightRenderers[i].transform.localScale = new Vector3(Mathf.Lerp(1.05f, 1.3f, num), Mathf.Lerp(1.05f, 1.15f, num), liveIndicatorHighlightRenderers[i].transform.localScale.z);
+					float pulsePercentage = Mathf.Clamp01(Mathf.PingPong(SFTime.menuTime * 1.75f - (float)i * 0.2f, 1.5f) - 0.5f);
+					SFUnityMaterialUtilities.SetReflectionColorOfMaterial(new Color(1f, 0f, 0f, pulsePercentage), liveIndicatorHighlightRenderers[i].material);
+					liveIndicatorHighlightRenderers[i].transform.localScale = new Vector3(Mathf.Lerp(1.05f, 1.3f, pulsePercentage), Mathf.Lerp(1.05f, 1.15f, pulsePercentage), liveIndicatorHighlightRenderers[i].transform.localScale.z);
 				}
 			}
 		}

@@ -185,11 +185,11 @@ public sealed class SFDebug
 	/// </summary>
 	public static void DrawYAxisX(Vector3 pos, float size, Color color, float duration)
 	{
-		float var_halfSize = size / 2f;
+		float halfSize = size / 2f;
 		
 		// create x with each segment
-		DrawLine(pos + new Vector3(var_halfSize, 0, var_halfSize), pos - new Vector3(var_halfSize, 0, var_halfSize), color, duration);
-		DrawLine(pos + new Vector3(-var_halfSize, 0, var_halfSize), pos - new Vector3(-var_halfSize, 0, var_halfSize), color, duration);		
+		DrawLine(pos + new Vector3(halfSize, 0, halfSize), pos - new Vector3(halfSize, 0, halfSize), color, duration);
+		DrawLine(pos + new Vector3(-halfSize, 0, halfSize), pos - new Vector3(-halfSize, 0, halfSize), color, duration);		
 	}
 	
 	public static void StartTimerWithName(string timerName) 

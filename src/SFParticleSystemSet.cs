@@ -44,15 +44,15 @@ public class SFParticleSystemSet : SFUnityAnimatableMonoBehavior
             SFDebug.Assert(ParticleSystems != null && ParticleSystems.Length > 0, "Particle systems is with no particle systems length: " + ParticleSystems.Length + " object is : " + ParticleSystems);
         }
 
-        int num = ParticleSystems.Length;
+        int particleSystemCount = ParticleSystems.Length;
 
-        startingEmissionRates = new float[num];
-        startingStartSizes = new float[num];
-        startingStartSpeeds = new float[num];
-        startingLifetimeRates = new float[num];
+        startingEmissionRates = new float[particleSystemCount];
+        startingStartSizes = new float[particleSystemCount];
+        startingStartSpeeds = new float[particleSystemCount];
+        startingLifetimeRates = new float[particleSystemCount];
 
 
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < particleSystemCount; i++)
         {
             var sys = ParticleSystems[i];
             startingEmissionRates[i] = sys.GetEmissionRateSF();
