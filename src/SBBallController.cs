@@ -294,10 +294,10 @@ public class SBBallController : SBGameplayObjectController
 		{
 			// The material is copied with Instantiate, so the reflection controller's changes stay
 			// on this ball and don't touch the shared material asset.
-			BallMesh.GetComponent<Renderer>().material = UnityEngine.Object.Instantiate(ReflectionMaterial) as Material;
+			BallMesh.GetComponent<Renderer>().material = UnityEngine.Object.Instantiate(ReflectionMaterial);
 			SFRealTimeReflectionController realTime = BallMesh.AddComponent<SFRealTimeReflectionController>();
 			realTime.camClearFlags = CameraClearFlags.Color;
-			realTime.customCullingMask = 1<<21;
+			realTime.customCullingMask = 1<<(int)SBUnityLayers.RealTimeReflection;
 			realTime.camBgColor = Color.clear;
 			realTime.cubemapSize = 16;						
 		}
@@ -804,10 +804,10 @@ public class SBBallController : SBGameplayObjectController
 			// For any other rigidbody, the push runs against the averaged contact normal. A
 			// head-on hit (0 degrees) gets full strength, 135 degrees or more gets 0.2. Force is
 			// 200 times that times the impact speed.
-			var contactPoint = AverageContactNormalForCollision(contactPoints);
-			var angle = Vector3.Angle(-impactVelocity.normalized, contactPoint);
+			var contactNormal = AverageContactNormalForCollision(contactPoints);
+			var angle = Vector3.Angle(-impactVelocity.normalized, contactNormal);
 			var forceScalar = Mathf.Lerp(1, 0.2f, angle / 135f);
-			rigidbody.AddForce(-contactPoint * 200f * forceScalar * impactVelocity.magnitude);
+			rigidbody.AddForce(-contactNormal * 200f * forceScalar * impactVelocity.magnitude);
 		}
 	}
 

@@ -265,7 +265,7 @@ public class SBBlockController : SBGameplayObjectController, ISBObjectPoolable {
 	private void SetupForScale(Vector3 scale) {
 		BlockScale = scale;
 		
-		float uvScaleAdjust = 1.065f;
+		float bevelExtension = 1.065f;
 			
 		if (BonusType != SBBonusType.None) {
 			CubeMeshModifier.ApplyBevelExtensionAndScale(1.05f, scale, 0.025f);
@@ -273,7 +273,7 @@ public class SBBlockController : SBGameplayObjectController, ISBObjectPoolable {
 			BlockType == SBBlockType.Health ||
 			BlockType == SBBlockType.Detonation ||
 			BlockType == SBBlockType.BossOwned) {
-			CubeMeshModifier.ApplyBevelExtensionAndScale(uvScaleAdjust, scale, 0.1f, true);
+			CubeMeshModifier.ApplyBevelExtensionAndScale(bevelExtension, scale, 0.1f, true);
 		} else if (BlockType == SBBlockType.Unbreakable ||
 			BlockType == SBBlockType.Redirect) {
 			CubeMeshModifier.ApplyBevelExtensionAndScale(1.0f, scale, 0.1f, true);
@@ -490,7 +490,7 @@ public class SBBlockController : SBGameplayObjectController, ISBObjectPoolable {
         Vector3 blockScale = Vector3.one;
         
         for (int i = 0; i < oreChunks; i++) {
-            int randomQuadRoll = (int) (SFMath.RandomPositiveInt() % quadRoll);
+            int randomQuadRoll = SFMath.RandomPositiveInt() % quadRoll;
         
             Vector3 localPos = Vector3.one;
             
@@ -612,7 +612,7 @@ public class SBBlockController : SBGameplayObjectController, ISBObjectPoolable {
 					
 					SFRealTimeReflectionController realtimeController = BlockGameObject.AddComponent<SFRealTimeReflectionController>();
 					realtimeController.camClearFlags = CameraClearFlags.SolidColor;
-					realtimeController.customCullingMask = (1 << 21);
+					realtimeController.customCullingMask = (1 << (int)SBUnityLayers.RealTimeReflection);
 					realtimeController.camBgColor = Color.clear;
 					realtimeController.cubemapSize = 16;
 				}
@@ -742,7 +742,7 @@ public class SBBlockController : SBGameplayObjectController, ISBObjectPoolable {
 			SpecialityEmitters = new List<ParticleSystem>();
 		}
 		
-		ParticleSystem newEmitter = (ParticleSystem) Instantiate(particleSysPrefab, transform.position, transform.rotation);
+		ParticleSystem newEmitter = Instantiate(particleSysPrefab, transform.position, transform.rotation);
 		
 		newEmitter.transform.parent = BlockGameObject.transform;
 		newEmitter.transform.localScale = BlockScale;
@@ -767,7 +767,7 @@ public class SBBlockController : SBGameplayObjectController, ISBObjectPoolable {
 		
 		SpecialityEmitters = new List<ParticleSystem>();
 		for (int i = 0; i < numberOfEmitters; i++) {
-			ParticleSystem emitter = (ParticleSystem) Instantiate(RedirectBlockEmitterPrefab);
+			ParticleSystem emitter = Instantiate(RedirectBlockEmitterPrefab);
 			
 			emitter.transform.parent = BlockGameObject.transform;
 			

@@ -2007,25 +2007,25 @@ public class SBBossController : SBGameplayObjectController
         SBPaddleController paddleToTrack = GameplayContext.GameAreaController.PlayerPaddleController;
         if (paddleToTrack != null)
         {
-            bool applyLookAt = !isSwitchingBetweenPhases;
-            bool updateFiring = !isSwitchingBetweenPhases || isMovingToFiringPositionFromPhaseSwitch;
-            bool allowFireControlling = !isSwitchingBetweenPhases;
+            bool shouldUpdateMovement = !isSwitchingBetweenPhases;
+            bool shouldLookAtPaddle = !isSwitchingBetweenPhases || isMovingToFiringPositionFromPhaseSwitch;
+            bool shouldUpdateFiringAI = !isSwitchingBetweenPhases;
             
             float timeVal = SegmentBasedTimeValueForAI();
             float segTimeValInc = timeVal - previousTimeVal;
             previousTimeVal = timeVal;
             
-            if (applyLookAt)
+            if (shouldUpdateMovement)
             {
                 AIUpdateMovment(timeVal);
             }
             
-            if (updateFiring)
+            if (shouldLookAtPaddle)
             {
                 AIUpdateLookAtPaddle(paddleToTrack);
             }
             
-            FiringController.Update(allowFireControlling, paddleToTrack, timeVal, segTimeValInc, AttackingPhaseNumber);
+            FiringController.Update(shouldUpdateFiringAI, paddleToTrack, timeVal, segTimeValInc, AttackingPhaseNumber);
         }
     }
     

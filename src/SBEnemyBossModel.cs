@@ -144,19 +144,19 @@ public class SBEnemyBossModel : SBModelObject
 			}
 			else
 			{
-				int numOreBags = 2;
+				int numberOfMainBalls = 2;
 
 				// Phase 1
-				Phases.Add(new SBEnemyBossPhaseModel(1.0f, 2.0f, 0.7f, 1.0f, numOreBags, 0.9f));
+				Phases.Add(new SBEnemyBossPhaseModel(1.0f, 2.0f, 0.7f, 1.0f, numberOfMainBalls, 0.9f));
 				
 				// Phase 2
-				Phases.Add(new SBEnemyBossPhaseModel(0.6466667f, 1.9f, 1.1f, 1.3f, numOreBags, 0.9f));
+				Phases.Add(new SBEnemyBossPhaseModel(0.6466667f, 1.9f, 1.1f, 1.3f, numberOfMainBalls, 0.9f));
 				
 				// Phase 3
-				Phases.Add(new SBEnemyBossPhaseModel(0.3133333f, 1.85f, 1.5f, 1.6f, numOreBags, 0.91f));
+				Phases.Add(new SBEnemyBossPhaseModel(0.3133333f, 1.85f, 1.5f, 1.6f, numberOfMainBalls, 0.91f));
 				
 				// Phase 4 (last)
-				Phases.Add(new SBEnemyBossPhaseModel(0.3133333f, 1.85f, 1.5f, 1.6f, numOreBags, 0.915f)); 
+				Phases.Add(new SBEnemyBossPhaseModel(0.3133333f, 1.85f, 1.5f, 1.6f, numberOfMainBalls, 0.915f)); 
 			}
 
 			BallDamageScalar = 1.0f;

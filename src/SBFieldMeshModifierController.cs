@@ -47,7 +47,7 @@ public class SBFieldMeshModifierController : MonoBehaviour
         }
 
 		// make material instanceable by using instantiate
-		GetComponent<Renderer>().material = (Material) Instantiate<Material>(GetComponent<Renderer>().material);
+		GetComponent<Renderer>().material = Instantiate<Material>(GetComponent<Renderer>().material);
 		ResetShaderColoringAndSetup();
 	}
 
@@ -269,9 +269,9 @@ public class SBFieldMeshModifierController : MonoBehaviour
 			// subtract intersecting waves
 			if(gridVal_X > 0f && gridVal_Y > 0f)
 			{
-				float doInt = gridVal_X;
+				float previousGridVal_X = gridVal_X;
 				gridVal_X = gridVal_X * (1f - gridVal_Y);
-				gridVal_Y = gridVal_Y * (1f - doInt);
+				gridVal_Y = gridVal_Y * (1f - previousGridVal_X);
 			}
 
 			// take higher val

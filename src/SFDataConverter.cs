@@ -188,9 +188,9 @@ public class SFDataConverter
 		UTF8Encoding encoding = new UTF8Encoding();
 		// A range past the array end throws ArgumentOutOfRangeException. A default UTF8Encoding
 		// decodes malformed bytes to U+FFFD instead of throwing.
-		string length = encoding.GetString(input, startIndex, byteLength);
+		string decodedString = encoding.GetString(input, startIndex, byteLength);
 
-		return length;
+		return decodedString;
 	}
 	
 	

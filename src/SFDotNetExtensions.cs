@@ -103,26 +103,26 @@ public static class SFDotNetExtensions
 		
 		List<string> finalComponents = new List<string>();
 		
-		string str2 = string.Empty;
+		string currentLine = string.Empty;
 		foreach( string component in stringComponents )
 		{
-			if( (str2.Length + component.Length) > maxLength )
+			if( (currentLine.Length + component.Length) > maxLength )
 			{
-				finalComponents.Add( str2 );
-				str2 = string.Empty;
+				finalComponents.Add( currentLine );
+				currentLine = string.Empty;
 			}
 			
-			if( str2.Length > 0 )
+			if( currentLine.Length > 0 )
 			{
-				str2 += seperator;
+				currentLine += seperator;
 			}
 			
-			str2 += component;
+			currentLine += component;
 		}
 	
-		if( str2.Length > 0 )
+		if( currentLine.Length > 0 )
 		{
-			finalComponents.Add( str2 );
+			finalComponents.Add( currentLine );
 		}
 		
 		string finalStr = string.Empty;

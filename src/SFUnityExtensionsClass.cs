@@ -35,10 +35,10 @@ public static class SFUnityExtensionsClass
 	
 	public static float GetEmissionRateSF( this ParticleSystem particleSystem )
 	{
-		float emissionEnabled;
-		emissionEnabled = particleSystem.emission.rate.constantMax;
+		float emissionRate;
+		emissionRate = particleSystem.emission.rate.constantMax;
 		
-		return emissionEnabled;
+		return emissionRate;
 	}
 	
 	public static void SetEmissionRateSF( this ParticleSystem particleSystem, float emissionRate )
