@@ -167,8 +167,6 @@ public abstract class SBChargableIndicatorWeaponController : SBWeaponShotControl
         }
         else // Charging
         {
-            float easedPercentage = curvedChargePercentage;
-
             LeftDotEmitter.SetEmissionRateSF(0.25f * dotEmitterFullEmissionRate + 0.75f * curvedChargePercentage * dotEmitterFullEmissionRate);
             RightDotEmitter.SetEmissionRateSF(LeftDotEmitter.GetEmissionRateSF());
 
@@ -187,11 +185,11 @@ public abstract class SBChargableIndicatorWeaponController : SBWeaponShotControl
                 RightDotEmitter.transform.localPosition = LeftDotEmitter.transform.localPosition = new Vector3(0, 0, rotationRadius);
             }
 
-            float rotationScalar = 20 * (1f - easedPercentage);
+            float rotationScalar = 20 * (1f - curvedChargePercentage);
             leftDotRotator.transform.localRotation = Quaternion.Euler(0, rotationScalar, 0); // rotate on y
             rightDotRotator.transform.localRotation = Quaternion.Euler(0, -rotationScalar, 0); // rotate on y
 
-            SetAudioChargeToPercentage(easedPercentage);
+            SetAudioChargeToPercentage(curvedChargePercentage);
         }
     }
 

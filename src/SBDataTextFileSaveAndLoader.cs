@@ -339,23 +339,21 @@ public class SBDataTextFileSaveAndLoader : SBDataFileSaveDetectorAndLoader {
 		return this;
 	}
 	private void LoadDataFromDataStringArray(string[] dataStringLines) {
-		string[] dataStrings = dataStringLines;
-
-		if ((dataStrings.Length) == 0) {
+		if ((dataStringLines.Length) == 0) {
 			Debug.Log("File was empty");
 		}
-		else if (((dataStrings.Length) - 1) % 2 == 0) {
+		else if (((dataStringLines.Length) - 1) % 2 == 0) {
 
-			int totalNeededKeyValuePairs = (dataStrings.Length - 1) / 2;
+			int totalNeededKeyValuePairs = (dataStringLines.Length - 1) / 2;
 			for (int i = 0; i < totalNeededKeyValuePairs; i++) {
 				int index = 1 + (i * 2);
-				savedDataKeys.Add(dataStrings[index]);
-				savedDataValues.Add(dataStrings[index + 1]);
+				savedDataKeys.Add(dataStringLines[index]);
+				savedDataValues.Add(dataStringLines[index + 1]);
 			}
 
 		}
 		else {
-			Debug.LogError("Got uneven array of text! Length is : " + (dataStrings.Length));
+			Debug.LogError("Got uneven array of text! Length is : " + (dataStringLines.Length));
 		}
 
 	}

@@ -409,13 +409,11 @@ public class SBWarpGalaxyMapTransitionController : SFUnityMonoBehaviour
 	
 	private void SetSkyboxBlendTo(float newValue)
 	{
-		Material skyBlendMat = blendableSkyboxMat;
-		
-		skyBlendMat.SetFloat("_Blend", newValue);
-		skyBlendMat.SetFloat("_Hue", SFMath.WrapAroundPercentageLerp(fromSkyboxVisualInfo.skyboxHue, 0.0f, SFMath.Pow(newValue,10)));
-		skyBlendMat.SetFloat("_Brightness",Mathf.Lerp(fromSkyboxVisualInfo.skyboxBrightness, 0.5f, newValue));
-		skyBlendMat.SetFloat("_Contrast", Mathf.Lerp(fromSkyboxVisualInfo.skyboxContrast, 0.5f, newValue));
-		skyBlendMat.SetFloat("_Saturation", Mathf.Lerp(fromSkyboxVisualInfo.skyboxSaturation, 0.5f, newValue));
+		blendableSkyboxMat.SetFloat("_Blend", newValue);
+		blendableSkyboxMat.SetFloat("_Hue", SFMath.WrapAroundPercentageLerp(fromSkyboxVisualInfo.skyboxHue, 0.0f, SFMath.Pow(newValue,10)));
+		blendableSkyboxMat.SetFloat("_Brightness",Mathf.Lerp(fromSkyboxVisualInfo.skyboxBrightness, 0.5f, newValue));
+		blendableSkyboxMat.SetFloat("_Contrast", Mathf.Lerp(fromSkyboxVisualInfo.skyboxContrast, 0.5f, newValue));
+		blendableSkyboxMat.SetFloat("_Saturation", Mathf.Lerp(fromSkyboxVisualInfo.skyboxSaturation, 0.5f, newValue));
 	}
 	
 	private void SetSkyboxTintToPercentage(float percentage)

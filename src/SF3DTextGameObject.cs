@@ -354,7 +354,7 @@ public class SF3DTextGameObject : SF3DUIInputResponder
         //If not copied, do that
         if (!currentMaterialIsCopied)
         {    
-            newMat = Instantiate(newMat) as Material;
+            newMat = Instantiate(newMat);
             currentMaterialIsCopied = true;
         }
 
@@ -459,7 +459,7 @@ public class SF3DTextGameObject : SF3DUIInputResponder
 
         //Setup special material
         Material newMat = LetterGameObjects[0].GetComponent<Renderer>().material;
-        newMat = UnityEngine.Object.Instantiate(newMat) as Material;
+        newMat = UnityEngine.Object.Instantiate(newMat);
         
         newMat.color = mainColorIn;
         SFUnityMaterialUtilities.SetReflectionColorOfMaterial(reflectionColorIn, newMat);
@@ -827,8 +827,7 @@ public class SF3DTextGameObject : SF3DUIInputResponder
                 {
                     if (letter != null)
                     {
-                        float letterEffectDuration = highlightAnimationLetterEffectDuration;
-                        AnimateIndividualLetterHighlight(letter, letterEffectDuration, new Vector3(0, 0, -highlightAnimationZOffset));
+                        AnimateIndividualLetterHighlight(letter, highlightAnimationLetterEffectDuration, new Vector3(0, 0, -highlightAnimationZOffset));
                     }
                 
                     if (SFTimeController.SharedInstance.Paused)

@@ -309,7 +309,6 @@ public class SFBatchedQuadOverlayRenderer : MonoBehaviour
     /// </summary>
     void UpdateQuadsWithinRange(int start, int endExclusvie, bool sendDidRenderEvents)
     {
-        var sendRenderEvents = sendDidRenderEvents;
         for(var i = start; i <endExclusvie; i++)
         {                    
             if(quadRendererInfosToBatch[i].quadRenderer != null && quadRendererInfosToBatch[i].quadRenderer.gameObject.activeInHierarchy)
@@ -317,7 +316,7 @@ public class SFBatchedQuadOverlayRenderer : MonoBehaviour
                 batchedParticles[i].position = quadRendererInfosToBatch[i].quadRenderer.transform.position;
                 batchedParticles[i].startSize = quadRendererInfosToBatch[i].quadRenderer.transform.lossyScale.y;
                 batchedParticles[i].startColor = quadRendererInfosToBatch[i].color;
-                if(sendRenderEvents)
+                if(sendDidRenderEvents)
                     RenderedQuadIndexAsActive(i, true);
 
             }
@@ -325,7 +324,7 @@ public class SFBatchedQuadOverlayRenderer : MonoBehaviour
             {
                 batchedParticles[i].startColor = Color.clear;
                 batchedParticles[i].startSize = 0.001f;
-                if(sendRenderEvents)
+                if(sendDidRenderEvents)
                     RenderedQuadIndexAsActive(i, false);
             }
         }

@@ -29,9 +29,7 @@ public class SFInputRaycastingController {
 
 		if (positionInputActiveArray.Count > 0) {
 			
-			Camera c = responderCamera;
-			
-			if (c == null) {
+			if (responderCamera == null) {
 				SFDebug.LogWarning("SF3DUICameraController.Camera is null, can't check / raycast input!", null);
 				return;
 			}
@@ -49,7 +47,7 @@ public class SFInputRaycastingController {
 				    || p.InputState() == SFInputPositionState.Ended) {
 					Vector3 mousePosition = p.PositionVector3();
 					RaycastHit hit;
-					Ray ray = c.ScreenPointToRay(mousePosition);
+					Ray ray = responderCamera.ScreenPointToRay(mousePosition);
 					LayerMask uiLayerMask = 1 << (int)this.RaycastLayer;
 					
 					if (Physics.Raycast(ray, out hit, 999f,uiLayerMask))

@@ -80,7 +80,6 @@ public class SFMeshCubeModifier : MonoBehaviour
     {
         CacheMeshProperites();
 
-        var temporaryCubeMesh = cubeMesh;
         // Working on a clone leaves the cached base shape untouched, so two calls with the same
         // scale give the same mesh.
         var copyOfCubeMeshVertices  = (Vector3[]) cubeMeshVertices.Clone();
@@ -105,7 +104,7 @@ public class SFMeshCubeModifier : MonoBehaviour
 
         // The result is not written back to the cache, so the next ApplyScale starts again from
         // the unscaled shape.
-        temporaryCubeMesh.vertices = copyOfCubeMeshVertices;
+        cubeMesh.vertices = copyOfCubeMeshVertices;
     }
 
 
@@ -215,7 +214,6 @@ public class SFMeshCubeModifier : MonoBehaviour
     {
         CacheMeshProperites();
 
-        var temporaryCubeMesh       = cubeMesh;
         var copyOfCubeMeshVertices  = (Vector3[]) cubeMeshVertices.Clone();
 
         // 0.48 lies just inside a unit cube's faces at ±0.5, so a coordinate beyond it marks the
@@ -245,7 +243,7 @@ public class SFMeshCubeModifier : MonoBehaviour
             }
         }
 
-        temporaryCubeMesh.vertices = copyOfCubeMeshVertices;
+        cubeMesh.vertices = copyOfCubeMeshVertices;
 
         // Storing the result in the cache makes later ApplyScale and ApplyEdgeExtension calls
         // start from this shape.

@@ -226,14 +226,13 @@ public class SFMultiplayerController : ISFMultiplayerConnectionDelegate
 			// check to make sure we haven't received this piece of info yet
 			int packetNumber = SFMultiplayerEvent.PacketNumberForDataBytes(data);
 		
-			int peerToCheck = fromId;
 			Dictionary<int, int> peerDictionary = null;
-			if(lastReceivedPacketNumbersByPeerId.ContainsKey(peerToCheck))
-				peerDictionary = lastReceivedPacketNumbersByPeerId[peerToCheck];
+			if(lastReceivedPacketNumbersByPeerId.ContainsKey(fromId))
+				peerDictionary = lastReceivedPacketNumbersByPeerId[fromId];
 			else
 			{
 				peerDictionary = new Dictionary<int, int>();
-				lastReceivedPacketNumbersByPeerId[peerToCheck] = peerDictionary;
+				lastReceivedPacketNumbersByPeerId[fromId] = peerDictionary;
 			}
 			
 			if(!peerDictionary.ContainsKey(idType) || packetNumber > peerDictionary[idType])

@@ -378,8 +378,6 @@ public class SFNavigationController : MonoBehaviour
 		}
 		
 		//Setup animation progress
-		Camera uiMainCam = uiCamera;
-		Camera mainCam = mainCamera;
 		Vector3 toNewCamPosition = CameraPositionForNavView(toViewController);
 		Quaternion toNewCamRotation = CameraRotationForNavView(toViewController);
 		if (animationType == SFNavigationPushAnimationType.Default)
@@ -391,7 +389,7 @@ public class SFNavigationController : MonoBehaviour
 			TweenParms tweenParms = new TweenParms().Prop("position", toNewCamPosition).Prop("rotation", toNewCamRotation).Ease(this.defaultEase).UpdateType(UpdateType.TimeScaleIndependentUpdate);
 			if (AnimateUICameraOnly == false)
 			{
-				HOTween.To(mainCam.transform, transitionDuration, tweenParms);
+				HOTween.To(mainCamera.transform, transitionDuration, tweenParms);
 			}
 			if (isPush)
 			{
@@ -402,17 +400,17 @@ public class SFNavigationController : MonoBehaviour
 				tweenParms.OnComplete(() => PopAnimationDidFinish(destroyPoppedViewController));
 			}
 			
-			HOTween.To(uiMainCam.transform, transitionDuration, tweenParms);
+			HOTween.To(uiCamera.transform, transitionDuration, tweenParms);
 		}
 		else if (animationType == SFNavigationPushAnimationType.None)
 		{
 			//Create positions
-			uiMainCam.transform.position = toNewCamPosition;
-			uiMainCam.transform.rotation = toNewCamRotation;
+			uiCamera.transform.position = toNewCamPosition;
+			uiCamera.transform.rotation = toNewCamRotation;
 			if (AnimateUICameraOnly == false)
 			{
-				mainCam.transform.position = toNewCamPosition;
-				mainCam.transform.rotation = toNewCamRotation;
+				mainCamera.transform.position = toNewCamPosition;
+				mainCamera.transform.rotation = toNewCamRotation;
 			}
 			
 			//Callback

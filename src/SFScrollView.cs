@@ -103,15 +103,14 @@ public class SFScrollView : MonoBehaviour {
 
 
 	void UpdateScrollingLogic(float timeDelta){
-		float iterationValue = ITERATION_VALUE;
 		
-		int iterations = Mathf.RoundToInt(timeDelta / iterationValue);
+		int iterations = Mathf.RoundToInt(timeDelta / ITERATION_VALUE);
 		
 		if(iterations > 0)
 		{			
 			for (int i = 0; i < iterations; ++i) 
 			{
-				UpdateScrolling(iterationValue);
+				UpdateScrolling(ITERATION_VALUE);
 			}					
 		}
 		else
@@ -154,21 +153,20 @@ public class SFScrollView : MonoBehaviour {
 	}
 	
 	void moveContentViewToXWithBoundsCheck (Vector2 p, bool boundsCheck) {
-		const int max_beyondbounds =SCROLLVIEW_MAX_BEYONDBOUNDS;
 
 		if (boundsCheck) {
 			if (p.x < -(scrollViewSize.x - size.x)) {
 				float beyondDistance = Mathf.Abs(-(scrollViewSize.x - size.x) - p.x);
-				p.x = -(scrollViewSize.x - size.x) - beyondDistance / (size.x/max_beyondbounds);
+				p.x = -(scrollViewSize.x - size.x) - beyondDistance / (size.x/SCROLLVIEW_MAX_BEYONDBOUNDS);
 			} else if (p.x > 0) {
-				p.x = p.x / (size.x/max_beyondbounds);
+				p.x = p.x / (size.x/SCROLLVIEW_MAX_BEYONDBOUNDS);
 			}
 		} else {
-			if (p.x < -(scrollViewSize.x - size.x) - max_beyondbounds) {
-				p.x = -(scrollViewSize.x - size.x) - max_beyondbounds;
+			if (p.x < -(scrollViewSize.x - size.x) - SCROLLVIEW_MAX_BEYONDBOUNDS) {
+				p.x = -(scrollViewSize.x - size.x) - SCROLLVIEW_MAX_BEYONDBOUNDS;
 				horizontalVelocity = 0;
-			} else if (p.x > max_beyondbounds) {
-				p.x = max_beyondbounds;
+			} else if (p.x > SCROLLVIEW_MAX_BEYONDBOUNDS) {
+				p.x = SCROLLVIEW_MAX_BEYONDBOUNDS;
 				horizontalVelocity = 0;
 			}
 		}

@@ -158,11 +158,11 @@ namespace Vellelix.iOS
 		
 		public static bool replayKitAvailableOnDevice { get { return false; } }
 		public static bool recordingAvailable { get { return editorSimulator.recordingAvailable; } }
-        public static string lastError { get { string returnVal = editorSimulator.lastError; return returnVal; } }
+        public static string lastError { get { return editorSimulator.lastError; } }
 		public static void ClearLastError() { editorSimulator.ClearLastError(); }
         public static void StartRecording(bool enableMicrophone = false) { editorSimulator.StartRecording(); }
 		public static void StopRecording() { editorSimulator.StopRecording(); }
-		public static bool isRecording { get { bool returnVal = false; returnVal = editorSimulator.IsRecording; return returnVal; } }
+		public static bool isRecording { get { return editorSimulator.IsRecording; } }
 		public static void Preview() { editorSimulator.Preview(); }
 		public static void Discard() { editorSimulator.Discard(); }
 	}
