@@ -12,7 +12,7 @@ public class SBBoundColliderController : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) { // having trouble getting OnCollisionEnter to work on bounds, so doing trigger
 
-		if (SBDebugController.SharedInstance.debugInfiniteHealth && BoundType == SBBoundColliderType.BottomMidBound && other.gameObject.layer == 10) {
+		if (SBDebugController.SharedInstance.debugInfiniteHealth && BoundType == SBBoundColliderType.BottomMidBound && other.gameObject.layer == (int)SBUnityLayers.Balls) {
 			GetComponent<Collider>().isTrigger = false;
 			return;
 		}

@@ -104,7 +104,7 @@ public class SFDynamicWaveMeshModifier : MonoBehaviour {
 
 
 		if (AutoInitialize) {
-			AddNewWaveGridWithGridPointResolution (5f, 0.1f, 0.96875f, 1f);
+			AddNewWaveGridWithGridPointResolution (5f, 0.1f, SFWaveRippleGrid.DefaultWaveDampening, 1f);
 		}
 	}
 

@@ -8,8 +8,8 @@ using UnityEngine;
 public static class SFMath {
 	private static System.Random _random;
 
-	private static uint _pseudoRandomBaseSeed = (uint)987654321;
-	private static uint _pseudoRandomBaseCount = (uint)1;
+	private static uint _pseudoRandomBaseSeed = 987654321;
+	private static uint _pseudoRandomBaseCount = 1;
 #region random stuff
 	public static void SetRandomSeed( int seed )
 	{
@@ -123,13 +123,13 @@ public static class SFMath {
 	// 0 to 1
 	public static float PseudoRandom0to1( uint seedVal = 0, uint countVal = 0 )
 	{
-		return PseudoRandomInt(seedVal, countVal ) / (float)( (uint)0xFFFFFFFF );
+		return PseudoRandomInt(seedVal, countVal ) / (float)0xFFFFFFFF;
 	}
 	
 	// 0 to 1
 	public static float PseudoRandom0to1( int seedVal = 0, int countVal = 0 )
 	{
-		return PseudoRandomInt( (uint)seedVal, (uint)countVal ) / (float)( (uint)0xFFFFFFFF );
+		return PseudoRandomInt( (uint)seedVal, (uint)countVal ) / (float)0xFFFFFFFF;
 	}
 	
 	public static float PseudoRandomWithinRange( float min, float max, uint seedVal = 0, uint countVal = 0 )
@@ -527,7 +527,7 @@ public static class SFMath {
 	// angle from axis aligned vector ( up vector 0,1 used here ). axis-aligned vectors are used for angle calculations because angle to/from vectors is bendy.
 	public static float AngleInDegreesForVector( Vector2 vec )
 	{
-		float rot = 57.29578f * Mathf.Atan( vec.y/vec.x );
+		float rot = Mathf.Rad2Deg * Mathf.Atan( vec.y/vec.x );
 		if( vec.x < 0.0f )
 		{
 			rot += 180.0f;

@@ -8,7 +8,7 @@ public class SFMultiplayerEventTimeSyncPing : SFMultiplayerEvent
 	/// DataBytes writes type 213 to byte 0; ToId and PingNum start at 0.
 	/// </summary>
 	public SFMultiplayerEventTimeSyncPing()
-		: base( 213 )
+		: base( (int)SFMultiplayerReservedIdType.TimeSyncPing )
 	{
 	}
 

@@ -7,7 +7,7 @@ public class SFMultiplayerEventTimeSyncedBegin : SFMultiplayerEvent
 	/// Uses type 218; all three properties stay zero until they are set.
 	/// </summary>
 	public SFMultiplayerEventTimeSyncedBegin()
-		: base( 218 )
+		: base( (int)SFMultiplayerReservedIdType.TimeSyncedBegin )
 	{}
 
 	public SFMultiplayerEventTimeSyncedBegin( byte[] initialData )

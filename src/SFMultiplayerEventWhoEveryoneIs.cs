@@ -17,7 +17,7 @@ public class SFMultiplayerEventWhoEveryoneIs : SFMultiplayerMultiEvent
 	public List<SFMultiplayerEventWhoIAm> WhoIAms = new List<SFMultiplayerEventWhoIAm>();
 
 	public SFMultiplayerEventWhoEveryoneIs()
-		: base( 216 )
+		: base( (int)SFMultiplayerReservedIdType.WhoEveryoneIs )
 	{
 	}
 

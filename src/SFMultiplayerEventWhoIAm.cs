@@ -9,13 +9,13 @@ public class SFMultiplayerEventWhoIAm : SFMultiplayerEvent
 	/// encoding a null string throws.
 	/// </summary>
 	public SFMultiplayerEventWhoIAm()
-		: base( 215 )
+		: base( (int)SFMultiplayerReservedIdType.WhoIAm )
 	{
 		this.PlayerInfo = new SFPeerPlayerInfo();
 	}
 	
 	public SFMultiplayerEventWhoIAm( SFPeerPlayerInfo playerInfoIn )
-		: base( 215 )
+		: base( (int)SFMultiplayerReservedIdType.WhoIAm )
 	{
 		SFDebug.Assert(  playerInfoIn != null, "can't be null" );
 		this.PlayerInfo = playerInfoIn;

@@ -21,7 +21,7 @@ public class SFMultiplayerMultiEvent : SFMultiplayerEvent
 	private List<byte[]> addedEventsData = new List<byte[]>();
 
 	public SFMultiplayerMultiEvent()
-		: base( 214 )
+		: base( (int)SFMultiplayerReservedIdType.MultiEvent )
 	{
 	}
 	

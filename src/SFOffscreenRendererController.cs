@@ -37,7 +37,7 @@ public class SFOffscreenRendererController : MonoBehaviour
 		texWidth = textureWidth;
 		texHeight = textureHeight;
 		
-		objToRender.gameObject.layer = 27;
+		objToRender.gameObject.layer = (int)SBUnityLayers.OffscreenRender;
 		SFUnityTransformUtilities.AddChildGameObjectToParentAtZero(objToRender.gameObject, gameObject);
 		objToRender.transform.localPosition = localPos;
 		objToRender.transform.localRotation = localRot;
@@ -133,7 +133,7 @@ public class SFOffscreenRendererController : MonoBehaviour
 
 		for(int i = 0; i < testNumTexturesToSupport; i++)
 		{
-			Renderer aQuad = Instantiate(testTargetQuad) as Renderer;
+			Renderer aQuad = Instantiate(testTargetQuad);
 			aQuad.transform.Translate(0, i, 0);
 			testTargetQuads.Add(aQuad);
 			aQuad.material.SetTexture("_MainTex", RenderTextureAtIndex(i));

@@ -479,7 +479,7 @@ public class SFTouchPadInputController
     public static float AngleInDegreesForVector( Vector2 vec )
 	{
 		float rads = Mathf.Atan( vec.y/vec.x );
-        float degrees = (57.29578f * rads);
+        float degrees = (Mathf.Rad2Deg * rads);
 
         if (vec.x < 0)
         {

@@ -18,7 +18,7 @@ public class SFWaveRippleGrid
 
 		public float Propagation = 0.5f;
 
-		public float Dampening = 0.96875f;
+		public float Dampening = DefaultWaveDampening;
 
 		public float TimeScalar = 1f;
 
@@ -85,7 +85,7 @@ public class SFWaveRippleGrid
 
 		public float ValueAtXY (int x, int y)
 		{
-				return (float)((!this.swapBuffers) ? this.bufferA [x + this.bufferEdgeSize, y + this.bufferEdgeSize] : this.bufferB [x + this.bufferEdgeSize, y + this.bufferEdgeSize]);
+				return (!this.swapBuffers) ? this.bufferA [x + this.bufferEdgeSize, y + this.bufferEdgeSize] : this.bufferB [x + this.bufferEdgeSize, y + this.bufferEdgeSize];
 		}
 
 		public float SmoothedValueAtXY (int x, int y)
@@ -127,11 +127,10 @@ public class SFWaveRippleGrid
 				if (safetyCheck && !this.CoordinateXYisWithinBounds (x, y)) {
 						return;
 				}
-				float val = depth;
 				if (additive) {
-						this.AddValueToXY (val, x, y);
+						this.AddValueToXY (depth, x, y);
 				} else {
-						this.SetValueForXY (val, x, y);
+						this.SetValueForXY (depth, x, y);
 				}
 		}
 
@@ -163,7 +162,7 @@ public class SFWaveRippleGrid
 				if (rippleType == SFWaveRippleType.Sine) {
 						float percent = 1f - dist / radius;
 						percent = percent * 2f - 1f;
-						return depth * (1f + Mathf.Sin (percent * 3.14159274f / 2f)) / 2f;
+						return depth * (1f + Mathf.Sin (percent * Mathf.PI / 2f)) / 2f;
 				}
 				if (rippleType == SFWaveRippleType.Cone) {
 						return (radius - dist) * (depth / radius);
