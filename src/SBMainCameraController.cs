@@ -437,7 +437,7 @@ public class SBMainCameraController : SFUnityAnimatableMonoBehavior {
 		Texture tex, float zOffset, bool squared = false
 	) {
 
-		SFVertexGradientColorController newQuad = GameObject.Instantiate(baseGradientQuadController) as SFVertexGradientColorController;
+		SFVertexGradientColorController newQuad = GameObject.Instantiate(baseGradientQuadController);
 		newQuad.transform.parent = baseGradientQuadController.transform.parent;
 		SFUnityTransformUtilities.CopyPositionRotationToTargetFromSource(
 			newQuad.gameObject, baseGradientQuadController.gameObject

@@ -142,7 +142,7 @@ public class SBMarketingTitleSceneSetup : MonoBehaviour {
 			letterStartPosRots[i].Position = letter.transform.localPosition;
 			letterStartPosRots[i].Rotation = letter.transform.localRotation;
 
-			letter.GetComponent<Renderer>().material = Instantiate(letter.GetComponent<Renderer>().material) as Material;
+			letter.GetComponent<Renderer>().material = Instantiate(letter.GetComponent<Renderer>().material);
 			letterMainColor = letter.GetComponent<Renderer>().material.color;
 			letterReflectionColor = SFUnityMaterialUtilities.ReflectionColorOfMaterial(letter.GetComponent<Renderer>().material);
 			

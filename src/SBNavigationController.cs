@@ -28,7 +28,7 @@ public abstract class SBNavigationController : SFSystemObject
     
     public T PushViewController<T>(bool animated = true, object contextInfo = null) where T : SBNavigationViewController
     {
-        return (T)(object)this.PushViewController(this.AddNavigationViewController<T>(), animated, contextInfo);
+        return (T)this.PushViewController(this.AddNavigationViewController<T>(), animated, contextInfo);
     }
     
     public SBNavigationViewController PushViewController(SBNavigationViewController navViewController, SFNavigationPushAnimationType animationType, object contextInfo = null)
@@ -82,7 +82,7 @@ public abstract class SBNavigationController : SFSystemObject
     }
     public T RootViewControllerIfOfType<T>() where T : SBNavigationViewController
     {
-        return RootViewControllerIsType<T>() ? (T)(object)mainNavController.RootViewController : (T)(object)null;
+        return RootViewControllerIsType<T>() ? (T)mainNavController.RootViewController : null;
     }
     
     public int NumberOfViewControllersInStack()
@@ -96,7 +96,7 @@ public abstract class SBNavigationController : SFSystemObject
     {
         GameObject _navViewController = new GameObject();
         
-        T _navViewComponent = (T)(object)null;
+        T _navViewComponent = null;
         _navViewComponent = _navViewController.AddComponent<T>();
         
         _navViewComponent.NavController = this;
@@ -184,7 +184,7 @@ public abstract class SBNavigationController : SFSystemObject
         if (mainNavController == null) return null;
 
         if (mainNavController.CurrentViewController != null && mainNavController.CurrentViewController.GetType().IsSubclassOf(typeof(SBNavigationViewController)))
-          return (SBNavigationViewController)(object)mainNavController.CurrentViewController;
+          return (SBNavigationViewController)mainNavController.CurrentViewController;
         else
           return null;
     }

@@ -8,7 +8,7 @@ public abstract class SBNavigationViewController : SFNavigationViewController
     
     public SBNavigationController NavController { get; set; }
 
-    public SBMainNavigationController MainNavController { get { return (NavController != null && NavController.GetType() == typeof(SBMainNavigationController)) ? (SBMainNavigationController)(object)NavController : null; } }
+    public SBMainNavigationController MainNavController { get { return (NavController != null && NavController.GetType() == typeof(SBMainNavigationController)) ? (SBMainNavigationController)NavController : null; } }
     
     protected SBNavigationViewController() {}
 

@@ -446,13 +446,13 @@ public sealed class SBObjectCache : MonoBehaviour {
 
     public Material NewBlendableSkybox() {
         SFDebug.Assert(SkyboxBlenderMaterial != null, "SkyboxBlenderMaterial prefab null");
-        Material material = (Material)UnityEngine.Object.Instantiate(SkyboxBlenderMaterial);
+        Material material = UnityEngine.Object.Instantiate(SkyboxBlenderMaterial);
         return material;
     }
 
     public Material NewSkyboxBlendableBetweenSkyboxes(Material fromSkybox, Material toSkybox) {
         SFDebug.Assert(SkyboxBlenderMaterial != null, "SkyboxBlenderMaterial prefab null");
-        Material material = (Material)UnityEngine.Object.Instantiate(SkyboxBlenderMaterial);
+        Material material = UnityEngine.Object.Instantiate(SkyboxBlenderMaterial);
 
         foreach(string sideName in SkyboxShaderTextureSideNames) {
             SetPropertyForBlendedMaterial(sideName, material, fromSkybox, toSkybox);
@@ -685,7 +685,7 @@ public sealed class SBObjectCache : MonoBehaviour {
             material = TextMaterialNormalBright;
         } else if(textType == SBUITextType.NormalMidBright) {
             if(TextMaterialNormalMidBright == null) {
-                TextMaterialNormalMidBright = (Material)UnityEngine.Object.Instantiate(TextMaterialNormalBright);
+                TextMaterialNormalMidBright = UnityEngine.Object.Instantiate(TextMaterialNormalBright);
                 TextMaterialNormalMidBright.color = new Color(0.4f, 0.4f, 0.4f, 1.0f);
             }
             material = TextMaterialNormalMidBright;
@@ -695,7 +695,7 @@ public sealed class SBObjectCache : MonoBehaviour {
         }
         if(alwaysRenderOnTop) {
             if(TextZWriteAlwaysShader != null) {
-                material = (Material)UnityEngine.Object.Instantiate(material);
+                material = UnityEngine.Object.Instantiate(material);
                 material.shader = TextZWriteAlwaysShader;
             } else {
                 SFDebug.Assert(false, "can't load z always write text shaders!");
@@ -706,7 +706,7 @@ public sealed class SBObjectCache : MonoBehaviour {
 
     public Material UIMaterialForTextHighlightSelected() {
         if(!haveCopiedTextMaterialHighlightSelected) {
-            TextMaterialHighlightSelected = (Material)UnityEngine.Object.Instantiate( TextMaterialHighlightSelected);
+            TextMaterialHighlightSelected = UnityEngine.Object.Instantiate( TextMaterialHighlightSelected);
             haveCopiedTextMaterialHighlightSelected = true;
         }
         return TextMaterialHighlightSelected;
@@ -714,7 +714,7 @@ public sealed class SBObjectCache : MonoBehaviour {
 
     public GameObject NewTextFadedBlackBackground() {
         if (this.TextBlackFadedBackground != null) {
-            return (GameObject)UnityEngine.Object.Instantiate(this.TextBlackFadedBackground);
+            return UnityEngine.Object.Instantiate(this.TextBlackFadedBackground);
         }
         SFDebug.Assert("No TextBlackFadedBackground in SBObjectCache");
         return null;
@@ -725,7 +725,7 @@ public sealed class SBObjectCache : MonoBehaviour {
         SBArrowUIController controller = GameObject.Instantiate(ArrowStraightController);
         if (copiedArrowMaterial == null) {
             //only first should copy, all others should be just pooled :) :) :):):)
-            copiedArrowMaterial = (Material)UnityEngine.Object.Instantiate(controller.GetComponent<Renderer>().material);
+            copiedArrowMaterial = UnityEngine.Object.Instantiate(controller.GetComponent<Renderer>().material);
         }
         controller.GetComponent<Renderer>().material = copiedArrowMaterial;
         return controller;
@@ -870,7 +870,7 @@ public sealed class SBObjectCache : MonoBehaviour {
 
     public Texture NewTextureWithHueBrightnessContrast(Texture inputTexture, float hue, float brightness, float contrast, float saturation) {
         if(!hueSatBrightnessMaterialHasBeenCopied) {
-            HueSaturationBrightnessBlitMaterial = (Material)UnityEngine.Object.Instantiate(HueSaturationBrightnessBlitMaterial);
+            HueSaturationBrightnessBlitMaterial = UnityEngine.Object.Instantiate(HueSaturationBrightnessBlitMaterial);
             hueSatBrightnessMaterialHasBeenCopied = true;
         }
         RenderTexture rt = new RenderTexture(inputTexture.width, inputTexture.height, 0);

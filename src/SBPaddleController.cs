@@ -151,7 +151,7 @@ public class SBPaddleController : SBGameplayObjectController {
 	public void BeginDestructionSequence() {
 		AudioController.SetupForBeingDestroyed();
 
-		destructionController = (SBPaddleSpaceShipDestructionController)Instantiate(SpaceShipDestructorPrefab);
+		destructionController = Instantiate(SpaceShipDestructorPrefab);
 		destructionController.transform.parent = SpaceShipController.transform;
 		destructionController.transform.localPosition = Vector3.zero;
 		destructionController.transform.localRotation = Quaternion.identity;

@@ -19,19 +19,19 @@ public class SBPaddleLightingEffectsController : MonoBehaviour
 	
 	private void Start()
 	{
-		rightWingTipGlowEmitter = Instantiate(leftWingTipGlowEmitter) as ParticleSystem;
+		rightWingTipGlowEmitter = Instantiate(leftWingTipGlowEmitter);
 		rightWingTipGlowEmitter.transform.parent = this.transform;
 		rightWingTipGlowEmitter.transform.localPosition = new Vector3(-1f * leftWingTipGlowEmitter.transform.localPosition.x, leftWingTipGlowEmitter.transform.localPosition.y, leftWingTipGlowEmitter.transform.localPosition.z);
 		rightWingTipGlowEmitter.transform.localEulerAngles = new Vector3(leftWingTipGlowEmitter.transform.localEulerAngles.x, -1f * leftWingTipGlowEmitter.transform.localEulerAngles.y, leftWingTipGlowEmitter.transform.localEulerAngles.z);
 		
-		rightWingTipLight = Instantiate(leftWingTipLight) as Light;
+		rightWingTipLight = Instantiate(leftWingTipLight);
 		rightWingTipLight.transform.parent = this.transform;
 		rightWingTipLight.transform.localPosition = new Vector3(-1f * leftWingTipLight.transform.localPosition.x, leftWingTipLight.transform.localPosition.y, leftWingTipLight.transform.localPosition.z);
 		
 		wingTipLightColor = leftWingTipLight.color;
 		wingTipGlowEmitterColor = SFUnityMaterialUtilities.TintColorOfMaterial(rightWingTipGlowEmitter.GetComponent<Renderer>().material);
 		
-		materialForGlowEmitters = UnityEngine.Object.Instantiate(leftWingTipGlowEmitter.GetComponent<Renderer>().material) as Material;
+		materialForGlowEmitters = UnityEngine.Object.Instantiate(leftWingTipGlowEmitter.GetComponent<Renderer>().material);
 		leftWingTipGlowEmitter.GetComponent<Renderer>().material = materialForGlowEmitters;
 		rightWingTipGlowEmitter.GetComponent<Renderer>().material = materialForGlowEmitters;
 		

@@ -94,7 +94,7 @@ public class SBPerformanceSettings
         }
 
         if (PerformanceTierIsEqualOrLessThan(SBDevicePerformanceTier.iPhone5_GenOrEquiv)){
-            Physics.defaultSolverIterations = (int)1;
+            Physics.defaultSolverIterations = 1;
             Application.targetFrameRate = 60;
 		} else {
 			Application.targetFrameRate = 60;
