@@ -57,16 +57,16 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
 
     public override void LoadView()
     {
-        SBUpgradeItemSetModel sBUpgradeItemSetModel = UpgradeSetModel();
-        if (sBUpgradeItemSetModel == null)
+        SBUpgradeItemSetModel upgradeSetModel = UpgradeSetModel();
+        if (upgradeSetModel == null)
         {
             SFDebug.LogWarning("ContextObject is null or invalid, needs to be a SBUpgradeItemSetModel!");
             return;
         }
-        activeUpgrade = sBUpgradeItemSetModel.FirstLockedUpgradeItem;
+        activeUpgrade = upgradeSetModel.FirstLockedUpgradeItem;
         if (activeUpgrade == null)
         {
-            if (sBUpgradeItemSetModel.LastUnlockedUpgradeItem == null)
+            if (upgradeSetModel.LastUnlockedUpgradeItem == null)
             {
                 SFDebug.LogWarning("Upgrade model set conatins neither a FirstLockedUpgradeItem or a LastUnlockedUpgradeItem!");
                 descriptionLabel = AddNonSelectableLabel("Coming Soon...", new Vector3(0f, -0.0689f, 0f), SBTextAlignment.Center, 0.48000002f, 1.1f, 0.5f, SBUITextType.NormalMidBright);
@@ -74,13 +74,13 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
             }
             else
             {
-                StartCoroutine(co_ShowAllUpgradesUnlocked(sBUpgradeItemSetModel));
+                StartCoroutine(co_ShowAllUpgradesUnlocked(upgradeSetModel));
             }
         }
         else
         {
             SetupNameAndDescription(activeUpgrade.Name, activeUpgrade.Description);
-            SetupIndicatorLevels(sBUpgradeItemSetModel);
+            SetupIndicatorLevels(upgradeSetModel);
             SetupUpgradeButton(activeUpgrade.Cost, UpgradeSetModel().CanBeTriedOut, false);
         }
         if (NavController.NavBarRightItem() == null)
@@ -127,7 +127,7 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
 
     private void SetupUpgradeButton(int upgradeCost, bool withTryButton, bool animated)
     {
-        bool flag = false;
+        bool didAddTryOutButton = false;
         if (withTryButton)
         {
             float y = SFEngineController.ValueBasedOnRatioType(-0.3504348f, -0.2850865f, -0.2850865f);
@@ -136,10 +136,10 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
             {
                 for (int i = 0; i < 5; i++)
                 {
-                    int num = 7 + i;
-                    if (num < doUpgradeButton.LetterGameObjects.Count)
+                    int letterIndex = 7 + i;
+                    if (letterIndex < doUpgradeButton.LetterGameObjects.Count)
                     {
-                        doUpgradeButton.LetterGameObjects[num].transform.Translate(0.5f, 0f, 0f, Space.Self);
+                        doUpgradeButton.LetterGameObjects[letterIndex].transform.Translate(0.5f, 0f, 0f, Space.Self);
                     }
                 }
                 doUpgradeIridiumIcon = SBObjectCache.SharedInstance.NewIridiumIcon();
@@ -160,7 +160,7 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
             {
                 tryOutButton = AddSelectableLabel("Try Out", new Vector3(-0.3f, y, 0f), TappedTryOut, SBTextAlignment.Center, 0.60588f, 1.1f).AddHighlightAnimation(1f, 2.5f, 0.05f, 0.6f);
                 tryOutButton.MarkAsNextFirstResponder();
-                flag = true;
+                didAddTryOutButton = true;
             }
         }
         else
@@ -203,7 +203,7 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
             HOTween.To(doUpgradeIridiumIcon.transform, 0.5f, new TweenParms().Prop("localRotation", Quaternion.Euler(0f, 0f, 0f)).Prop("localScale", endValue).Ease(EaseType.Linear)
                 .UpdateType(UpdateType.TimeScaleIndependentUpdate));
         }
-        if (tryOutButton != null && flag)
+        if (tryOutButton != null && didAddTryOutButton)
         {
             tryOutButton.Animate(SF3DTextAnimationType.ScaleRandomRotateIn);
         }
@@ -212,33 +212,33 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
     private void SetupIndicatorLevels(SBUpgradeItemSetModel upgradeSetModel)
     {
         int count = upgradeSetModel.AllUpgradeModels.Count;
-        float num = 0.0875f;
-        float num2 = (0f - (float)(count - 1) * num) / 2f;
-        bool flag = false;
-        int num3 = 0;
-        foreach (SBUpgradeItemModel allUpgradeModel in upgradeSetModel.AllUpgradeModels)
+        float indicatorSpacing = 0.0875f;
+        float firstIndicatorX = (0f - (count - 1) * indicatorSpacing) / 2f;
+        bool haveMarkedNextToUnlock = false;
+        int indicatorIndex = 0;
+        foreach (SBUpgradeItemModel upgradeModel in upgradeSetModel.AllUpgradeModels)
         {
-            SF3DGlassPaneButton sF3DGlassPaneButton = SBObjectCache.SharedInstance.NewUpgradeLevelIndicator();
-            AddSubview(sF3DGlassPaneButton.gameObject);
-            upgradeLevelIndicators.Add(sF3DGlassPaneButton);
-            sF3DGlassPaneButton.transform.position = SFNavigationController.LocalPositionForRelativePosition(new Vector3(num2 + (float)num3 * num, 0.1287f, 0f));
-            if (upgradeSetModel.LockedUpgradeModels.Contains(allUpgradeModel))
+            SF3DGlassPaneButton upgradeIndicator = SBObjectCache.SharedInstance.NewUpgradeLevelIndicator();
+            AddSubview(upgradeIndicator.gameObject);
+            upgradeLevelIndicators.Add(upgradeIndicator);
+            upgradeIndicator.transform.position = SFNavigationController.LocalPositionForRelativePosition(new Vector3(firstIndicatorX + indicatorIndex * indicatorSpacing, 0.1287f, 0f));
+            if (upgradeSetModel.LockedUpgradeModels.Contains(upgradeModel))
             {
-                if (!flag)
+                if (!haveMarkedNextToUnlock)
                 {
-                    SetUpgradeIndicatorToNextToUnlock(sF3DGlassPaneButton);
-                    flag = true;
+                    SetUpgradeIndicatorToNextToUnlock(upgradeIndicator);
+                    haveMarkedNextToUnlock = true;
                 }
                 else
                 {
-                    SetUpgradeIndicatorToUnavailable(sF3DGlassPaneButton);
+                    SetUpgradeIndicatorToUnavailable(upgradeIndicator);
                 }
             }
             else
             {
-                SetUpgradeIndicatorToAlreadyUnlocked(sF3DGlassPaneButton);
+                SetUpgradeIndicatorToAlreadyUnlocked(upgradeIndicator);
             }
-            num3++;
+            indicatorIndex++;
         }
     }
 
@@ -306,23 +306,23 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
             SFDebug.LogError("Can't, this.activeUpgrade = null");
             return;
         }
-        SBUpgradeItemSetModel sBUpgradeItemSetModel = UpgradeSetModel();
+        SBUpgradeItemSetModel upgradeSetModel = UpgradeSetModel();
         SBDataSaveController.SharedInstance.AddPurchasedUpgradeItem(activeUpgrade.UpgradeType, activeUpgrade.Cost);
-        sBUpgradeItemSetModel.UnlockUpgradeModelForType(activeUpgrade.UpgradeType);
+        upgradeSetModel.UnlockUpgradeModelForType(activeUpgrade.UpgradeType);
         CreateShipUpgradeParticleEmitter();
         if (upgradeIndicatorToHighlight != null)
         {
             SetUpgradeIndicatorToAlreadyUnlocked(upgradeIndicatorToHighlight);
             upgradeIndicatorToHighlight = null;
         }
-        activeUpgrade = sBUpgradeItemSetModel.FirstLockedUpgradeItem;
+        activeUpgrade = upgradeSetModel.FirstLockedUpgradeItem;
         if (activeUpgrade != null)
         {
-            StartCoroutine(co_ShowNextUpgrade(sBUpgradeItemSetModel, activeUpgrade));
+            StartCoroutine(co_ShowNextUpgrade(upgradeSetModel, activeUpgrade));
         }
         else
         {
-            StartCoroutine(co_ShowAllUpgradesUnlocked(sBUpgradeItemSetModel));
+            StartCoroutine(co_ShowAllUpgradesUnlocked(upgradeSetModel));
         }
     }
 
@@ -450,13 +450,13 @@ public class SBNavigationUpgradeItemSetController : SBNavigationViewController
 
     private void CreateShipUpgradeParticleEmitter()
     {
-        SFParticleSystemSet sFParticleSystemSet = SBObjectCache.SharedInstance.NewShipUpgradeEmitterEffect();
-        sFParticleSystemSet.transform.parent = base.transform;
-        sFParticleSystemSet.transform.localPosition = SBMainNavigationController.MenuShipNavigationOffset();
-        sFParticleSystemSet.transform.localRotation = Quaternion.Euler(341.429f, 0f, 0f);
-        sFParticleSystemSet.GetComponent<ParticleSystem>().Play();
-        sFParticleSystemSet.GetComponent<AudioSource>().Play();
-        sFParticleSystemSet.MarkForCeaseAndDestroyAfterEmission();
+        SFParticleSystemSet upgradeEmitter = SBObjectCache.SharedInstance.NewShipUpgradeEmitterEffect();
+        upgradeEmitter.transform.parent = base.transform;
+        upgradeEmitter.transform.localPosition = SBMainNavigationController.MenuShipNavigationOffset();
+        upgradeEmitter.transform.localRotation = Quaternion.Euler(341.429f, 0f, 0f);
+        upgradeEmitter.GetComponent<ParticleSystem>().Play();
+        upgradeEmitter.GetComponent<AudioSource>().Play();
+        upgradeEmitter.MarkForCeaseAndDestroyAfterEmission();
     }
 
     private void OreAmountDidChange(int newOreAmount)

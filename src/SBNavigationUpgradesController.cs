@@ -55,7 +55,7 @@ public class SBNavigationUpgradesController : SBNavigationViewController
 		
 		if (this.ScrollViewShouldBeEnabled())
 		{
-			base.NavController.shareableScrollViewInterface.SetupScrollView(1.6f, 1f, this);
+			base.NavController.shareableScrollViewInterface.SetupScrollView(kScrollViewStandardWidth, 1f, this);
 		}
 	}
 	private bool ScrollViewShouldBeEnabled()
@@ -65,13 +65,13 @@ public class SBNavigationUpgradesController : SBNavigationViewController
 
 	public static void SetupIridiumLabelNavBarRightItem(SBNavigationController navController)
 	{
-		SBNumericIconLabel sBNumericIconLabel = SBObjectCache.SharedInstance.NewIridiumIconLabel();
-		navController.SetNavBarRightItem(sBNumericIconLabel.gameObject);
-		float num = SFEngineController.AspectRatioWidthScalarBasedOn16x9TowardsiPhoneXPercentage(1.2670556f, false);
-		sBNumericIconLabel.ExtrusionScalar = 0.5f;
-		sBNumericIconLabel.transform.localPosition = new Vector3(8.522909f * num, 4.688787f, 0f);
-		sBNumericIconLabel.transform.localRotation = Quaternion.identity;
-		sBNumericIconLabel.SetIridumText(SBDataSaveController.SharedInstance.PlayerAvailableOre().ToString());
+		SBNumericIconLabel iridiumLabel = SBObjectCache.SharedInstance.NewIridiumIconLabel();
+		navController.SetNavBarRightItem(iridiumLabel.gameObject);
+		float xPositionScalar = SFEngineController.AspectRatioWidthScalarBasedOn16x9TowardsiPhoneXPercentage(1.2670556f, false);
+		iridiumLabel.ExtrusionScalar = 0.5f;
+		iridiumLabel.transform.localPosition = new Vector3(8.522909f * xPositionScalar, 4.688787f, 0f);
+		iridiumLabel.transform.localRotation = Quaternion.identity;
+		iridiumLabel.SetIridumText(SBDataSaveController.SharedInstance.PlayerAvailableOre().ToString());
 	}
 	public override void Update()
 	{
@@ -85,20 +85,20 @@ public class SBNavigationUpgradesController : SBNavigationViewController
 			}
 			if (this.ScrollViewShouldBeEnabled())
 			{
-				this.buttonsPivotOffset = SFMath.LerpUnbound(1f, 6f, -base.NavController.shareableScrollViewInterface.ScrollViewNormalizedPosition().x / 1.6f);
+				this.buttonsPivotOffset = SFMath.LerpUnbound(1f, 6f, -base.NavController.shareableScrollViewInterface.ScrollViewNormalizedPosition().x / kScrollViewStandardWidth);
 			}
 			else if (SFInputController.SharedInstance.EnableSelectableNavigation())
 			{
-				int num = 0;
+				int selectedIndex = 0;
 				for (int i = 0; i < this.upgradeButtonInfos.Count; i++)
 				{
 					this.upgradeButtonInfos[i].titleLabel.SetSelectedHighlightPercentage(this.upgradeButtonInfos[i].buttonResponder.CurrentSelectionPercentage());
 					if (this.upgradeButtonInfos[i].buttonResponder.IsCurrentlySelected())
 					{
-						num = i;
+						selectedIndex = i;
 					}
 				}
-				this.buttonsPivotOffset = Mathf.Lerp(this.buttonsPivotOffset, (float)num, 0.15f);
+				this.buttonsPivotOffset = Mathf.Lerp(this.buttonsPivotOffset, selectedIndex, 0.15f);
 			}
 			if (SFInputController.SharedInstance.CurrentInputPositionArray().AnyPositionsAreInputState(SFInputPositionState.Began))
 			{
@@ -115,9 +115,9 @@ public class SBNavigationUpgradesController : SBNavigationViewController
 			}
 			for (int k = 0; k < this.upgradeButtonInfos.Count; k++)
 			{
-				int num2 = (this.buttonsPivotRadius < 0f) ? -1 : 1;
+				int radiusSign = (this.buttonsPivotRadius < 0f) ? -1 : 1;
 				this.buttonsPivotGameObj.transform.localPosition = new Vector3(0f, 0.8f, -this.buttonsPivotRadius);
-				this.buttonsPivotGameObj.transform.localRotation = Quaternion.Euler(0f, this.buttonsPivotSpacing * ((float)k - this.buttonsPivotOffset) * (float)num2, 0f);
+				this.buttonsPivotGameObj.transform.localRotation = Quaternion.Euler(0f, this.buttonsPivotSpacing * (k - this.buttonsPivotOffset) * radiusSign, 0f);
 				this.buttonsPivotGameObj.transform.Translate(0f, 0f, this.buttonsPivotRadius);
 				if (!SFInputController.SharedInstance.EnableSelectableNavigation() && !this.upgradeButtonInfos[k].buttonResponder.IsCurrentlySelected())
 				{
@@ -164,7 +164,7 @@ public class SBNavigationUpgradesController : SBNavigationViewController
 			
 			if (this.ScrollViewShouldBeEnabled())
 			{
-				base.NavController.shareableScrollViewInterface.SetupScrollView(1.6f, 1f, this);
+				base.NavController.shareableScrollViewInterface.SetupScrollView(kScrollViewStandardWidth, 1f, this);
 				base.NavController.shareableScrollViewInterface.SetScrollViewNormalizedPosition(new Vector2(this.scrollPercentagePriorToAnimateOut, 0f));
 			}
 		}
@@ -212,17 +212,17 @@ public class SBNavigationUpgradesController : SBNavigationViewController
 	
 	private void AddUpgradeButtonForTypes(params SBUpgradeItemSetType[] upgradeSetTypes)
 	{
-		int num = 0;
+		int index = 0;
 		float spacing = 0.25f;
 		foreach (SBUpgradeItemSetType upgradeType in upgradeSetTypes)
 		{
-			this.AddUpgradeButtonForType(upgradeType, num, spacing);
-			num++;
+			this.AddUpgradeButtonForType(upgradeType, index, spacing);
+			index++;
 		}
 	}
 	private void AddUpgradeButtonForType(SBUpgradeItemSetType upgradeType, int index, float spacing)
 	{
-		float relativeXPos = -spacing + (float)index * spacing;
+		float relativeXPos = -spacing + index * spacing;
 		SBNavigationUpgradesController.SBUpgradeButtonInfo item = this.AddTitledButton(upgradeType, relativeXPos, new DidSelectInputResponder(this.TappedUpgradeButton), 1.1f);
 		this.upgradeButtonInfos.Add(item);
 	}
@@ -245,42 +245,42 @@ public class SBNavigationUpgradesController : SBNavigationViewController
 	private SBNavigationUpgradesController.SBUpgradeButtonInfo AddTitledButton(SBUpgradeItemSetType upgradeSetType, float relativeXPos, DidSelectInputResponder inputResponderDelegate, float textSpacingScalar)
 	{
 		string text = SBUpgradeItemSetModel.NameForType(upgradeSetType);
-		SBWeaponIconController sBWeaponIconController = SBObjectCache.SharedInstance.NewIconForUpgradeItemType(upgradeSetType);
-		if (sBWeaponIconController != null && sBWeaponIconController.highlightMeshRenderers != null && sBWeaponIconController.highlightMeshRenderers.Length > 0)
+		SBWeaponIconController iconController = SBObjectCache.SharedInstance.NewIconForUpgradeItemType(upgradeSetType);
+		if (iconController != null && iconController.highlightMeshRenderers != null && iconController.highlightMeshRenderers.Length > 0)
 		{
-			sBWeaponIconController.highlightMeshRenderers[0].transform.parent.localPosition = new Vector3(0f, 0f, -0.012f);
-			sBWeaponIconController.highlightMeshRenderers[0].transform.parent.localScale = new Vector3(1.05f, 1.05f, 1.05f);
+			iconController.highlightMeshRenderers[0].transform.parent.localPosition = new Vector3(0f, 0f, -0.012f);
+			iconController.highlightMeshRenderers[0].transform.parent.localScale = new Vector3(1.05f, 1.05f, 1.05f);
 		}
-		SBNavigationUpgradesController.SBUpgradeButtonInfo sBUpgradeButtonInfo = new SBNavigationUpgradesController.SBUpgradeButtonInfo();
-		SF3DGlassPaneButton sF3DGlassPaneButton = SBObjectCache.SharedInstance.NewGlassPaneButton();
-		base.AddSubview(sF3DGlassPaneButton.gameObject, true);
-		SFInputController.SharedInstance.AddInputResponder(sF3DGlassPaneButton, inputResponderDelegate, SBUnityLayers.UserInterface3D);
-		if (sBWeaponIconController != null)
+		SBNavigationUpgradesController.SBUpgradeButtonInfo buttonInfo = new SBNavigationUpgradesController.SBUpgradeButtonInfo();
+		SF3DGlassPaneButton glassPaneButton = SBObjectCache.SharedInstance.NewGlassPaneButton();
+		base.AddSubview(glassPaneButton.gameObject, true);
+		SFInputController.SharedInstance.AddInputResponder(glassPaneButton, inputResponderDelegate, SBUnityLayers.UserInterface3D);
+		if (iconController != null)
 		{
-			sBWeaponIconController.transform.parent = sF3DGlassPaneButton.transform;
-			sBWeaponIconController.transform.localPosition = Vector3.zero;
-			sBWeaponIconController.transform.localRotation = Quaternion.identity;
-			sBWeaponIconController.SetMeshRenderersToMaterial(SBObjectCache.SharedInstance.MaterialForUpgradesIcons());
+			iconController.transform.parent = glassPaneButton.transform;
+			iconController.transform.localPosition = Vector3.zero;
+			iconController.transform.localRotation = Quaternion.identity;
+			iconController.SetMeshRenderersToMaterial(SBObjectCache.SharedInstance.MaterialForUpgradesIcons());
 		}
-		sF3DGlassPaneButton.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(relativeXPos, 0.12f, 0f));
-		sF3DGlassPaneButton.transform.localRotation = Quaternion.identity;
-		sF3DGlassPaneButton.transform.localScale = new Vector3( 4f, 4f, 4f );
-		SF3DTextGameObject sF3DTextGameObject = this.AddNonSelectableLabel(text, Vector3.zero, SBTextAlignment.Center, 0.408f, textSpacingScalar, 0.5f, SBUITextType.NormalMidBright);
+		glassPaneButton.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(relativeXPos, 0.12f, 0f));
+		glassPaneButton.transform.localRotation = Quaternion.identity;
+		glassPaneButton.transform.localScale = new Vector3( 4f, 4f, 4f );
+		SF3DTextGameObject titleLabel = this.AddNonSelectableLabel(text, Vector3.zero, SBTextAlignment.Center, 0.408f, textSpacingScalar, 0.5f, SBUITextType.NormalMidBright);
 
 		Color normalHighlightColor = new Color( 0.2867647f, 0.5573022f, 1, 1 ); // Text color colour, will slightly pop when selected.
-		sF3DTextGameObject.SetMaterialMainColor (normalHighlightColor);
+		titleLabel.SetMaterialMainColor (normalHighlightColor);
 
-		sF3DTextGameObject.transform.parent = sF3DGlassPaneButton.transform;
-		sF3DTextGameObject.transform.localPosition = new Vector3(0f, -0.648f, 0f);
+		titleLabel.transform.parent = glassPaneButton.transform;
+		titleLabel.transform.localPosition = new Vector3(0f, -0.648f, 0f);
 		if (!this.ScrollViewShouldBeEnabled())
 		{
-			sF3DTextGameObject.selectedHighlightTextScale = new Vector3(1.15f, 1.15f, 2.5f);
-			sF3DTextGameObject.SetMaterialMainColor(SFColorUtilities.GreyWithAlpha(0.30980393f, 1f));
+			titleLabel.selectedHighlightTextScale = new Vector3(1.15f, 1.15f, 2.5f);
+			titleLabel.SetMaterialMainColor(SFColorUtilities.GreyWithAlpha(0.30980393f, 1f));
 		}
-		sBUpgradeButtonInfo.upgradeSetType = upgradeSetType;
-		sBUpgradeButtonInfo.titleLabel = sF3DTextGameObject;
-		sBUpgradeButtonInfo.buttonResponder = sF3DGlassPaneButton;
-		return sBUpgradeButtonInfo;
+		buttonInfo.upgradeSetType = upgradeSetType;
+		buttonInfo.titleLabel = titleLabel;
+		buttonInfo.buttonResponder = glassPaneButton;
+		return buttonInfo;
 	}
 	
 	private class SBUpgradeButtonInfo
