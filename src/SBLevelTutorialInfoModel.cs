@@ -23,7 +23,7 @@ public class SBLevelTutorialInfoModel
 			int kPaddleHealthIndex_V3 = 1;
 			int kCannonIndex_V3 = 2;
 			int kEndSectionIndex_V3 = 3;
-			int kOreIndex_V3 = 7;
+			int kOreIndex_V3 = kOreTutorialLevelIndexForV2andV3;
 
 			this.cannonButtonDisabled = false;
 			this.missileButtonDisabled = (levelNumIndex < kCannonIndex_V3);
@@ -58,7 +58,7 @@ public class SBLevelTutorialInfoModel
 			int kPaddleHealthIndex_V2 = 1;
 			int kCannonIndex_V2 = 4;
 			int kBonusIndex_V2 = 5;
-			int kOreIndex_V2 = 7;
+			int kOreIndex_V2 = kOreTutorialLevelIndexForV2andV3;
 
 			this.cannonButtonDisabled = true;
 			this.missileButtonDisabled = (levelNumIndex < kCannonIndex_V2);

@@ -77,8 +77,8 @@ public class SBPaddleShieldsController : MonoBehaviour
 		shipDamageState = damagedState;
 		if(damagedState == SBShipDamageState.Undamaged)
 		{
-			LeftSheildEmitter.SetEmissionRateSF(300f);
-			RightSheildEmitter.SetEmissionRateSF(300f);
+			LeftSheildEmitter.SetEmissionRateSF(kShieldEmissionRate);
+			RightSheildEmitter.SetEmissionRateSF(kShieldEmissionRate);
 		}
 	}
 	

@@ -23,7 +23,7 @@ public class SBSettingsController  {
 	}
 
 	public static float[] DefaultGeneralFloatData() {
-		float[] defaultData = new float[7];
+		float[] defaultData = new float[(int)SBSettingsFloatKeys.TotalNum];
 
 		defaultData[(int)SBSettingsFloatKeys.OverallVolume] = 1f;
 		defaultData[(int)SBSettingsFloatKeys.MusicVolume] = 1f;
@@ -38,7 +38,7 @@ public class SBSettingsController  {
 		return defaultData;
 	}
 	public static int[] DefaultGeneralIntData() {
-		int[] defaultData = new int[4];
+		int[] defaultData = new int[(int)SBSettingsIntKeys.TotalNum];
 
 		defaultData[(int)SBSettingsIntKeys.ButtonLayoutType] = 0;  //default mode
 		defaultData[(int)SBSettingsIntKeys.TouchInputType] = 0; //default mode
