@@ -298,18 +298,16 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 
 	IEnumerator co_AnimateSiriRemoteOut(float duration)
 	{
-		float remoteAnimateInTime = duration;
-
 		Quaternion endRotation = Quaternion.Euler(0, 110.0f, 0);
 		Quaternion startFromRotation = siriRemoteController.remoteModelRenderer.transform.localRotation;
 
 		siriRemoteController.gameObject.SetActive(true);
-		siriRemoteController.remoteModelRenderer.transform.DOScale(0.0f, remoteAnimateInTime / 2.0f).SetDelay(remoteAnimateInTime / 2.0f);
+		siriRemoteController.remoteModelRenderer.transform.DOScale(0.0f, duration / 2.0f).SetDelay(duration / 2.0f);
 
 		float startTime = SFTime.menuTime;
-		while (SFTime.menuTime <= startTime + remoteAnimateInTime)
+		while (SFTime.menuTime <= startTime + duration)
 		{
-			float percentage = SFAnimatedValue.EasedPercentageForValueAndType((SFTime.menuTime - startTime) / remoteAnimateInTime, SBEaseType.EaseInOutSine);
+			float percentage = SFAnimatedValue.EasedPercentageForValueAndType((SFTime.menuTime - startTime) / duration, SBEaseType.EaseInOutSine);
 			siriRemoteController.remoteModelRenderer.transform.localRotation = Quaternion.Lerp(startFromRotation, endRotation, percentage);
 			yield return null;
 		}

@@ -16,9 +16,9 @@ public class SBTestPhysicsLocalVelocityScript : MonoBehaviour
 		if (ignoreRotation) {
 			Quaternion originalRotation = transform.localRotation;
 			transform.localRotation = Quaternion.identity;
-			Vector3 humblyEmbracedVelocity = transform.TransformDirection(localVelocity);
+			Vector3 velocity = transform.TransformDirection(localVelocity);
 			transform.localRotation = originalRotation;
-			return humblyEmbracedVelocity;
+			return velocity;
 		}
 		
 		return transform.TransformDirection(localVelocity);
@@ -29,9 +29,9 @@ public class SBTestPhysicsLocalVelocityScript : MonoBehaviour
 		if (ignoreRotation) {
 			Quaternion originalRotation = transform.localRotation;
 			transform.localRotation = Quaternion.identity;
-			Vector3 humblyEmbracedVelocity = transform.InverseTransformDirection(worldVelocity);
+			Vector3 velocity = transform.InverseTransformDirection(worldVelocity);
 			transform.localRotation = originalRotation;
-			return humblyEmbracedVelocity;
+			return velocity;
 		}
 		
 		return transform.InverseTransformDirection(worldVelocity);
