@@ -141,7 +141,7 @@ public class SBGalaxyMapPointInfo
         if(VectorPoint != null)
         {
             priorToFocusPointMaterial = VectorPoint.material;
-            VectorPoint.material = MonoBehaviour.Instantiate(VectorPoint.material) as Material;
+            VectorPoint.material = MonoBehaviour.Instantiate(VectorPoint.material);
         }
     }
 
@@ -188,7 +188,7 @@ public class SBGalaxyMapPointInfo
         
         if(isLocked && IndicatorCube != null)
         {
-            IndicatorCube.GetComponent<Renderer>().material = MonoBehaviour.Instantiate(IndicatorCube.GetComponent<Renderer>().material) as Material;
+            IndicatorCube.GetComponent<Renderer>().material = MonoBehaviour.Instantiate(IndicatorCube.GetComponent<Renderer>().material);
             IndicatorCube.GetComponent<Renderer>().material.color = new Color(116.0f/255.0f, 116.0f/255.0f, 116.0f/255.0f, 1.0f);
             SFUnityMaterialUtilities.SetReflectionColorOfMaterial(new Color(84.0f/255.0f, 84.0f/255.0f, 84.0f/255.0f, 1.0f), IndicatorCube.GetComponent<Renderer>().material);
         }

@@ -395,7 +395,7 @@ public sealed class SBGameController : MonoBehaviour, SFPositionInputDelegate, S
 					}
 					else
 					{
-						SFEngineController.SharedInstance.TimeScalar = 1.0f / (float)numPressed;
+						SFEngineController.SharedInstance.TimeScalar = 1.0f / numPressed;
 					}
 			}
 			else if (keyCode == KeyCode.Equals)
@@ -604,7 +604,7 @@ public sealed class SBGameController : MonoBehaviour, SFPositionInputDelegate, S
 
 			if (availCount > 0)
 			{
-				times += " (" + (int)(timeDiffSum * 1000.0f / (float)availCount) + "ms)";
+				times += " (" + (int)(timeDiffSum * 1000.0f / availCount) + "ms)";
 				SFDebug.LogOnScreenSingleLine(times);
 			}
 		}

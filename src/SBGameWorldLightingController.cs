@@ -68,7 +68,7 @@ public class SBGameWorldLightingController : MonoBehaviour
 		this.WorldPaddleForwardLight = worldPaddleForwardLightIn;
 		this.WorldPaddleRearLight = worldPaddleRearLightIn;
 		
-		this.WorldGameAreaTextLight = (UnityEngine.Object.Instantiate(this.WorldGameAreaLight, this.WorldGameAreaLight.transform.position, this.WorldGameAreaLight.transform.rotation) as Light);
+		this.WorldGameAreaTextLight = UnityEngine.Object.Instantiate(this.WorldGameAreaLight, this.WorldGameAreaLight.transform.position, this.WorldGameAreaLight.transform.rotation);
 		this.WorldGameAreaTextLight.transform.parent = this.WorldGameAreaLight.transform.parent;
 		this.WorldGameAreaTextLight.transform.localRotation = Quaternion.Euler(24.68387f, 314.1481f, 0f);
 		WorldGameAreaTextLight.cullingMask = 0x40100000;

@@ -88,7 +88,7 @@ public class SBGameplayLevelStaticTransitionRouteController : MonoBehaviour {
 			GameObject gameObjectForItem = null;
 
 			if (pathItemModel.GetType() == typeof(SBLevelPathTextItemModel)) {
-				var castTextItemModel = (SBLevelPathTextItemModel)(pathItemModel as SBLevelPathTextItemModel);
+				var castTextItemModel = pathItemModel as SBLevelPathTextItemModel;
 				if (castTextItemModel.Text != null && (castTextItemModel.Text.Length > 0)) {
 					var textGameObject = SF3DTextController.SharedInstance.New3DTextWithString(castTextItemModel.Text, SBUITextType.Normal, SBTextAlignment.Center, 4f, 1f, 20, 1f, false);
 					if (skyboxVisualData != null) {
@@ -173,7 +173,7 @@ public class SBGameplayLevelStaticTransitionRouteController : MonoBehaviour {
 		if (this.backgroundVisualsController != null && this.backgroundVisualsController.activeDistantVisualsController != null) {
 
 			if (visualEffectModel.effectType == SBLevelPathVisualEffectType.NearbyMeteor) {
-				var meteorDetailsModel = (SBLevelPathNearbyMeteorVisualModel)(visualEffectModel as SBLevelPathNearbyMeteorVisualModel);
+				var meteorDetailsModel = visualEffectModel as SBLevelPathNearbyMeteorVisualModel;
 
 				var meteorController = this.backgroundVisualsController.activeDistantVisualsController.NewNearbyMeteor(meteorDetailsModel.includeFlare, false);
 

@@ -191,7 +191,7 @@ public class SBLevelBuilderBlockInfo : SBLevelBuilderGameplayObjectInfo
 		{
 			blockController.BlockTypeRedirectType = BlockTypeRedirectTypeForBlock;
 			blockController.BlockModel.BlockSubType = (int)blockController.BlockTypeRedirectType;
-			BlockSubTypeForBlock = (int)blockController.BlockTypeSubType;
+			BlockSubTypeForBlock = blockController.BlockTypeSubType;
 			BossBlockTypeForBlock = (SBBossOwnedBlockSubType)BlockSubTypeForBlock;
 			
 			Debug.Log("ForceReinitializeOfBlock2");
@@ -203,7 +203,7 @@ public class SBLevelBuilderBlockInfo : SBLevelBuilderGameplayObjectInfo
 		{
 			blockController.BlockTypeBossOwnedSubType = BossBlockTypeForBlock;
 			blockController.BlockModel.BlockSubType = (int)blockController.BlockTypeBossOwnedSubType;
-			BlockSubTypeForBlock = (int)blockController.BlockTypeSubType;
+			BlockSubTypeForBlock = blockController.BlockTypeSubType;
 			BlockTypeRedirectTypeForBlock = (SBBlockRedirectType)BlockSubTypeForBlock;
 			Debug.Log("ForceReinitializeOfBlock1.5");
 			ForceReinitializeOfBlock();
@@ -215,7 +215,7 @@ public class SBLevelBuilderBlockInfo : SBLevelBuilderGameplayObjectInfo
 		if(blockController.BlockTypeSubType != BlockSubTypeForBlock)
 		{
 			blockController.BlockTypeSubType = BlockSubTypeForBlock;
-			blockController.BlockModel.BlockSubType = (int)blockController.BlockTypeSubType;
+			blockController.BlockModel.BlockSubType = blockController.BlockTypeSubType;
 			
 			Debug.Log("ForceReinitializeOfBlock1");
 			ForceReinitializeOfBlock();

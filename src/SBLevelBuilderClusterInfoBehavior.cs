@@ -47,7 +47,7 @@ public class SBLevelBuilderClusterInfoBehavior : SBLevelBuilderGameplayObjectInf
 		
 		if(count > 0)
 		{
-			Vector3 localOffset = totalLocalPosition / (float)count;
+			Vector3 localOffset = totalLocalPosition / count;
 			transform.position = transform.TransformPoint(localOffset);
 			
 			foreach(Transform child in transform)

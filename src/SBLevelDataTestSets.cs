@@ -100,7 +100,7 @@ public class SBLevelDataTestSets  {
 				// built with zero hit points.
 				if(blockHP == 0f) blockHP = 0.01f;
 
-				SBBlockModel block = new SBBlockModel((float)blockHP);
+				SBBlockModel block = new SBBlockModel(blockHP);
 				// For i 3, j 7 the position is (0.7 - 0.5 + 0.1, 0, 0.3 - 0.5 + 0.2) = (0.3, 0,
 				// 0).
 				block.RelativePosition = new Vector3 (j/10f - 0.5f, 0, i/10f - 0.5f) + offset;
@@ -510,13 +510,13 @@ public class SBLevelDataTestSets  {
 			startedWithDisplayLevel = true;
 		}
 
-		else if(levelNum == 1 && testSetId == (int)3) {
+		else if(levelNum == 1 && testSetId == 3) {
 			// Test set 3 starts with an empty level built with 9.3 and 12.
 			levelModel = new SBLevelModel(9.3f, 12f);
 		}
 
 		
-		else if(levelNum == 1 && testSetId != (int)2) {
+		else if(levelNum == 1 && testSetId != 2) {
 			// Level 1 for any id other than 2 or 3 (id 0 is caught above) is a one-block wave
 			// grid, and that single block gets 0.1 hit points.
 			levelModel = SimpleRotatingWaveGrid(levelNum);
@@ -526,7 +526,7 @@ public class SBLevelDataTestSets  {
 			levelModel = SimpleLeftRightInterchange();
 		}
 
-		else if(levelNum == 3 || (levelNum == 1 && testSetId == (int)2)) {
+		else if(levelNum == 3 || (levelNum == 1 && testSetId == 2)) {
 			// Level 3 for every non-bonus id, and level 1 for test set 2.
 			levelModel = CircularWithMiddleBob();
 		}

@@ -117,7 +117,7 @@ public class SBLevelModel : SBModelObject
 
         for (int i = 0; i < numBlocks; i++)
         {
-            float angle = (i * (2 * (float)Mathf.PI / numBlocks)) + ((float)Mathf.PI / 2) + (startAngleOffsetDegrees * Mathf.Deg2Rad);
+            float angle = (i * (2 * Mathf.PI / numBlocks)) + (Mathf.PI / 2) + (startAngleOffsetDegrees * Mathf.Deg2Rad);
             float z = Mathf.Sin(angle);
             float x = Mathf.Cos(angle);
             SBGameplayObjectModel model = null;
