@@ -29,7 +29,7 @@ public class SBGameAreaMissileTutorialControllerV2 : SBGameAreaSpecificTutorialL
 	private void AddArrowForGuageIndicator()
 	{
 		// Mirrors the arrow's x when the UI is flipped, so -4.978589 becomes 4.978589.
-		float flipMultiplier = (float)(this.gameAreaController.UIShouldBeFlipped ? -1 : 1);
+		float flipMultiplier = this.gameAreaController.UIShouldBeFlipped ? -1 : 1;
 		base.AddNewArrow(0.15f, new Vector3(-4.978589f * flipMultiplier, 0.85f, -4.358993f), new Vector3(-4.978589f * flipMultiplier, 0.1f, -4.358993f), Vector3.up, 1f);
 	}
 
@@ -40,7 +40,7 @@ public class SBGameAreaMissileTutorialControllerV2 : SBGameAreaSpecificTutorialL
 
 	protected override IEnumerator _PresentTutorial(int phaseNum)
 	{
-		if (phaseNum == 0)
+		if (phaseNum == kPhaseBegin)
 		{
 			// On this build the prompt asks for a fist gesture, and only the touch branch turns on
 			// the button highlight.
@@ -54,7 +54,7 @@ public class SBGameAreaMissileTutorialControllerV2 : SBGameAreaSpecificTutorialL
 				this.shouldHighlightMissileButton = true;
 			}
 		}
-		else if (phaseNum == 1)
+		else if (phaseNum == kPhaseKeepCharging)
 		{
 			this.HideAllArrows();
 			this.PresentTutorialText("Keep Holding until\nfully charged.", 0.8f, null);
@@ -62,7 +62,7 @@ public class SBGameAreaMissileTutorialControllerV2 : SBGameAreaSpecificTutorialL
 			// fades it out rather than cutting it.
 			this.shouldHighlightMissileButton = false;
 		}
-		else if (phaseNum == 2)
+		else if (phaseNum == kPhaseDidCancel)
 		{
 			this.HideAllArrows();
 			// Phase 2 is the retry after a cancel, so the pulse comes back on.
@@ -76,12 +76,12 @@ public class SBGameAreaMissileTutorialControllerV2 : SBGameAreaSpecificTutorialL
 				this.PresentTutorialText("Be sure to Tap\nand HOLD.", 0.8f, null);
 			}
 		}
-		else if (phaseNum == 3)
+		else if (phaseNum == kPhaseReadyToLaunch)
 		{
 			this.HideAllArrows();
 			this.PresentTutorialText("Release to Launch.", 0.8f, null);
 		}
-		else if (phaseNum == 4)
+		else if (phaseNum == kPhaseDidLaunch)
 		{
 			this.shouldHighlightMissileButton = false;
 			base.MarkTutorialAsCompleted();
@@ -94,7 +94,7 @@ public class SBGameAreaMissileTutorialControllerV2 : SBGameAreaSpecificTutorialL
 			base.AddCurrentTutorialPhaseSecondaryCoroutine(countdownCoroutine);
 			base.StartCoroutine(countdownCoroutine);
 		}
-		else if (phaseNum == 5)
+		else if (phaseNum == kPhasePostDidLaunch)
 		{
 			this.HideCurrentTutorialText();
 			yield return SFTimeController.WaitForSeconds(0.35f, true);
@@ -151,33 +151,33 @@ public class SBGameAreaMissileTutorialControllerV2 : SBGameAreaSpecificTutorialL
 	{
 		// Charging only advances from the start or retry phases, so charging again later does not
 		// restart the prompts.
-		if (this.currentTutorialPhaseNumber == 0 || this.currentTutorialPhaseNumber == 2)
+		if (this.currentTutorialPhaseNumber == kPhaseBegin || this.currentTutorialPhaseNumber == kPhaseDidCancel)
 		{
-			this.PresentTutorial(1);
+			this.PresentTutorial(kPhaseKeepCharging);
 		}
 	}
 
 	public override void PlayerDidCancelChargingMissile()
 	{
-		if (this.currentTutorialPhaseNumber == 1)
+		if (this.currentTutorialPhaseNumber == kPhaseKeepCharging)
 		{
-			this.PresentTutorial(2);
+			this.PresentTutorial(kPhaseDidCancel);
 		}
 	}
 
 	public override void PlayerMissileFullyCharged()
 	{
-		if (this.currentTutorialPhaseNumber == 1)
+		if (this.currentTutorialPhaseNumber == kPhaseKeepCharging)
 		{
-			this.PresentTutorial(3);
+			this.PresentTutorial(kPhaseReadyToLaunch);
 		}
 	}
 
 	public override void PlayerDidLaunchMissile()
 	{
-		if (this.currentTutorialPhaseNumber == 3)
+		if (this.currentTutorialPhaseNumber == kPhaseReadyToLaunch)
 		{
-			this.PresentTutorial(4);
+			this.PresentTutorial(kPhaseDidLaunch);
 		}
 	}
 
@@ -185,7 +185,7 @@ public class SBGameAreaMissileTutorialControllerV2 : SBGameAreaSpecificTutorialL
 	{
 		// A tap only counts during the countdown phase. It stops that phase's coroutine before
 		// moving on.
-		if (this.currentTutorialPhaseNumber == 4)
+		if (this.currentTutorialPhaseNumber == kPhaseDidLaunch)
 		{
 			base.StopCurrentTutorialPhaseCoroutine();
 			this.PresentNextTutorial();
@@ -193,7 +193,7 @@ public class SBGameAreaMissileTutorialControllerV2 : SBGameAreaSpecificTutorialL
 	}
 
 	/// <summary>
-	/// These values match the phase numbers compared as literals above.
+	/// The tutorial's phase numbers.
 	/// </summary>
 	private const int kPhaseBegin = 0;
 

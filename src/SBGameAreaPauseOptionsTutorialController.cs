@@ -19,7 +19,7 @@ public class SBGameAreaPauseOptionsTutorialController : SBGameAreaSpecificTutori
 	{
 		// Every phase waits one frame before acting.
 		yield return null;
-		if (phaseNum == 0)
+		if (phaseNum == kPhaseBeginMessage)
 		{
 			base.StartCoroutine(this.co_WatchForPause());
 			// The colour is captured before any animation runs, so a highlight of 0 restores the
@@ -67,7 +67,7 @@ public class SBGameAreaPauseOptionsTutorialController : SBGameAreaSpecificTutori
 			yield return null;
 		}
 		// The phase check makes a pause that comes after phase 0 has already ended do nothing.
-		if (this.currentTutorialPhaseNumber == 0)
+		if (this.currentTutorialPhaseNumber == kPhaseBeginMessage)
 		{
 			base.StopCurrentTutorialPhaseCoroutine();
 			this.PresentNextTutorial();
@@ -83,7 +83,7 @@ public class SBGameAreaPauseOptionsTutorialController : SBGameAreaSpecificTutori
 
 	public override void DidTapTutorialText()
 	{
-		if (this.currentTutorialPhaseNumber == 0)
+		if (this.currentTutorialPhaseNumber == kPhaseBeginMessage)
 		{
 			base.StopCurrentTutorialPhaseCoroutine();
 			this.PresentNextTutorial();
@@ -97,7 +97,7 @@ public class SBGameAreaPauseOptionsTutorialController : SBGameAreaSpecificTutori
 
 	private void TappedSkipButton(SF3DTextGameObject skipLabel)
 	{
-		if (this.currentTutorialPhaseNumber == 0)
+		if (this.currentTutorialPhaseNumber == kPhaseBeginMessage)
 		{
 			base.StopCurrentTutorialPhaseCoroutine();
 			this.PresentNextTutorial();

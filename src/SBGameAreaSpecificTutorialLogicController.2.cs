@@ -54,7 +54,7 @@ public class SBGameAreaPaddleTutorialController : SBGameAreaBallMissPreventionTu
     /// Gameplay time at which phase 3 began. It stays 0 until then, and Update treats 0 as "timer
     /// not started".
     /// </summary>
-    private float phase2StartTime = 0f;
+    private float phase3StartTime = 0f;
     /// <summary>
     /// Counts paddle hits across the whole lesson and is never reset, so hits made before phase 2
     /// also count.
@@ -139,7 +139,7 @@ public class SBGameAreaPaddleTutorialController : SBGameAreaBallMissPreventionTu
         else if (phaseNum == 3)
         {
             // Starts the 6 s timer that Update checks before moving on to phase 4.
-            phase2StartTime = SFTime.gameplayTime;
+            phase3StartTime = SFTime.gameplayTime;
             
             gameAreaController.ShowHiddenBlockOverDuration(0.75f);
             
@@ -188,7 +188,7 @@ public class SBGameAreaPaddleTutorialController : SBGameAreaBallMissPreventionTu
         // before phase 3 has set it. For example, if phase 3 starts at 20.0 s of gameplay time,
         // the tutorial moves on at the first frame after 26.0 s; the phase then changes, so this
         // fires once.
-        if (currentTutorialPhaseNumber == 3 && phase2StartTime > 0f && SFTime.gameplayTime - phase2StartTime > 6f)
+        if (currentTutorialPhaseNumber == 3 && phase3StartTime > 0f && SFTime.gameplayTime - phase3StartTime > 6f)
         {
             PresentNextTutorial();
         }
@@ -703,7 +703,7 @@ public class SBGameAreaOreTutorialController : SBGameAreaBallMissPreventionTutor
             HideCurrentTutorialText();
             HideAllArrows();
         }
-        else if (phaseNum == 3 || phaseNum == 4)
+        else if (phaseNum == phaseIdx3SphereGotOre || phaseNum == 4)
         {
             // The arrow is created at fixed positions, but Update moves it 0.75 above the followed
             // ore every frame.

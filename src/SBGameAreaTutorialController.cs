@@ -139,8 +139,8 @@ public class SBGameAreaTutorialController : SFUnityAnimatableMonoBehavior
 		if (tutorialTextHolder != null && gameAreaController != null && gameAreaController.PlayerPaddleController != null)
 		{
 			tutorialTextHolder.transform.localRotation = kMainTextPresentRotation;
-			float f = 165f;
-			tutorialTextHolder.transform.Rotate(0f, gameAreaController.PlayerPaddleController.CurrentPositionValue / gameAreaController.FieldWidth * -f, 0f, Space.Self);
+			float maxTextYawDegrees = 165f;
+			tutorialTextHolder.transform.Rotate(0f, gameAreaController.PlayerPaddleController.CurrentPositionValue / gameAreaController.FieldWidth * -maxTextYawDegrees, 0f, Space.Self);
 		}
 	}
 
@@ -432,13 +432,13 @@ public class SBGameAreaTutorialController : SFUnityAnimatableMonoBehavior
 
 	public SBTutorialAnimatedArrowController AddNewArrow(float sizeScale, Vector3 localFromPosition, Vector3 localPointToPosition, Vector3 localUpVector, float spinMultiplier = 1f)
 	{
-		SBArrowUIController sBArrowUIController = SBObjectCache.SharedInstance.NewUIArrow();
-		sBArrowUIController.transform.parent = base.transform;
-		sBArrowUIController.PointAtPositionFromPosition(sizeScale, localPointToPosition, localFromPosition, localUpVector);
-		SBTutorialAnimatedArrowController sBTutorialAnimatedArrowController = new SBTutorialAnimatedArrowController(sBArrowUIController, kArrowAnimateDefaultBaseSpin * spinMultiplier, kArrowAnimateDefaultAniamtedSpin * spinMultiplier);
-		AddAnimatedValue(sBTutorialAnimatedArrowController.CreateNewInAnimator(kArrowAnimateInDefaultDuration), false);
-		arrowControllers.Add(sBTutorialAnimatedArrowController);
-		return sBTutorialAnimatedArrowController;
+		SBArrowUIController arrowUIController = SBObjectCache.SharedInstance.NewUIArrow();
+		arrowUIController.transform.parent = base.transform;
+		arrowUIController.PointAtPositionFromPosition(sizeScale, localPointToPosition, localFromPosition, localUpVector);
+		SBTutorialAnimatedArrowController newArrowController = new SBTutorialAnimatedArrowController(arrowUIController, kArrowAnimateDefaultBaseSpin * spinMultiplier, kArrowAnimateDefaultAniamtedSpin * spinMultiplier);
+		AddAnimatedValue(newArrowController.CreateNewInAnimator(kArrowAnimateInDefaultDuration), false);
+		arrowControllers.Add(newArrowController);
+		return newArrowController;
 	}
 
 	public void HideAllArrows()
@@ -464,10 +464,10 @@ public class SBGameAreaTutorialController : SFUnityAnimatableMonoBehavior
 			{
 				arrowController.ArrowController.transform.Rotate(0f, 0f, arrowController.baseRotationSpeed * SFTime.realDeltaTime);
 				float t = SFMath.SineOscilation0to1Value(SFTime.realTime, 0.5f);
-				Color b = Color.red;
+				Color pulseColor = Color.red;
 				Material material = arrowController.ArrowController.GetComponent<Renderer>().material;
-				SFUnityMaterialUtilities.SetMainColorOfMaterial(Color.Lerp(Color.white, b, t * 0.8f), material);
-				SFUnityMaterialUtilities.SetReflectionColorOfMaterial(Color.Lerp(Color.white, b, t * 0.35f), material);
+				SFUnityMaterialUtilities.SetMainColorOfMaterial(Color.Lerp(Color.white, pulseColor, t * 0.8f), material);
+				SFUnityMaterialUtilities.SetReflectionColorOfMaterial(Color.Lerp(Color.white, pulseColor, t * 0.35f), material);
 			}
 		}
 	}
@@ -480,22 +480,22 @@ public class SBGameAreaTutorialController : SFUnityAnimatableMonoBehavior
 			gameAreaController.WillPresentTutorialText();
 		}
 		tutorialTextGameObjectIsInFocusTutorial = (textTransformGameObject != null);
-		SF3DTextGameObject sF3DTextGameObject = SF3DTextController.SharedInstance.New3DTextWithString(tutorialString, SBUITextType.Normal, SBTextAlignment.Center, 0.5f * sizeScalar, 1f, 20, 0.7f, tutorialTextGameObjectIsInFocusTutorial);
-		sF3DTextGameObject.transform.parent = ((!tutorialTextGameObjectIsInFocusTutorial) ? base.transform : textTransformGameObject.transform);
-		Vector3 a = Vector3.Lerp(new Vector3(0f, 1.736825f, -1f), new Vector3(0f, 2.099803f, -0.7269735f), SFMath.PercentageOfValueBetweenValues(gameAreaController.FieldWidth, 7f, 8.25f, true));
-		sF3DTextGameObject.transform.localPosition = ((!tutorialTextGameObjectIsInFocusTutorial) ? a : new Vector3(0f, 1.45f, 4.5f));
-		sF3DTextGameObject.transform.localRotation = ((!tutorialTextGameObjectIsInFocusTutorial) ? kMainTextPresentRotation : Quaternion.identity);
-		sF3DTextGameObject.SetMaterialColors(gameAreaController.skyboxVisualData.TutorialTextMaterialMainColor, gameAreaController.skyboxVisualData.TutorialTextMaterialReflectionColor);
+		SF3DTextGameObject newTextGameObject = SF3DTextController.SharedInstance.New3DTextWithString(tutorialString, SBUITextType.Normal, SBTextAlignment.Center, 0.5f * sizeScalar, 1f, 20, 0.7f, tutorialTextGameObjectIsInFocusTutorial);
+		newTextGameObject.transform.parent = ((!tutorialTextGameObjectIsInFocusTutorial) ? base.transform : textTransformGameObject.transform);
+		Vector3 unfocusedTextPosition = Vector3.Lerp(new Vector3(0f, 1.736825f, -1f), new Vector3(0f, 2.099803f, -0.7269735f), SFMath.PercentageOfValueBetweenValues(gameAreaController.FieldWidth, 7f, 8.25f, true));
+		newTextGameObject.transform.localPosition = ((!tutorialTextGameObjectIsInFocusTutorial) ? unfocusedTextPosition : new Vector3(0f, 1.45f, 4.5f));
+		newTextGameObject.transform.localRotation = ((!tutorialTextGameObjectIsInFocusTutorial) ? kMainTextPresentRotation : Quaternion.identity);
+		newTextGameObject.SetMaterialColors(gameAreaController.skyboxVisualData.TutorialTextMaterialMainColor, gameAreaController.skyboxVisualData.TutorialTextMaterialReflectionColor);
 		if (!tutorialTextGameObjectIsInFocusTutorial)
 		{
 			if (innerTutorialTextHolder == null)
 			{
 				innerTutorialTextHolder = new GameObject("Inner Tutorial Text Holder");
 			}
-			innerTutorialTextHolder.transform.parent = sF3DTextGameObject.transform.parent;
-			innerTutorialTextHolder.transform.localPosition = sF3DTextGameObject.transform.localPosition;
+			innerTutorialTextHolder.transform.parent = newTextGameObject.transform.parent;
+			innerTutorialTextHolder.transform.localPosition = newTextGameObject.transform.localPosition;
 			innerTutorialTextHolder.transform.localRotation = Quaternion.identity;
-			sF3DTextGameObject.transform.parent = innerTutorialTextHolder.transform;
+			newTextGameObject.transform.parent = innerTutorialTextHolder.transform;
 			if (tutorialTextHolder == null)
 			{
 				tutorialTextHolder = new GameObject("Outer Tutorial Text Holder");
@@ -509,21 +509,21 @@ public class SBGameAreaTutorialController : SFUnityAnimatableMonoBehavior
 		{
 			anAnimateOutPrecededTheAnimateIn = true;
 			AnimateOutText(currentTutorialTextGameObject);
-			currentTutorialTextGameObject = sF3DTextGameObject;
+			currentTutorialTextGameObject = newTextGameObject;
 			currentTutorialTextGameObject.gameObject.SetActive(false);
 		}
 		else if (textOutAnimator != null)
 		{
 			anAnimateOutPrecededTheAnimateIn = false;
-			currentTutorialTextGameObject = sF3DTextGameObject;
+			currentTutorialTextGameObject = newTextGameObject;
 			currentTutorialTextGameObject.gameObject.SetActive(false);
 		}
 		else
 		{
 			anAnimateOutPrecededTheAnimateIn = false;
-			AnimateInText(sF3DTextGameObject);
+			AnimateInText(newTextGameObject);
 		}
-		return new SBPresentTutorialTextInfo(sF3DTextGameObject);
+		return new SBPresentTutorialTextInfo(newTextGameObject);
 	}
 
 	public void HideCurrentTutorialText()
@@ -551,17 +551,17 @@ public class SBGameAreaTutorialController : SFUnityAnimatableMonoBehavior
 		{
 			skipTutorialTextGameObject.DisableAllRenderers();
 		}
-		float num = (!SBSettingsController.CurrentButtonLayoutUsesUpperRight()) ? 1f : (-1f);
-		float num2 = (!ReplayKitManager.SharedInstance.IsShowingLiveIndicatorButton()) ? 0f : (-0.075f);
+		float sideSign = (!SBSettingsController.CurrentButtonLayoutUsesUpperRight()) ? 1f : (-1f);
+		float liveIndicatorYOffset = (!ReplayKitManager.SharedInstance.IsShowingLiveIndicatorButton()) ? 0f : (-0.075f);
 		skipTutorialTextGameObject.AddSelectableAreaWithCallback(onTapCallback, 2f);
 		skipTutorialTextGameObject.transform.transform.parent = gameAreaController.CameraController.CameraController.UICameraController.transform;
 		if (SFEngineController.AspectRatioTypeForCurrentScreen() != SFAspectRatioType.Ratio4x3)
 		{
-			skipTutorialTextGameObject.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(0.43f * num, 0.43f + num2, 0f));
+			skipTutorialTextGameObject.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(0.43f * sideSign, 0.43f + liveIndicatorYOffset, 0f));
 		}
 		else
 		{
-			skipTutorialTextGameObject.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(0.43f * num, 0.48086956f + num2, 0f));
+			skipTutorialTextGameObject.transform.localPosition = SFNavigationController.LocalPositionForRelativePosition(new Vector3(0.43f * sideSign, 0.48086956f + liveIndicatorYOffset, 0f));
 		}
 		skipTutorialTextGameObject.transform.localRotation = Quaternion.identity;
 		skipTutorialTextGameObject.transform.Translate(0f, 0f, 10f);
@@ -710,8 +710,8 @@ public class SBGameAreaTutorialController : SFUnityAnimatableMonoBehavior
 		{
 			continueButtonText.gameObject.SetActive(true);
 		}
-		bool flag = focusTextGameObject != null;
-		if (!flag)
+		bool hasFocusTextGameObject = focusTextGameObject != null;
+		if (!hasFocusTextGameObject)
 		{
 			continueButtonText.transform.parent = base.transform;
 			continueButtonText.transform.localPosition = kContinueButtonPos;
@@ -782,8 +782,8 @@ public class SBGameAreaTutorialController : SFUnityAnimatableMonoBehavior
 	{
 		if (currentTutorialLogic != null && TutorialTextIsFullVisible())
 		{
-			SFInputPosition sFInputPosition = inputPosArray.PositionWithinPercentageSides(SBGameController.TouchBoundsForUpperHalfMiddle());
-			if (sFInputPosition != null && sFInputPosition.InputState() == SFInputPositionState.Began)
+			SFInputPosition textTapPosition = inputPosArray.PositionWithinPercentageSides(SBGameController.TouchBoundsForUpperHalfMiddle());
+			if (textTapPosition != null && textTapPosition.InputState() == SFInputPositionState.Began)
 			{
 				currentTutorialLogic.DidTapTutorialText();
 			}
