@@ -746,7 +746,7 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 			meteorController.SetSizeScale(0.6f, 2f);
 			meteorController.SetupForLocationTiming(meteorLocalEndPos, explosionTimeStamp, SFMath.UnitVectorFromPositionToPosition(meteorLocalStartPos, meteorLocalEndPos) * 15);
 			meteorController.BeginDopplerAudio();
-			this.StartCoroutine(this.co_MonitorMissileChargeMeteor(meteorController, meteorLocalStartPos, meteorLocalEndPos, false, 0.5f));
+			this.StartCoroutine(this.co_MonitorMissileChargeMeteor(meteorController, meteorLocalStartPos, meteorLocalEndPos, false, kWeaponEnergyMeteorSpawnLeadTime));
 			this.CameraController.CameraController.backgroundVisualsController.activeDistantVisualsController.RemoveNearMeteorAfterDuration(meteorController, 3.5f);
 
             if (this.TutorialController != null)
@@ -875,11 +875,10 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 			gameObjPos.y = 0;
 		}
 		float distance = Vector3.SqrMagnitude( gravPos - gameObjPos );
-		float geomRadius = radius;
-		if (distance < geomRadius * geomRadius)
+		if (distance < radius * radius)
 		{
 			distance = Mathf.Sqrt(distance);
-			float distanceScalar = (geomRadius - distance) / geomRadius;
+			float distanceScalar = (radius - distance) / radius;
 
 			float perEffectorScalar = Mathf.Lerp(1, 0, Mathf.Clamp(distanceScalar * distanceScalar * distanceScalar, 0, 0.3333f));
 			
@@ -903,11 +902,10 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 			gameObjPos.y = 0;
 		}
 		float distance = Vector3.SqrMagnitude( gravPos - gameObjPos );
-		float geomRadius = radius;
-		if (distance < geomRadius * geomRadius)
+		if (distance < radius * radius)
 		{
 			distance = Mathf.Sqrt(distance);
-			float distanceScalar = (geomRadius - distance) / geomRadius;
+			float distanceScalar = (radius - distance) / radius;
 			
 			float perEffectorScalar = Mathf.Lerp(1, 0, Mathf.Clamp(distanceScalar * distanceScalar * distanceScalar, 0, 0.3333f));
 			
@@ -938,7 +936,7 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 		public float blastDamage;
 		public float detonationWeight;
 
-		public SBDetonationAttributes(int detonationLevel, float blockSize) : this(((float)detonationLevel) / 10.0f, blockSize)
+		public SBDetonationAttributes(int detonationLevel, float blockSize) : this(detonationLevel / 10.0f, blockSize)
 		{
 		}
 
@@ -1629,7 +1627,7 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 		int remainingOreToAddToLevel = totalOre;
 		for (int i = 0; i < baseBlocksWithoutBonus.Count; i++)
 		{
-            float tempOreMultiplier = Mathf.Max(2 - ((float)i * 0.5f), 1);
+            float tempOreMultiplier = Mathf.Max(2 - (i * 0.5f), 1);
 			int loopOreChunkNum = Mathf.CeilToInt( tempOreMultiplier * unadjustedOreAveragePerBlock);
 			if (loopOreChunkNum > remainingOreToAddToLevel) {
 				loopOreChunkNum = remainingOreToAddToLevel;
@@ -1704,11 +1702,10 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 			Quaternion rotationRight = SFMath.PseudoRandomRotation(seedVary, blkCount);
 			Vector3 transformBack = new Vector3(-9, 6, 9);
 			
-			float adjustedPercentage = percentage;
 			
-			block.BlockGameObject.transform.localRotation = Quaternion.Slerp(rotationRight, Quaternion.identity, adjustedPercentage);
+			block.BlockGameObject.transform.localRotation = Quaternion.Slerp(rotationRight, Quaternion.identity, percentage);
 			
-			block.BlockGameObject.transform.localPosition = Vector3.Lerp(transformBack, Vector3.zero, adjustedPercentage);
+			block.BlockGameObject.transform.localPosition = Vector3.Lerp(transformBack, Vector3.zero, percentage);
 		}
 	}
 
@@ -2392,7 +2389,7 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 		}
 		else
 		{
-	        clusterGameObj = GameObject.Instantiate(SBGameController.SharedInstance.gameplayCluster) as GameObject;
+	        clusterGameObj = GameObject.Instantiate(SBGameController.SharedInstance.gameplayCluster);
 			isNewInstance = true;
 			allCreatedClusters.Add(clusterGameObj);
 		}
@@ -2519,7 +2516,7 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
     public	SBBallController	CreateNewBallWithPositionVectorModel(Vector3 pos, Vector3 dir, SBBallModel ballModel = null)
     {
         GameObject ballObject = SBGameController.SharedInstance.ballPrefab;
-        GameObject newBallGameObj = (GameObject)UnityEngine.Object.Instantiate(ballObject, SFUnityTransformUtilities.WorldPositionForLocalPositionInTransform(pos, this.transform), Quaternion.identity);
+        GameObject newBallGameObj = UnityEngine.Object.Instantiate(ballObject, SFUnityTransformUtilities.WorldPositionForLocalPositionInTransform(pos, this.transform), Quaternion.identity);
 		
 		SBBallController ballController = this.AddBall(newBallGameObj);
         ballController.SetupWithModel(ballModel);
@@ -3165,7 +3162,7 @@ public class SBGameAreaController : SFUnityAnimatableMonoBehavior, SBBonusLogicA
 		{
 			if (this.ballBarrierEmitter == null)
 			{
-				this.ballBarrierEmitter = UnityEngine.Object.Instantiate(this.BallBarrierPrefab) as SFParticleSystemSet;
+				this.ballBarrierEmitter = UnityEngine.Object.Instantiate(this.BallBarrierPrefab);
 				this.ballBarrierEmitter.transform.parent = this.transform;
 				this.ballBarrierEmitter.transform.localPosition = new Vector3(0, 0, this.boundBottomController.BallBarrierDepth());
 				this.ballBarrierEmitter.transform.localRotation = Quaternion.identity;

@@ -328,20 +328,19 @@ public class SBGameplayLevelStaticTransitionController
   {
       if(transitionInfo.CameraController)
       {
-          float blah = percentage;
           float finalPercentage = 0f;
-          if(blah < 0.5f) {
+          if(percentage < 0.5f) {
               // rise from 0 - 1 quickly
-              finalPercentage = Mathf.Sqrt(blah * 2f);
+              finalPercentage = Mathf.Sqrt(percentage * 2f);
           }
-          else if(blah < 0.75f) {
+          else if(percentage < 0.75f) {
               // drop from 1 - 0.5
-              finalPercentage = (1f - blah) * 2f;
+              finalPercentage = (1f - percentage) * 2f;
           }
           else
           {
               // ease from 0.5f - 0.25f
-              finalPercentage = Mathf.Lerp(0.5f, 0.25f, (blah - 0.75f) * 4f);
+              finalPercentage = Mathf.Lerp(0.5f, 0.25f, (percentage - 0.75f) * 4f);
           }
 
           transitionInfo.CameraController.SetTransitionParticleEffectsToPercentage(finalPercentage);

@@ -277,7 +277,7 @@ public class SBGameAreaIridiumOreController : SBStatMeterBaseController {
 	
 	void SetMainCollectorVisualsForOreCount(int oreCount)
 	{
-		float clampedOreCount = Mathf.Clamp01((float)oreCount/100.0f);
+		float clampedOreCount = Mathf.Clamp01(oreCount/100.0f);
 		
 		RingEmitter.playbackSpeed = 0.5f + clampedOreCount * 2.5f;
 		RingEmitter.SetEmissionRateSF(85.0f + clampedOreCount * 65.0f);
@@ -289,19 +289,18 @@ public class SBGameAreaIridiumOreController : SBStatMeterBaseController {
 	{
 		if (!hasEnded)
 		{
-			GameObject oreParentGO = oreParentGameObject;
 			GameObject emitterGO = RingEmitter.gameObject;
 			
 			if (mainCollectorRotation > 0.0f)
 			{
-				oreParentGO.transform.Rotate(Vector3.Slerp(-oreParentGO.transform.forward, oreParentGO.transform.up, 0.5f), mainCollectorRotation*SFTime.gameplayDeltaTime);
+				oreParentGameObject.transform.Rotate(Vector3.Slerp(-oreParentGameObject.transform.forward, oreParentGameObject.transform.up, 0.5f), mainCollectorRotation*SFTime.gameplayDeltaTime);
 			}
 			else
 			{
-				oreParentGO.transform.localRotation = Quaternion.Slerp(oreParentGO.transform.localRotation, Quaternion.identity, SFTime.gameplayDeltaTime);
+				oreParentGameObject.transform.localRotation = Quaternion.Slerp(oreParentGameObject.transform.localRotation, Quaternion.identity, SFTime.gameplayDeltaTime);
 			}
 			
-			SFUnityTransformUtilities.CopyPositionRotationToTargetFromSource(emitterGO, oreParentGO, Space.Self);
+			SFUnityTransformUtilities.CopyPositionRotationToTargetFromSource(emitterGO, oreParentGameObject, Space.Self);
 			
 			RingEmitter.transform.Rotate(90.0f, 0.0f, 0.0f);
 			
