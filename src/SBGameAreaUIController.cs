@@ -141,7 +141,7 @@ public class SBGameAreaUIController : SFUnityAnimatableMonoBehavior {
             0,
             -GameAreaController.FieldDepth / 2 + 1.06f);
 
-        var aBarController = (SBStatBarMeterController)GameObject.Instantiate(StatBarMeterPrefab,
+        var aBarController = GameObject.Instantiate(StatBarMeterPrefab,
                                                         aLocalPosition.WorldPositionForLocalPositionInTransform(transform),
                                                         transform.rotation);
         aBarController.transform.parent = transform;
@@ -342,8 +342,8 @@ public class SBGameAreaUIController : SFUnityAnimatableMonoBehavior {
 
         if(HealthOrbBarController != null) {
 
-            var aa = 1.0f - SFTimeController.SharedInstance.TimeScalar;
-            if(aa > 0) {
+            var aTimeSlowdown = 1.0f - SFTimeController.SharedInstance.TimeScalar;
+            if(aTimeSlowdown > 0) {
 
                 HealthOrbBarController.SimulateAllEmitters( 1 * SFTime.realDeltaTime * timeScalar);
             }
@@ -465,7 +465,7 @@ public class SBGameAreaUIController : SFUnityAnimatableMonoBehavior {
         }
 
         //Create the instanced bonus bar gui
-        var aBarController = (SBStatBarMeterController)GameObject.Instantiate(StatBarMeterPrefab,
+        var aBarController = GameObject.Instantiate(StatBarMeterPrefab,
                                                         PositionForBonusBarAtIndex(ActiveBonusBars.Count) + transform.position,
                                                         transform.rotation);
         aBarController.transform.parent = transform;
@@ -558,7 +558,7 @@ public class SBGameAreaUIController : SFUnityAnimatableMonoBehavior {
 
         var aPosition = PositionForMainStatBarAtIndex(index);
 
-        var aBarController = (SBStatBarMeterController)GameObject.Instantiate(StatBarMeterPrefab,
+        var aBarController = GameObject.Instantiate(StatBarMeterPrefab,
                                                         aPosition + transform.position,
                                                         transform.rotation);
         aBarController.transform.parent = transform;
@@ -573,7 +573,7 @@ public class SBGameAreaUIController : SFUnityAnimatableMonoBehavior {
         var aPosition = (PositionForStatBarAtIndex(index) + PositionForStatBarAtIndex(index + 1)) / 2;
         aPosition.z += 0.54f; //the convex shape of the pie bar requires this offset
 
-        var aPieController = (SBStatPieMeterController)GameObject.Instantiate(StatPieMeterPrefab,
+        var aPieController = GameObject.Instantiate(StatPieMeterPrefab,
                                                         aPosition + transform.position,
                                                         transform.rotation);
         aPieController.transform.parent = transform;

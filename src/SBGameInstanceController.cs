@@ -352,13 +352,13 @@ public class SBGameInstanceController : SFSystemObject, SBWarpGalaxyMapTransitio
 	{
 		GameplayController.WillBeginSkyboxWarpTransition();
 		
-		SBWarpSkyboxTransitionController sBWarpTransitionController = SBObjectCache.SharedInstance.NewWarpTransitionController();
+		SBWarpSkyboxTransitionController warpTransitionController = SBObjectCache.SharedInstance.NewWarpTransitionController();
 		
 		SBGalaxyLocationVisualAssetModel transitionFromVisualAssetModel = SBObjectCache.SharedInstance.GalaxyLocationVisualAssetForSkyboxType(SBObjectCache.SharedInstance.CurrentSkyboxType, false);
 		SBGalaxyLocationVisualAssetModel transitionToVisualAssetModel = SBObjectCache.SharedInstance.GalaxyLocationVisualAssetForSkyboxType(transitionToSkyboxType, true);
 		
 		
-		sBWarpTransitionController.BeginWarpTransition(CameraController, GameInstanceContext, 
+		warpTransitionController.BeginWarpTransition(CameraController, GameInstanceContext, 
 			transitionFromVisualAssetModel, transitionToVisualAssetModel, 
 			endPosition, endRotation, 
 			this, transitionToGameState, GameState);

@@ -9,11 +9,11 @@ public class SBLevelDataGravityIntroSet
 
 	public static SBLevelSetModel LevelSetData()
 	{
-		SBLevelSetModel sBLevelSetModel = new SBLevelSetModel();
-		sBLevelSetModel.SkyboxType = SBSkyboxType.MSS13Green;
-		sBLevelSetModel.LevelBuilderIdString = "GravityWellTests";
-		sBLevelSetModel.EntryRotation = Quaternion.Euler(45, 45f, 45f);
-		sBLevelSetModel.LevelModels.Add(new SBLevelModel(9.3f, 12f, 1, 0f, new List<SBGameplayObjectModel>()
+		SBLevelSetModel levelSetModel = new SBLevelSetModel();
+		levelSetModel.SkyboxType = SBSkyboxType.MSS13Green;
+		levelSetModel.LevelBuilderIdString = "GravityWellTests";
+		levelSetModel.EntryRotation = Quaternion.Euler(45, 45f, 45f);
+		levelSetModel.LevelModels.Add(new SBLevelModel(9.3f, 12f, 1, 0f, new List<SBGameplayObjectModel>()
 		{
 			new SBGravityPointAnomalyModel(new Vector3(0f, 0f, 0.188274248f), new Quaternion(0f, 0f, 0f, 1f), null, 3.5f, 1f)
 		}, new List<SBGameplayObjectClusterModel>()
@@ -31,7 +31,7 @@ public class SBLevelDataGravityIntroSet
 				new SBBlockModel(new Vector3(0.279363f, 0f, 0.125f), new Quaternion(0f, 0.2588191f, 0f, -0.9659258f), new Vector3(1f, 1f, 1f), 2.5f, SBBonusType.None, 0, SBBlockType.Normal, null)
 			}, SBEnemyBossType.None, SBBossSubClusterType.None, SBLevelBuilderClusterStructureType.None)
 		}));
-		sBLevelSetModel.LevelModels.Add(new SBLevelModel(9.3f, 12f, 1, 0f, new List<SBGameplayObjectModel>()
+		levelSetModel.LevelModels.Add(new SBLevelModel(9.3f, 12f, 1, 0f, new List<SBGameplayObjectModel>()
 		{
 			new SBBlockModel(new Vector3(0f, 0f, 0f), new Quaternion(0f, 0f, 0f, 1f), new Vector3(1f, 1f, 1f), 2.5f, SBBonusType.None, 0, SBBlockType.Normal, new List<SBGameplayObjectDynamicModel>()
 			{
@@ -55,7 +55,7 @@ public class SBLevelDataGravityIntroSet
 			}),
 			new SBGravityPointAnomalyModel(new Vector3(0f, 0f, 0.125f), new Quaternion(0f, 0f, 0f, 1f), null, 5f, 0.5f)
 		}, null));
-		sBLevelSetModel.LevelModels.Add(new SBLevelModel(9.3f, 12f, 1, 0f, null, new List<SBGameplayObjectClusterModel>()
+		levelSetModel.LevelModels.Add(new SBLevelModel(9.3f, 12f, 1, 0f, null, new List<SBGameplayObjectClusterModel>()
 		{
 			new SBGameplayObjectClusterModel(new Vector3(0f, 0f, 0.1954791f), new Quaternion(0f, 0f, 0f, 1f), null, new List<SBGameplayObjectDynamicModel>()
 			{
@@ -82,7 +82,7 @@ public class SBLevelDataGravityIntroSet
 				new SBBlockModel(new Vector3(0.06451613f, 0.06451613f, 0.05241935f), new Quaternion(0f, 0f, 0f, 1f), new Vector3(1f, 1f, 1f), 1.5f, SBBonusType.None, 0, SBBlockType.Normal, null)
 			}, SBEnemyBossType.None, SBBossSubClusterType.None, SBLevelBuilderClusterStructureType.None)
 		}));
-		sBLevelSetModel.LevelModels.Add(new SBLevelModel(8.25f, 10f, 1, 0f, null, new List<SBGameplayObjectClusterModel>()
+		levelSetModel.LevelModels.Add(new SBLevelModel(8.25f, 10f, 1, 0f, null, new List<SBGameplayObjectClusterModel>()
 		{
 			new SBGameplayObjectClusterModel(new Vector3(0f, 0f, 0.5f), new Quaternion(0f, 0f, 0f, 1f), new List<SBGameplayObjectClusterModel>()
 			{
@@ -253,6 +253,6 @@ public class SBLevelDataGravityIntroSet
 				})
 			}, SBEnemyBossType.BaseBossEnemy, SBBossSubClusterType.WaitingBossBlocks, SBLevelBuilderClusterStructureType.None)
 		}));
-		return sBLevelSetModel;
+		return levelSetModel;
 	}
 }
