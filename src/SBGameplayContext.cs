@@ -1087,7 +1087,7 @@ public class SBGameplayContext : SFSystemObject
 				}
 				else
 				{
-					float timeDelayForNewBall = 0.35f;
+					float timeDelayForNewBall = SBGameAreaController.kStandardBallCreateDelay;
 					
 					if( GameAreaController.TutorialController!=null )
 					{
@@ -1347,7 +1347,7 @@ public class SBGameplayContext : SFSystemObject
 
 		if( collectableItem.GetType() == (typeof(SBBlockBonusCubeController) ) )
 		{
-			var bonusCubeController = (SBBlockBonusCubeController)(SBGameplayObjectController)collectableItem;
+			var bonusCubeController = (SBBlockBonusCubeController)collectableItem;
 			bool bonusUsed = GameAreaController.BonusesLogicController.BonusCubeDidCollideWithPaddle(
 				bonusCubeController, paddleController );
 			
@@ -1358,7 +1358,7 @@ public class SBGameplayContext : SFSystemObject
 		}
 		else if( collectableItem.GetType() == typeof( SBWeaponEnergyCollectableController ) )
 		{
-			var weaponEnergyCollectableController = (SBWeaponEnergyCollectableController)(SBGameplayObjectController) collectableItem;
+			var weaponEnergyCollectableController = (SBWeaponEnergyCollectableController)collectableItem;
 			
 			PlayerInfoController.SetWeaponEnergiesToMax();
 			GameAreaController.HUDController.MissileButton.AddBlockGlowParticlesToIndicatorFromPosition(
@@ -1375,7 +1375,7 @@ public class SBGameplayContext : SFSystemObject
 		}
 		else if( collectableItem.GetType() == typeof( SBBlockHealthCollectableController ) )
 		{
-			SBBlockHealthCollectableController healthCollectable = (SBBlockHealthCollectableController)(SBGameplayObjectController)collectableItem;
+			SBBlockHealthCollectableController healthCollectable = (SBBlockHealthCollectableController)collectableItem;
 
 			if( healthCollectable.CollectableItemType() == SBCollectableItemType.HealthIncrease )
 			{

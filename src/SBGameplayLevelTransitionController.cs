@@ -167,7 +167,7 @@ public class SBGameplayLevelTransitionController
 						float dissolveAndBounceDuration = 1.5f;
 						if (info.TimeAlive < info.Delay + dissolveAndBounceDuration) {
 							float phase = (info.TimeAlive - info.Delay) / dissolveAndBounceDuration;
-							phase = -0.5f * (Mathf.Cos((3.1415927f * phase) / 1) - 1);
+							phase = -0.5f * (Mathf.Cos((Mathf.PI * phase) / 1) - 1);
 							info.PaddleController.SetTargetPositionValueTo((1 - phase) * info.PaddleStartTargetPos);
 						} else {
 							info.PaddleController.SetTargetPositionValueTo(0.0f);
