@@ -95,8 +95,6 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 			newTouchPathLine.transform.localPosition = new Vector3(0.12f, -0.021f, -7.376f);
 			newTouchPathLine.transform.localRotation = Quaternion.Euler(0, 0, -90);
 			newTouchPathLine.transform.localScale = new Vector3(0.30f, 0.109904f, 1);
-			string subtitle = setupType == SBSiriControllerHowToSetupType.FullControlsList ? "Fire Cannon\n(if unlocked)" : "Fire Cannon";
-			New3DTextForPrompt(subtitle, new Vector2(-1.855f, -0.151f), sizeScalar: kSiriFontSize, yRotation: -10.5f);
 
 			// extend dotted line a bit to the right
 			lineToMenuButton.transform.localPosition = new Vector3(-0.796f, -0.175f, -7.376f);
@@ -108,6 +106,9 @@ public class SBNavigationMenuPromptHowToUseControls : SFInputSelectableItemsCont
 			// menu button highlight circle
 			var newDimMenuButtonIndicator = SFUnityTransformUtilities.InstantiateAndFullyCopyTransform(menuButtonHighlight);
 			newDimMenuButtonIndicator.transform.localPosition = new Vector3(-0.185f, -0.1759f, -7.357f);
+
+			string subtitle = setupType == SBSiriControllerHowToSetupType.FullControlsList ? "Fire Cannon\n(if unlocked)" : "Fire Cannon";
+			New3DTextForPrompt(subtitle, new Vector2(-1.855f, -0.151f), sizeScalar: kSiriFontSize, yRotation: -10.5f);
 		}
 
 		if (setupType == SBSiriControllerHowToSetupType.JustCannon)
