@@ -7,9 +7,9 @@ public enum SBSettingsFloatKeys
 	TouchInputSensitivity,
 	TiltModeSensitivity_tvOS,
 	TiltModeSensitivity_iOS,
+	PlayerSpeed,
+	TiltModeSensitivity_MotionLeapMotion,
 	TotalNum,
 	OverallVolume = SoundVolume,
-	PlayerSpeed = TouchInputLeftBound,
-	TiltModeSensitivity_MotionLeapMotion = TouchInputRightBound,
 	TiltModeSensitivity_Gravity = TiltModeSensitivity_iOS
 }
