@@ -97,8 +97,7 @@ public class SBGameAreaPaddleTutorialControllerV2 : SBGameAreaBallMissPrevention
 			SBGameAreaTutorialCountdownComponent newCountDownComp = this.AddTutorialComponent<SBGameAreaTutorialCountdownComponent>(new SBGameAreaTutorialCountdownComponent(this));
 
 			IEnumerator countdownCoroutine = newCountDownComp.PresentCountDownText("Get Ready.", 0.825f);
-			AddCurrentTutorialPhaseSecondaryCoroutine(countdownCoroutine);
-			StartCoroutine(countdownCoroutine);
+			StartPhaseSecondaryCoroutine(countdownCoroutine);
 		}
 		else if (phaseNum == 3)
 		{
